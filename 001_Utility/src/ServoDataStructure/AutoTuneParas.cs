@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace Utility.ServoDataStructure
+{
+	/// <summary>
+	/// Status registers and related parameter names for auto tuning.
+	/// </summary>
+	public class AutoTuneParas
+	{
+		[XmlArray, XmlArrayItem(typeof(ServoStatusRegister))]
+		public List<ServoStatusRegister> AllRegisterTypes = new List<ServoStatusRegister>();
+		public List<string> RelatedParas = new List<string>();
+		public void ReadStatusRegisterTypeXml()
+		{
+            // The loader receives two file names; which one it reads is up to the delegate.
+            object obj = Comm.GetAutoTuneParas("NewStatusRegister.xml", "StatusRegister.xml");
+            AllRegisterTypes = ((AutoTuneParas)obj).AllRegisterTypes;
+            RelatedParas = ((AutoTuneParas)obj).RelatedParas;
+		}
+	}
+}

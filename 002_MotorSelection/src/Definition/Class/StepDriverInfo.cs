@@ -1,0 +1,11 @@
+using System;
+
+namespace MotorSelection.Definition.Class
+{
+    [Serializable]
+    public class StepDriverInfo
+    {
+        public int DriveSerial;
+        public string StepDriver;
+    }
+}

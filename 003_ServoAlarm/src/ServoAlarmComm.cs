@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.IO.Ports;
+using System.Windows.Forms;
+using Utility;
+
+namespace ServoAlarm
+{
+    /// <summary>
+    /// The delegate stays null until assigned; callers must check before invoking.
+    /// </summary>
+    public class ServoAlarmComm
+    {
+        /// <summary>
+        ///     委托方法，用来获取驱动器各种参数（key值，参数成员列表）
+        /// </summary>
+        public static Utility.Func<byte, List<ServoDataStructure.RealParaItem>> GetAlarmParamInfos; 
+    }
+}
