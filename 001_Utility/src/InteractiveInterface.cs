@@ -4,7 +4,7 @@ namespace Utility
     using System.Collections.Generic;
 
     using System.Windows.Forms;
-    using Ionic.Utils.Zip;
+    using Ionic.Zip;
     using Utility.ServoDataStructure;
 
     /// <summary>

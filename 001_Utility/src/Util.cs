@@ -1,6 +1,6 @@
 namespace Utility
 {
-    using Ionic.Utils.Zip;
+    using Ionic.Zip;
     using System;
     using System.Collections;
     using System.Collections.Generic;

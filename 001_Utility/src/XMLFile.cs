@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 using System.IO;
 using System;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 
 namespace Utility
 {
@@ -50,7 +50,7 @@ namespace Utility
                 Type type = o.GetType();
                 XmlSerializer serializer = new XmlSerializer(type);
                 // now, extract a file into a stream.
-                zip.Extract(fileName, xmlStream);
+                zip[fileName].Extract(xmlStream);
                 xmlStream.Seek(0, SeekOrigin.Begin);
                 StreamReader myReader = new StreamReader(xmlStream);
                 o = serializer.Deserialize(myReader);
@@ -80,7 +80,7 @@ namespace Utility
                 ZipFile zip = new ZipFile(filePath);
                 Stream xmlStream = new MemoryStream();
                 // now, extract a file into a stream.
-                zip.Extract("pGroup.xml", xmlStream);
+                zip["pGroup.xml"].Extract(xmlStream);
                 xmlStream.Seek(0, SeekOrigin.Begin);
             myReader= new StreamReader(xmlStream);
                 zip.Dispose();
@@ -161,7 +161,7 @@ namespace Utility
                 // The stream is left at its end after serializing and is not rewound before
                 // AddFileStream.
                 serializer.Serialize(xmlStream, o);
-                zip.AddFileStream(filename, "", xmlStream);
+                zip.AddEntry(filename, xmlStream);
                 zip.Save();
                 
 

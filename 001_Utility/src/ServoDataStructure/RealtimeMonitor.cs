@@ -69,7 +69,7 @@ namespace Utility.ServoDataStructure
                 System.IO.File.Delete(filepath);
             }
             //写文件
-            Utility.ServoDataStructure.XMLFile.Write(this, filepath);
+            Utility.XMLFile.Write(this, filepath);
         }
     }
 
