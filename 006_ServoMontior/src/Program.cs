@@ -13,6 +13,9 @@ namespace ServoMontior
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            var drive = new Stubs.ServoDrive();
+            Utility.HostConnection.Connect(drive.ReadHoldingRegisters, drive.WriteSingleRegister, drive.WriteMultipleRegisters);
+            Application.Run(new MainForm());
         }
     }
 }

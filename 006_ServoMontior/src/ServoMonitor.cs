@@ -381,10 +381,10 @@ namespace ServoMontior
                 var index = paras.FindIndex(p => item.SerialNumber.Contains(p));
                 if (index > 22 || index < 2)
                     return;
-                // Signals at index 2..12 read their on-bit from word 0 at bit index-2; later ones
+                // Signals at index 2..11 read their on-bit from word 0 at bit index-2; later ones
                 // read word 1 at bit index-12.
-                var inputState = index - 2 <= 10 ? riginal[0].Value : riginal[1].Value;
-                var bitN = index - 2 <= 10 ? 0 : 1;
+                var inputState = index - 2 < 10 ? riginal[0].Value : riginal[1].Value;
+                var bitN = index - 2 < 10 ? 0 : 1;
                 // Each signal word holds the port number in bits 0..3 and its polarity flag in
                 // bits 4..7.
                 var sign = ReadwriteOperation.BitsRead((short)item.Value, 4, 4);

@@ -148,6 +148,8 @@ namespace Utility.ServoDataStructure
 				result.DefaultValue = SplitToWordValue(item.DefaultValue, item.IsHex, result.SerialNumber == newSNSubs[0] ? 0 : 1);
 				result.Min = SplitToWordValue(item.Min, item.IsHex, result.SerialNumber == newSNSubs[0] ? 0 : 1);
 				result.Max = SplitToWordValue(item.Max, item.IsHex, result.SerialNumber == newSNSubs[0] ? 0 : 1);
+				// The high word of a pair sits at the register after the low word.
+				result.ModbusAddress += (ushort)(result.SerialNumber == newSNSubs[0] ? 0 : 1);
 			}
 			if (snSub.Length > 1)
 			{

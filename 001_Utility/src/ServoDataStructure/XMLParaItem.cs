@@ -81,7 +81,7 @@ namespace Utility.ServoDataStructure
             // The prefix letter becomes the high digit of the upper byte, and any other letter
             // adds nothing. The second character is then appended and the pair is parsed as a hex
             // byte.
-            switch (SerialNumber[0])
+            switch (item.SerialNumber[0])
             {
                 case 'P':
                     str = "0";
@@ -93,14 +93,14 @@ namespace Utility.ServoDataStructure
                     str = "2";
                     break;
             }
-            str += SerialNumber[1];
+            str += item.SerialNumber[1];
             ushort num = Convert.ToByte(str, 16);
             num = (ushort) (num << ((byte) 8));
             // The index is decimal text that is re-expressed in hex. It has three digits when the
             // sixth character is not '.' or '～', and two otherwise. For example, "P1-05" gives
             // 0x01 << 8 plus 5, which is 0x0105. "U0-123" gives 0x0100 plus 0x7B, which is 0x017B.
             // An index above 255 makes Convert.ToByte throw.
-            var str2 = SerialNumber.Length > 5 && SerialNumber.Substring(5, 1) != "." && SerialNumber.Substring(5, 1) != "～" ? Convert.ToString(Convert.ToUInt32(SerialNumber.Substring(3, 3)), 0x10) : Convert.ToString(Convert.ToUInt32(SerialNumber.Substring(3, 2)), 0x10);
+            var str2 = item.SerialNumber.Length > 5 && item.SerialNumber.Substring(5, 1) != "." && item.SerialNumber.Substring(5, 1) != "～" ? Convert.ToString(Convert.ToUInt32(item.SerialNumber.Substring(3, 3)), 0x10) : Convert.ToString(Convert.ToUInt32(item.SerialNumber.Substring(3, 2)), 0x10);
             num = (ushort)(num + Convert.ToByte(str2, 0x10));
             item.ModbusAddress = num;
         }

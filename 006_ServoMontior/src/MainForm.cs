@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Utility;
+
+namespace ServoMontior
+{
+    /// <summary>
+    /// The suite's main window: an MDI container with the parts' menu, the servo monitor of each
+    /// axis refreshed by a timer, and a status line for the log hooks.
+    /// </summary>
+    public class MainForm : Form
+    {
+        private readonly List<byte> _slaves = InteractiveInterface.GetAxisCount();
+        private readonly List<ServoMonitor> _monitors = new List<ServoMonitor>();
+        private readonly List<DataGridView[]> _grids = new List<DataGridView[]>();
+        private readonly ToolStripStatusLabel _status = new ToolStripStatusLabel();
+        private readonly Timer _timer = new Timer { Interval = 500 };
+
+        private readonly MenuStrip _menu = new MenuStrip();
+
+        public MainForm()
+        {
+            Text = "Servo drive configuration suite";
+            IsMdiContainer = true;
+            Width = 1280;
+            Height = 800;
+            ServoMonitorComm.IsAfterDS5 = () => HostConnection.Device.IsNormalDS5();
+            ServoMonitorComm.GetFirstSerial = (slave, name) => HostConnection.Parameters.FindFirstSerial(name);
+
+            var tabs = new TabControl { Dock = DockStyle.Left, Width = 620 };
+            string[] titles = { "Servo status", "Pulse", "Analog input", "Input signals", "Output signals", "Alarms" };
+            foreach (var slave in _slaves)
+            {
+                var monitor = new ServoMonitor();
+                monitor.ReadMonitorXml(slave);
+                _monitors.Add(monitor);
+                var layout = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, RowCount = 3 };
+                layout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50));
+                layout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50));
+                for (var r = 0; r < 3; r++)
+                    layout.RowStyles.Add(new RowStyle(SizeType.Percent, 33.3f));
+                var grids = new DataGridView[titles.Length];
+                for (var i = 0; i < titles.Length; i++)
+                {
+                    grids[i] = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, RowHeadersVisible = false, AllowUserToAddRows = false };
+                    var box = new GroupBox { Text = titles[i], Dock = DockStyle.Fill };
+                    box.Controls.Add(grids[i]);
+                    layout.Controls.Add(box);
+                }
+                _grids.Add(grids);
+                var page = new TabPage("Axis " + slave);
+                page.Controls.Add(layout);
+                tabs.TabPages.Add(page);
+            }
+
+            var statusStrip = new StatusStrip();
+            statusStrip.Items.Add(_status);
+            HostConnection.Logged += text => BeginInvoke((MethodInvoker)(() => _status.Text = text));
+
+            Controls.Add(tabs);
+            Controls.Add(_menu);
+            Controls.Add(statusStrip);
+            MainMenuStrip = _menu;
+
+            _timer.Tick += (s, e) => RefreshMonitor();
+            Load += (s, e) => { RefreshMonitor(); _timer.Start(); };
+            FormClosed += (s, e) => _timer.Stop();
+        }
+
+        /// <summary>
+        /// Reads each axis's monitor registers and shows the converted lists.
+        /// </summary>
+        public void RefreshMonitor()
+        {
+            if (HostConnection.PollingPaused)
+                return;
+            for (var i = 0; i < _monitors.Count; i++)
+            {
+                var monitor = _monitors[i];
+                monitor.ReadMonitorInfo(_slaves[i]);
+                monitor.GetMonitorData(_slaves[i]);
+                _grids[i][0].DataSource = monitor.ServoU0GroupInfo;
+                _grids[i][1].DataSource = monitor.PulseInfo;
+                _grids[i][2].DataSource = monitor.AnalogInfo;
+                _grids[i][3].DataSource = monitor.IncomingSignal;
+                _grids[i][4].DataSource = monitor.OutputSignal;
+                _grids[i][5].DataSource = monitor.AlarmInfo;
+            }
+        }
+
+        /// <summary>
+        /// Adds an entry to the Parts menu that opens a part's window as an MDI child.
+        /// </summary>
+        private void AddPart(string text, System.Func<Form> open)
+        {
+            if (_menu.Items.Count == 0)
+                _menu.Items.Add(new ToolStripMenuItem("Parts"));
+            var parts = (ToolStripMenuItem)_menu.Items[0];
+            parts.DropDownItems.Add(text, null, (s, e) =>
+            {
+                var form = open();
+                form.MdiParent = this;
+                form.Show();
+                form.Activate();
+            });
+        }
+    }
+}

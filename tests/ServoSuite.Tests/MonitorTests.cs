@@ -1,0 +1,59 @@
+using System.Linq;
+using ServoMontior;
+using Utility;
+using Utility.ServoDataStructure;
+using Xunit;
+
+namespace ServoSuite.Tests
+{
+    public class MonitorTests
+    {
+        [Fact]
+        public void MonitorShowsConvertedDriveValues()
+        {
+            var drive = Drive.Connect();
+            ServoMonitorComm.IsAfterDS5 = () => HostConnection.Device.IsNormalDS5();
+            ServoMonitorComm.GetFirstSerial = (slave, name) => HostConnection.Parameters.FindFirstSerial(name);
+            drive.WriteSingleRegister(1, 0x1006, 253);             // U0-06 temperature, 0.1 degC
+            drive.WriteSingleRegister(1, 0x1009, 150);             // U0-09 current, 0.01 A
+            drive.WriteMultipleRegisters(1, 0x1039, new ushort[] { 0, 0, 1, 0 }); // U0-57..60 = 2^32
+            drive.WriteSingleRegister(1, 0x1010, 2500);            // U0-16 analog input, mV
+            drive.WriteSingleRegister(1, 0x1012, 0x0001);          // U0-18 input word 1, bit 0
+            drive.WriteSingleRegister(1, 0x1013, 0x0001);          // U0-19 input word 2, bit 0
+            drive.WriteSingleRegister(1, 0x0514, 0x0001);          // P5-20 on port SI1
+            drive.WriteSingleRegister(1, 0x051E, 0x0002);          // P5-30 (12th signal) on port SI2
+
+            var monitor = new ServoMonitor();
+            monitor.ReadMonitorXml(1);
+            monitor.ReadMonitorInfo(1);
+            monitor.GetMonitorData(1);
+
+            Assert.Equal(25.3, double.Parse(monitor.ServoU0GroupInfo[6].Value));
+            Assert.Equal(1.5, double.Parse(monitor.ServoU0GroupInfo[9].Value));
+            Assert.Equal("4294967296", monitor.PulseInfo.Last().Value);
+            Assert.Equal("2.5", monitor.AnalogInfo[0].Value);
+            Assert.True(monitor.IncomingSignal[0].IsOn);
+            Assert.Equal("SI1", monitor.IncomingSignal[0].Port);
+            Assert.True(monitor.IncomingSignal[10].IsOn);        // bit 0 of the second word
+            Assert.False(monitor.IncomingSignal[9].IsOn);
+        }
+
+        [Fact]
+        public void ParameterLayerWritesFieldsAndPairsAndReportsUnknownNames()
+        {
+            var drive = Drive.Connect();
+            drive.WriteSingleRegister(1, 0x0514, 0xAB05);
+            InteractiveInterface.WriteSingleParam(1, new ServoParaVal("P5-20.1", 7));
+            Assert.Equal(unchecked((short)0xAB75), drive.ReadHoldingRegisters(1, 0x0514, 1)[0]);
+            Assert.Equal(7, InteractiveInterface.ReadSingleParam(1, new ServoParaVal("P5-20.1", 0)).Value);
+
+            InteractiveInterface.WriteSingleParam(1, new ServoParaVal("P0-34～P0-35", 0x12345));
+            Assert.Equal(new short[] { 0x2345, 0x1 }, drive.ReadHoldingRegisters(1, 0x0022, 2));
+            Assert.Equal(0x12345, InteractiveInterface.ReadSingleParam(1, new ServoParaVal("P0-34～P0-35", 0)).Value);
+            Assert.Equal(0x0023, InteractiveInterface.GetParamInfo("P0-35").ModbusAddress);
+
+            Assert.False(InteractiveInterface.IsExistParam("P9-99"));
+            Assert.Equal("", InteractiveInterface.GetParamVal(1, "P9-99").SerialNumber);
+        }
+    }
+}
