@@ -36,6 +36,8 @@ namespace Stubs
                 regs[0x1F02] = firmware;
                 regs[0x1F03] = 16000;           // natural (sampling base) frequency, Hz
                 regs[JogSpeed] = 100;
+                // A run can start the drive with an alarm raised: STANDIN_ALARM=110 (hex code).
+                regs[AlarmCode] = Convert.ToUInt16(Environment.GetEnvironmentVariable("STANDIN_ALARM") ?? "0", 16);
                 regs[0x1005] = 310;             // U0-05 DC bus voltage, V
                 regs[0x1006] = 352;             // U0-06 drive temperature, 0.1 degC
                 _axes[slave] = regs;

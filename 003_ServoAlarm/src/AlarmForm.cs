@@ -5,6 +5,7 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using Utility;
+using ServoDataStructure = Utility.ServoDataStructure;
 
 namespace ServoAlarm
 {

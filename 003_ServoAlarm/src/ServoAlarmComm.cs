@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Windows.Forms;
 using Utility;
+using ServoDataStructure = Utility.ServoDataStructure;
 
 namespace ServoAlarm
 {

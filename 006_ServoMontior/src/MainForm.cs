@@ -27,6 +27,7 @@ namespace ServoMontior
             Height = 800;
             ServoMonitorComm.IsAfterDS5 = () => HostConnection.Device.IsNormalDS5();
             ServoMonitorComm.GetFirstSerial = (slave, name) => HostConnection.Parameters.FindFirstSerial(name);
+            ServoAlarm.ServoAlarmComm.GetAlarmParamInfos = slave => new List<Utility.ServoDataStructure.RealParaItem> { HostConnection.Parameters.FindParam("U0-26") };
 
             var tabs = new TabControl { Dock = DockStyle.Left, Width = 620 };
             string[] titles = { "Servo status", "Pulse", "Analog input", "Input signals", "Output signals", "Alarms" };
@@ -62,6 +63,8 @@ namespace ServoMontior
             Controls.Add(_menu);
             Controls.Add(statusStrip);
             MainMenuStrip = _menu;
+
+            AddPart("Alarms", () => ServoAlarm.AlarmForm.Instance);
 
             _timer.Tick += (s, e) => RefreshMonitor();
             Load += (s, e) => { RefreshMonitor(); _timer.Start(); };

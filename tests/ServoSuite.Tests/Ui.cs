@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace ServoSuite.Tests
+{
+    /// <summary>
+    /// Drives the suite's windows as a user would: menu clicks, and the texts on screen.
+    /// </summary>
+    public static class Ui
+    {
+        public static void ClickMenu(Form main, string text)
+        {
+            main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>())
+                .Single(i => i.Text == text).PerformClick();
+            Application.DoEvents();
+        }
+
+        public static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (var d in All(c))
+                    yield return d;
+            }
+        }
+
+        public static List<string> Texts(Control root)
+        {
+            return All(root).Select(c => c.Text).ToList();
+        }
+    }
+}
