@@ -20,6 +20,14 @@ namespace Stubs
         private const ushort Enable = 0x2105;            // F1-05
         private const ushort JogSpeed = 0x0312;          // P3-18, rpm
         private const int CountsPerRev = 10000;
+        private const ushort Trigger = 0x2E01;           // write 1: sample now
+        private const ushort SampleReset = 0x2E02;       // write 0 then 1: arm the sampler
+        private const ushort SampleState = 0x1F15;       // 2 waiting for trigger, 3 done
+        private const ushort ByteCount = 0x1F16;
+        private const ushort Buffer = 0x4000;
+        private const ushort Channels = 0x0800;          // P8-00..P8-15 channel codes
+        private const ushort ChirpMode = 0x2120;         // then start Hz, stop Hz, time ms, amplitude
+        private const double ResponseCutoff = 300;       // Hz, the simulated axis follows like a first-order lag
 
         private readonly Dictionary<byte, Dictionary<ushort, ushort>> _axes = new Dictionary<byte, Dictionary<ushort, ushort>>();
         private readonly Dictionary<byte, double> _position = new Dictionary<byte, double>();
@@ -34,7 +42,8 @@ namespace Stubs
                 regs[0x1F00] = 0x33;            // series
                 regs[0x1F01] = 0x31;            // serial type: normal
                 regs[0x1F02] = firmware;
-                regs[0x1F03] = 16000;           // natural (sampling base) frequency, Hz
+                regs[0x1F03] = 36000;           // natural (sampling base) frequency, Hz
+                regs[0x1F04] = 3000;            // motor maximum speed, rpm
                 regs[JogSpeed] = 100;
                 // A run can start the drive with an alarm raised: STANDIN_ALARM=110 (hex code).
                 regs[AlarmCode] = Convert.ToUInt16(Environment.GetEnvironmentVariable("STANDIN_ALARM") ?? "0", 16);
@@ -60,6 +69,61 @@ namespace Stubs
             var regs = Axis(slave);
             Advance();
             regs[address] = value;
+            if (address == SampleReset && value == 1)
+                regs[SampleState] = 2;
+            if (address == Trigger && value == 1 && Stored(regs, SampleState) == 2)
+                Sample(regs);
+        }
+
+        /// <summary>
+        /// Fills the buffer with the configured channels, sample by sample, each in the type of
+        /// its code's top four bits (0 FLOAT, 1 INT32, 2 UINT32), and reports DONE.
+        /// </summary>
+        private void Sample(Dictionary<ushort, ushort> regs)
+        {
+            var codes = new List<ushort>();
+            for (ushort i = 0; i < 16 && Stored(regs, (ushort)(Channels + i)) != 0; i++)
+                codes.Add(Stored(regs, (ushort)(Channels + i)));
+            var count = Stored(regs, 0x0812);
+            var rate = Stored(regs, 0x1F03) / (double)Math.Max((ushort)1, Stored(regs, 0x0811));
+            var bytes = new List<byte>();
+            double response = 0;
+            for (var n = 0; n < count && codes.Count > 0; n++)
+            {
+                var command = Chirp(regs, n / rate);
+                response += (command - response) * (1 - Math.Exp(-2 * Math.PI * ResponseCutoff / rate));
+                foreach (var code in codes)
+                {
+                    var value = IsCommand(code) ? command : response;
+                    var type = code >> 12;
+                    bytes.AddRange(type == 1 ? BitConverter.GetBytes((int)Math.Round(value))
+                        : type == 2 ? BitConverter.GetBytes((uint)Math.Round(value))
+                        : BitConverter.GetBytes((float)value));
+                }
+            }
+            for (var i = 0; i + 1 < bytes.Count; i += 2)
+                regs[(ushort)(Buffer + i / 2)] = (ushort)(bytes[i] | bytes[i + 1] << 8);
+            regs[ByteCount] = (ushort)bytes.Count;
+            regs[SampleState] = 3;
+        }
+
+        private static bool IsCommand(ushort code)
+        {
+            var signal = code & 0x0FFF;
+            return signal == 0x63B || signal == 0x203;
+        }
+
+        /// <summary>
+        /// The sweep's test signal at time t (s): a linear chirp from the start to the stop
+        /// frequency over the total time, while the servo is enabled and a test mode is set.
+        /// </summary>
+        private double Chirp(Dictionary<ushort, ushort> regs, double t)
+        {
+            if (Stored(regs, ChirpMode) == 0 || Stored(regs, Enable) != 1)
+                return 0;
+            double f0 = Stored(regs, ChirpMode + 1), f1 = Stored(regs, ChirpMode + 2);
+            var total = Stored(regs, ChirpMode + 3) / 1000.0;
+            return Stored(regs, ChirpMode + 4) * Math.Sin(2 * Math.PI * (f0 * t + (f1 - f0) / (2 * total) * t * t));
         }
 
         public void WriteMultipleRegisters(byte slave, ushort start, ushort[] values)

@@ -12,7 +12,8 @@ namespace Utility
     public static class HostConnection
     {
         /// <summary>
-        /// Device identity block: series, serial type, firmware version, natural frequency.
+        /// Device identity block: series, serial type, firmware version, natural frequency, motor
+        /// maximum speed.
         /// </summary>
         public const ushort DeviceInfoAddress = 0x1F00;
 
@@ -106,7 +107,7 @@ namespace Utility
             {
                 try
                 {
-                    var info = readHoldingRegisters(slave, DeviceInfoAddress, 4);
+                    var info = readHoldingRegisters(slave, DeviceInfoAddress, 5);
                     if (slaves.Count == 0)
                         Device = new DeviceInfo
                         {
@@ -114,8 +115,10 @@ namespace Utility
                             Servotype = ((DeviceInfo.ServoModel)info[0]).ToString(),
                             SerialNo = info[1],
                             Firmversion = info[2].ToString("D4"),
-                            NaturalFrequency = (ushort)info[3]
+                            NaturalFrequency = (ushort)info[3],
+                            MotorBaiscInfos = new Dictionary<byte, MotorBasicInfo>()
                         };
+                    Device.MotorBaiscInfos[slave] = new MotorBasicInfo { Maxspeed = info[4].ToString() };
                     slaves.Add(slave);
                 }
                 catch (System.TimeoutException)

@@ -189,6 +189,8 @@ namespace ServoMechanicalProperties
             // If the port is closed, the list keeps its zero values. FormClosing also skips the
             // write-back in that case.
             _histortConfig = InteractiveInterface.ReadMultParam(_slaveAdd, _histortConfig);
+            // Closing writes P8-23 back, also when the servo was never enabled here.
+            _beforeSampPercent = InteractiveInterface.ReadSingleParam(_slaveAdd, _p).Value;
 
         }
 

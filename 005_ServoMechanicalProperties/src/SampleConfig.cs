@@ -38,6 +38,16 @@ namespace ServoMechanicalProperties
             ///状态栏
             ///</summary>
             F001 = 0x2001,
+
+            /// <summary>
+            /// Test signal of the frequency sweep: mode, start and stop frequency (Hz), total
+            /// time (ms) and amplitude.
+            /// </summary>
+            ChirpMode = 0x2120,
+            ChirpStartFreq = 0x2121,
+            ChirpStopFreq = 0x2122,
+            ChirpTotalTime = 0x2123,
+            ChirpAmplitude = 0x2124,
         }
         public enum SampleStat
         {

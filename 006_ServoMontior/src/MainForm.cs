@@ -57,7 +57,8 @@ namespace ServoMontior
 
             var statusStrip = new StatusStrip();
             statusStrip.Items.Add(_status);
-            HostConnection.Logged += text => BeginInvoke((MethodInvoker)(() => _status.Text = text));
+            System.Action<string> showLog = text => BeginInvoke((MethodInvoker)(() => _status.Text = text));
+            HostConnection.Logged += showLog;
 
             Controls.Add(tabs);
             Controls.Add(_menu);
@@ -65,10 +66,16 @@ namespace ServoMontior
             MainMenuStrip = _menu;
 
             AddPart("Alarms", () => ServoAlarm.AlarmForm.Instance);
+            ServoMechanicalProperties.Program.ConnectHooks();
+            AddPart("Mechanical properties", () => ServoMechanicalProperties.MechanicalPropertyForm.Instance);
 
             _timer.Tick += (s, e) => RefreshMonitor();
             Load += (s, e) => { RefreshMonitor(); _timer.Start(); };
-            FormClosed += (s, e) => _timer.Stop();
+            FormClosed += (s, e) =>
+            {
+                _timer.Stop();
+                HostConnection.Logged -= showLog;
+            };
         }
 
         /// <summary>

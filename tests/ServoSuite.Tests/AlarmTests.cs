@@ -30,7 +30,7 @@ namespace ServoSuite.Tests
                 drive.WriteSingleRegister(1, ServoDrive.AlarmCode, 0);
                 Ui.All(form).OfType<AlarmControl>().Single().SetTimer(true);
                 Assert.Contains("No alarm", Ui.Texts(form));
-                form.Close();
+                main.Close();
             }
         }
     }
