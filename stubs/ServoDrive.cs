@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 
 namespace Stubs
 {
@@ -44,9 +45,14 @@ namespace Stubs
                 regs[0x1F02] = firmware;
                 regs[0x1F03] = 36000;           // natural (sampling base) frequency, Hz
                 regs[0x1F04] = 3000;            // motor maximum speed, rpm
+                regs[0x1F05] = CountsPerRev;    // encoder resolution
                 regs[JogSpeed] = 100;
                 // A run can start the drive with an alarm raised: STANDIN_ALARM=110 (hex code).
                 regs[AlarmCode] = Convert.ToUInt16(Environment.GetEnvironmentVariable("STANDIN_ALARM") ?? "0", 16);
+                regs[0x0810] = 2;               // P8-16 sampling mode: motion trigger
+                regs[0x0811] = 9;               // P8-17 divider: 4000 Hz
+                regs[0x0812] = 1000;            // P8-18 samples
+                regs[0x0817] = 50;              // P8-23 pre-trigger ratio, %
                 regs[0x1005] = 310;             // U0-05 DC bus voltage, V
                 regs[0x1006] = 352;             // U0-06 drive temperature, 0.1 degC
                 _axes[slave] = regs;
@@ -71,13 +77,15 @@ namespace Stubs
             regs[address] = value;
             if (address == SampleReset && value == 1)
                 regs[SampleState] = 2;
-            if (address == Trigger && value == 1 && Stored(regs, SampleState) == 2)
+            // Manual trigger, or mode 4: the servo being enabled.
+            if (Stored(regs, SampleState) == 2 && (address == Trigger && value == 1 || address == Enable && value == 1 && Stored(regs, 0x0810) == 4))
                 Sample(regs);
         }
 
         /// <summary>
         /// Fills the buffer with the configured channels, sample by sample, each in the type of
-        /// its code's top four bits (0 FLOAT, 1 INT32, 2 UINT32), and reports DONE.
+        /// its code's top four bits (0 FLOAT, 1 INT32, 2 UINT32, 4 INT64), and reports DONE:
+        /// the sweep's command and response, the motor's speed and position, 0 otherwise.
         /// </summary>
         private void Sample(Dictionary<ushort, ushort> regs)
         {
@@ -86,6 +94,8 @@ namespace Stubs
                 codes.Add(Stored(regs, (ushort)(Channels + i)));
             var count = Stored(regs, 0x0812);
             var rate = Stored(regs, 0x1F03) / (double)Math.Max((ushort)1, Stored(regs, 0x0811));
+            var slave = _axes.First(a => a.Value == regs).Key;
+            var speed = SpeedOf(regs);
             var bytes = new List<byte>();
             double response = 0;
             for (var n = 0; n < count && codes.Count > 0; n++)
@@ -94,10 +104,17 @@ namespace Stubs
                 response += (command - response) * (1 - Math.Exp(-2 * Math.PI * ResponseCutoff / rate));
                 foreach (var code in codes)
                 {
-                    var value = IsCommand(code) ? command : response;
+                    var signal = code & 0x0FFF;
+                    // Speed channels are per unit of 1.1 times the motor's maximum speed.
+                    var value = signal == 0x63B || signal == 0x203 ? command
+                        : signal == 0x628 || signal == 0x205 ? response
+                        : signal == 0x301 || signal == 0x302 ? speed / (1.1 * Stored(regs, 0x1F04))
+                        : signal == 0x401 || signal == 0x404 ? _position[slave] + speed / 60.0 * CountsPerRev * n / rate
+                        : 0;
                     var type = code >> 12;
                     bytes.AddRange(type == 1 ? BitConverter.GetBytes((int)Math.Round(value))
                         : type == 2 ? BitConverter.GetBytes((uint)Math.Round(value))
+                        : type == 4 ? BitConverter.GetBytes((long)Math.Round(value))
                         : BitConverter.GetBytes((float)value));
                 }
             }
@@ -105,12 +122,6 @@ namespace Stubs
                 regs[(ushort)(Buffer + i / 2)] = (ushort)(bytes[i] | bytes[i + 1] << 8);
             regs[ByteCount] = (ushort)bytes.Count;
             regs[SampleState] = 3;
-        }
-
-        private static bool IsCommand(ushort code)
-        {
-            var signal = code & 0x0FFF;
-            return signal == 0x63B || signal == 0x203;
         }
 
         /// <summary>

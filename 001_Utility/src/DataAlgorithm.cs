@@ -1,6 +1,7 @@
 namespace Utility
 {
     using System;
+    using System.Collections.Generic;
 
     /// <summary>
     /// Conversions of data read from the drive.
@@ -14,6 +15,17 @@ namespace Utility
         {
             var result = new byte[data.Length * 2];
             Buffer.BlockCopy(data, 0, result, 0, result.Length);
+            return result;
+        }
+
+        /// <summary>
+        /// Differences of neighbouring values times k (one value fewer than the input).
+        /// </summary>
+        public static List<double> First_Order_Difference(List<double> data, double k)
+        {
+            var result = new List<double>();
+            for (var i = 1; i < data.Count; i++)
+                result.Add((data[i] - data[i - 1]) * k);
             return result;
         }
     }

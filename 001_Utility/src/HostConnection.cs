@@ -13,7 +13,7 @@ namespace Utility
     {
         /// <summary>
         /// Device identity block: series, serial type, firmware version, natural frequency, motor
-        /// maximum speed.
+        /// maximum speed (rpm), encoder resolution (counts per revolution).
         /// </summary>
         public const ushort DeviceInfoAddress = 0x1F00;
 
@@ -107,7 +107,7 @@ namespace Utility
             {
                 try
                 {
-                    var info = readHoldingRegisters(slave, DeviceInfoAddress, 5);
+                    var info = readHoldingRegisters(slave, DeviceInfoAddress, 6);
                     if (slaves.Count == 0)
                         Device = new DeviceInfo
                         {
@@ -118,7 +118,10 @@ namespace Utility
                             NaturalFrequency = (ushort)info[3],
                             MotorBaiscInfos = new Dictionary<byte, MotorBasicInfo>()
                         };
-                    Device.MotorBaiscInfos[slave] = new MotorBasicInfo { Maxspeed = info[4].ToString() };
+                    Device.MotorBaiscInfos[slave] = new MotorBasicInfo { Maxspeed = info[4].ToString(), Feedprecision = info[5].ToString() };
+                    // Some callers key the motors by axis index: 0 is the first axis's motor.
+                    if (slaves.Count == 0)
+                        Device.MotorBaiscInfos[0] = Device.MotorBaiscInfos[slave];
                     slaves.Add(slave);
                 }
                 catch (System.TimeoutException)

@@ -25,12 +25,15 @@ namespace Utility
         {
             // Returns false before a handle exists, so no window is created just to answer.
             if (!ctrl.IsHandleCreated) return false;
+            // A scrollable control knows its own bars; the window style is read on Windows only.
+            if (ctrl is ScrollableControl) return ((ScrollableControl)ctrl).VerticalScroll.Visible;
             return ((GetWindowLong(ctrl.Handle, GWL_STYLE) & WS_VSCROLL) != 0);
         }
 
         public static bool IsHorizontalScrollBarVisible(Control ctrl)
         {
             if (!ctrl.IsHandleCreated) return false;
+            if (ctrl is ScrollableControl) return ((ScrollableControl)ctrl).HorizontalScroll.Visible;
             return ((GetWindowLong(ctrl.Handle, GWL_STYLE) & WS_HSCROLL) != 0);
         }
     }

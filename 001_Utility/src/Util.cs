@@ -14,7 +14,7 @@ namespace Utility
     using System.Windows.Forms;
     using Utility.ServoDataStructure;
 
-    public class Util
+    public static class Util
     {
         /// <summary>
         /// Values of 10 or more keep 3 decimals, and smaller magnitudes get more. 0.00123 has
@@ -217,7 +217,7 @@ namespace Utility
             }
         }
 
-        public static void InitCombox<T>(ComboBox comb, IEnumerable<T> lst)
+        public static void InitCombox<T>(this ComboBox comb, IEnumerable<T> lst)
         {
             comb.Items.Clear();
             foreach (var str in lst)
@@ -226,7 +226,7 @@ namespace Utility
             }
         }
 
-        public static void InitCombox<T>(ToolStripComboBox comb, IEnumerable<T> lst)
+        public static void InitCombox<T>(this ToolStripComboBox comb, IEnumerable<T> lst)
         {
             comb.Items.Clear();
             foreach (var str in lst)
@@ -239,7 +239,7 @@ namespace Utility
         /// Items are appended without clearing. arrName must have at least as many entries as
         /// arrVal.
         /// </summary>
-        public static void InitCombox(ComboBox comb, string[] arrName, int[] arrVal)
+        public static void InitCombox(this ComboBox comb, string[] arrName, int[] arrVal)
         {
             for (var i = 0; i < arrVal.Length; i++)
             {
@@ -252,7 +252,7 @@ namespace Utility
             }
         }
 
-        public static void InitCombox(ToolStripComboBox comb, string[] arrName, int[] arrVal)
+        public static void InitCombox(this ToolStripComboBox comb, string[] arrName, int[] arrVal)
         {
             for (var i = 0; i < arrVal.Length; i++)
             {
@@ -268,7 +268,7 @@ namespace Utility
         /// <summary>
         /// Each item's value is its position in the list.
         /// </summary>
-        public static void InitCombox(ComboBox comb, string[] arrName)
+        public static void InitCombox(this ComboBox comb, string[] arrName)
         {
             var arrVal = new int[arrName.Length];
             for (var i = 0; i < arrVal.Length; i++)
@@ -278,7 +278,7 @@ namespace Utility
             InitCombox(comb, arrName, arrVal);
         }
 
-        public static void InitCombox(ToolStripComboBox comb, string[] arrName)
+        public static void InitCombox(this ToolStripComboBox comb, string[] arrName)
         {
             var arrVal = new int[arrName.Length];
             for (var i = 0; i < arrVal.Length; i++)
@@ -326,7 +326,7 @@ namespace Utility
         /// Every item must be an ItemStruct. The value is compared as an integer, and "" is
         /// returned when there is no match.
         /// </summary>
-        public static string GetCombBoxItemName(ComboBox cb, int val)
+        public static string GetCombBoxItemName(this ComboBox cb, int val)
         {
             for (var i = 0; i < cb.Items.Count; i++)
             {
@@ -339,7 +339,7 @@ namespace Utility
             return "";
         }
 
-        public static string GetCombBoxItemName(ComboBox cb, string val)
+        public static string GetCombBoxItemName(this ComboBox cb, string val)
         {
             for (var i = 0; i < cb.Items.Count; i++)
             {
@@ -355,7 +355,7 @@ namespace Utility
         /// <summary>
         /// Throws when no item carries the name, so callers must handle a missing entry.
         /// </summary>
-        public static int GetCombBoxItemValue(ComboBox cb, string name)
+        public static int GetCombBoxItemValue(this ComboBox cb, string name)
         {
             for (var i = 0; i < cb.Items.Count; i++)
             {
@@ -368,7 +368,7 @@ namespace Utility
             throw new Exception(Lang.Tr("没有找到") + name);
         }
 
-        public static double GetCombBoxItemDoubleValue(ComboBox cb, string name)
+        public static double GetCombBoxItemDoubleValue(this ComboBox cb, string name)
         {
             for (var i = 0; i < cb.Items.Count; i++)
             {
@@ -381,12 +381,12 @@ namespace Utility
             throw new Exception(Lang.Tr("没有找到") + name);
         }
 
-        public static void SetUIControl(Control c, float val)
+        public static void SetUIControl(this Control c, float val)
         {
             SetUIControl(c, (double) val);
         }
 
-        public static void SetUIControl(Control c, double val)
+        public static void SetUIControl(this Control c, double val)
         {
             if (c is NumericUpDown)
             {
@@ -406,7 +406,7 @@ namespace Utility
         /// Lists of ItemStruct are matched on the text of Value. Any other list takes val as an
         /// index. The list must not be empty, because Items[0] is read.
         /// </summary>
-        public static void SetUIControl(Control c, int val)
+        public static void SetUIControl(this Control c, int val)
         {
             if (c is ComboBox)
             {
@@ -442,7 +442,7 @@ namespace Utility
             }
         }
 
-        public static string GetUIControl(Control c)
+        public static string GetUIControl(this Control c)
         {
             if (c is ComboBox)
             {

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using ServoWaveformCurve;
 using Utility;
+using Utility.ServoDataStructure;
 
 namespace ServoMontior
 {
@@ -27,7 +29,7 @@ namespace ServoMontior
             Height = 800;
             ServoMonitorComm.IsAfterDS5 = () => HostConnection.Device.IsNormalDS5();
             ServoMonitorComm.GetFirstSerial = (slave, name) => HostConnection.Parameters.FindFirstSerial(name);
-            ServoAlarm.ServoAlarmComm.GetAlarmParamInfos = slave => new List<Utility.ServoDataStructure.RealParaItem> { HostConnection.Parameters.FindParam("U0-26") };
+            ServoAlarm.ServoAlarmComm.GetAlarmParamInfos = slave => new List<RealParaItem> { HostConnection.Parameters.FindParam("U0-26") };
 
             var tabs = new TabControl { Dock = DockStyle.Left, Width = 620 };
             string[] titles = { "Servo status", "Pulse", "Analog input", "Input signals", "Output signals", "Alarms" };
@@ -68,14 +70,13 @@ namespace ServoMontior
             AddPart("Alarms", () => ServoAlarm.AlarmForm.Instance);
             ServoMechanicalProperties.Program.ConnectHooks();
             AddPart("Mechanical properties", () => ServoMechanicalProperties.MechanicalPropertyForm.Instance);
+            ConnectWaveformHooks();
+            AddPart("Waveform sampling", () => ServoWaveformCurve.CurveAcquisition.CurveCollection.Instance);
 
             _timer.Tick += (s, e) => RefreshMonitor();
             Load += (s, e) => { RefreshMonitor(); _timer.Start(); };
-            FormClosed += (s, e) =>
-            {
-                _timer.Stop();
-                HostConnection.Logged -= showLog;
-            };
+            FormClosed += (s, e) => _timer.Stop();
+            HandleDestroyed += (s, e) => HostConnection.Logged -= showLog;
         }
 
         /// <summary>
@@ -97,6 +98,32 @@ namespace ServoMontior
                 _grids[i][4].DataSource = monitor.OutputSignal;
                 _grids[i][5].DataSource = monitor.AlarmInfo;
             }
+        }
+
+        /// <summary>
+        /// The waveform part's hooks: the suite holds the capture and the channels to read.
+        /// </summary>
+        private static void ConnectWaveformHooks()
+        {
+            SampConfigAndData capture = null;
+            var sampleChannels = new List<short>();
+            WaveformCurveComm.GetDeviceInfo = () => HostConnection.Device;
+            WaveformCurveComm.GetServoSerialNum = () => HostConnection.Device.Servoseries;
+            WaveformCurveComm.GetSampData = () => capture;
+            WaveformCurveComm.SetSampData = data => capture = data;
+            WaveformCurveComm.SetSampDataVirtualDataList = list => capture.VirtualDataList = list;
+            WaveformCurveComm.ShowFilePath = path => InteractiveInterface.LogPringting(path);
+            WaveformCurveComm.GetSaveFileName = () => "Capture " + DateTime.Now.ToString("yyyyMMdd-HHmmss");
+            WaveformCurveComm.GetSampleChannel = () => sampleChannels;
+            WaveformCurveComm.SetSampleConfig = channels => sampleChannels = channels;
+            // Electronic gear: numerator over denominator.
+            WaveformCurveComm.GetGearRatio = slave =>
+            {
+                var denominator = InteractiveInterface.ReadSingleParam(slave, new ServoParaVal("P0-10～P0-11", 0)).Value;
+                return denominator == 0 ? 1 : (double)InteractiveInterface.ReadSingleParam(slave, new ServoParaVal("P0-34～P0-35", 0)).Value / denominator;
+            };
+            // A frequency sweep's test signal (its mode register) holds the servo enabled.
+            WaveformCurveComm.IsTestEnable = slave => InteractiveInterface.ReadHoldingRegisters(slave, 0x2120, 1)[0] != 0;
         }
 
         /// <summary>

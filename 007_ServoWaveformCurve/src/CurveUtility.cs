@@ -554,16 +554,16 @@ namespace ServoWaveformCurve
             InteractiveInterface.WriteSingleRegister(slaveAdd, 0x2E01, 0x01);
         }
 
-        internal static void IsSameName(ComboBox a, ItemStruct item)
+        internal static bool IsSameName(ComboBox a, ItemStruct item)
         {
             if (a.Items.Contains(item))
             {
                 // On a duplicate name the user confirms the overwrite; declining leaves the list
-                // unchanged.
+                // unchanged and returns false.
                 DialogResult temp = Util.ShowAskMsg(item.Name + Lang.Tr("已存在，重命名。是否覆盖保存？"));
                 if (temp != DialogResult.OK)
                 {
-                    return;
+                    return false;
                 }
                 // The existing entry is removed and the new one put first, so the newest item is
                 // always at the top.
@@ -574,6 +574,7 @@ namespace ServoWaveformCurve
             {
                 a.Items.Insert(0, item);
             }
+            return true;
         }
 
         internal static void IsSameName(ToolStripComboBox a, ItemStruct item)

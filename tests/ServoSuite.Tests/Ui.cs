@@ -26,6 +26,24 @@ namespace ServoSuite.Tests
             }
         }
 
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Lets the windows' timers and events run for the given time.
+        /// </summary>
+        public static void Wait(int milliseconds)
+        {
+            var end = System.DateTime.Now.AddMilliseconds(milliseconds);
+            while (System.DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
         public static List<string> Texts(Control root)
         {
             return All(root).Select(c => c.Text).ToList();

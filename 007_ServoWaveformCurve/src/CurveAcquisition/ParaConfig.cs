@@ -424,10 +424,12 @@ namespace ServoWaveformCurve.CurveAcquisition
             }
             var path = String.Format("{0}/{1}_{2}_Config.xml", Application.StartupPath, servoName,
                                      devInfo.Firmversion);
+            var tmp = new ItemStruct() { Name = val };
+            // An existing preset of that name is overwritten only when the user agrees.
+            if (!CurveUtility.IsSameName(saveFrame, tmp))
+                return;
             _sampleConfig.SaveToFile(path);
 
-            var tmp = new ItemStruct() { Name = val };
-            CurveUtility.IsSameName(saveFrame, tmp);
             // Keeps the preset list to 20 entries by dropping the last one.
             if (saveFrame.Items.Count <= 20)
                 return;
@@ -510,7 +512,7 @@ namespace ServoWaveformCurve.CurveAcquisition
                                     TrigThreshold = tbxTriggerThreshold.Text,
                                     TrigCondition = String.IsNullOrEmpty(cbxTriggerCondition.Text) ?
                                             InteractiveInterface.GetParamVal(_slaveAdd, "P8-22").Value :
-                                            SampleConfig.GetChannelVal(cbxTriggerCondition)
+                                            (ushort)SampleConfig.GetChannelVal(cbxTriggerCondition)
                                 };
                 for (var i = 0; i < 16; i++)
                 {

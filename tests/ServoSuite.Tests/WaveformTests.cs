@@ -1,0 +1,74 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ServoMontior;
+using ServoWaveformCurve;
+using ServoWaveformCurve.CurveAcquisition;
+using Utility;
+using Utility.ServoDataStructure;
+using Xunit;
+
+namespace ServoSuite.Tests
+{
+    public class WaveformTests
+    {
+        [Fact]
+        public void CaptureOfTwoChannelsHoldsTheDrivesSamplesDecodedByType()
+        {
+            var drive = Drive.Connect();
+            drive.WriteSingleRegister(1, 0x2105, 1);     // servo on
+            drive.WriteSingleRegister(1, 0x0312, 300);   // jog speed, rpm
+            drive.WriteSingleRegister(1, 0x2100, 2);     // jog clockwise
+            using (var main = new MainForm())
+            {
+                main.Show();
+                Ui.ClickMenu(main, "Waveform sampling");
+                var window = main.MdiChildren.OfType<CurveCollection>().Single();
+                Ui.Wait(300);
+                var mode = Ui.Find<ComboBox>(window, "modeFrame");
+                mode.SelectedIndex = mode.Items.Cast<ItemStruct>().ToList().FindIndex(i => (int)i.Value == 1);
+                Ui.Find<TabControl>(window, "tabControl1").SelectedIndex = 1;
+                SetChannel(window, "channelOne", "Speed feedback", "channelTwo");
+                SetChannel(window, "channelTwo", "Position feedback", "tabControl1");
+                Assert.Equal(new short[] { 0x302, 0x4404, 0 }, drive.ReadHoldingRegisters(1, 0x800, 3));
+                Assert.Equal(1, drive.ReadHoldingRegisters(1, 0x810, 1)[0]);
+
+                Ui.Find<Button>(window, "btnReset").PerformClick();
+                Ui.Find<Button>(window, "btnManual").PerformClick();
+                var read = Ui.Find<Button>(window, "btnRead");
+                for (var i = 0; i < 50 && !read.Enabled; i++)
+                    Ui.Wait(100);
+                read.PerformClick();
+
+                var capture = WaveformCurveComm.GetSampData();
+                Assert.Equal(2, capture.SampData.Count);
+                Assert.All(capture.SampData[0], v => Assert.Equal(300, v, 1));
+                var position = capture.SampData[1];
+                Assert.True(position.Count > 100);
+                Assert.Equal(300 / 60.0 * 10000 / 4000 * 100, position[200] - position[100], 0);
+                Assert.Equal(new[] { 0x302, 0x4404 }, capture.ChannelConfig[0]);
+
+                var path = Path.GetTempFileName();
+                XMLFile.Write(capture, path);
+                object reopened = new SampConfigAndData();
+                Assert.True(XMLFile.Read(ref reopened, path));
+                Assert.False(((SampConfigAndData)reopened).CheckData());
+                Assert.Equal(position, ((SampConfigAndData)reopened).SampData[1]);
+                File.Delete(path);
+                main.Close();
+            }
+        }
+
+        /// <summary>
+        /// Types a channel's name and leaves the box, as a user would.
+        /// </summary>
+        private static void SetChannel(Form window, string name, string text, string next)
+        {
+            var box = Ui.Find<ComboBox>(window, name);
+            Assert.True(box.Focus());
+            box.Text = text;
+            Ui.Find<Control>(window, next).Focus();
+            Application.DoEvents();
+        }
+    }
+}
