@@ -33,6 +33,9 @@ namespace ServoSuite.Tests
                 Assert.Equal(new short[] { 0x302, 0x4404, 0 }, drive.ReadHoldingRegisters(1, 0x800, 3));
                 Assert.Equal(1, drive.ReadHoldingRegisters(1, 0x810, 1)[0]);
 
+                var condition = Ui.Find<ComboBox>(window, "cbxTriggerCondition");
+                condition.SelectedIndex = 1;                   // below the level: 0xFFFF
+
                 Ui.Find<Button>(window, "btnReset").PerformClick();
                 Ui.Find<Button>(window, "btnManual").PerformClick();
                 var read = Ui.Find<Button>(window, "btnRead");
@@ -47,6 +50,7 @@ namespace ServoSuite.Tests
                 Assert.True(position.Count > 100);
                 Assert.Equal(300 / 60.0 * 10000 / 4000 * 100, position[200] - position[100], 0);
                 Assert.Equal(new[] { 0x302, 0x4404 }, capture.ChannelConfig[0]);
+                Assert.Equal(condition.Text, condition.GetCombBoxItemName(capture.TrigCondition));
 
                 var path = Path.GetTempFileName();
                 XMLFile.Write(capture, path);
@@ -57,6 +61,46 @@ namespace ServoSuite.Tests
                 File.Delete(path);
                 main.Close();
             }
+        }
+
+        [Fact]
+        public void PickedPresetWritesTheSavedSamplingSettings()
+        {
+            var drive = Drive.Connect();
+            var preset = Path.Combine(Application.StartupPath, "DS5B_3730_Config.xml");
+            File.Delete(preset);
+            using (var main = new MainForm())
+            {
+                main.Show();
+                Ui.ClickMenu(main, "Waveform sampling");
+                var window = main.MdiChildren.OfType<CurveCollection>().Single();
+                Ui.Wait(300);
+                Ui.Find<TabControl>(window, "tabControl1").SelectedIndex = 1;
+                SetChannel(window, "channelOne", "Current feedback", "tabControl1");
+                var saved = drive.ReadHoldingRegisters(1, 0x800, 23);
+
+                var answer = new Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<SaveConfiguration>().FirstOrDefault();
+                    if (dialog == null) return;
+                    answer.Stop();
+                    dialog.Controls.OfType<TextBox>().Single().Text = "Preset A";
+                    dialog.AcceptButton.PerformClick();
+                };
+                answer.Start();
+                Ui.Find<Button>(window, "btnSave").PerformClick();
+
+                SetChannel(window, "channelOne", "Speed feedback", "tabControl1");
+                drive.WriteSingleRegister(1, 0x812, 5);
+                Assert.NotEqual(saved, drive.ReadHoldingRegisters(1, 0x800, 23));
+
+                var presets = Ui.Find<ComboBox>(window, "saveFrame");
+                presets.SelectedIndex = presets.Items.Cast<ItemStruct>().ToList().FindIndex(i => i.Name == "Preset A");
+                Assert.Equal(saved, drive.ReadHoldingRegisters(1, 0x800, 23));
+                main.Close();
+            }
+            File.Delete(preset);
         }
 
         /// <summary>
