@@ -32,6 +32,7 @@ namespace Stubs
 
         private readonly Dictionary<byte, Dictionary<ushort, ushort>> _axes = new Dictionary<byte, Dictionary<ushort, ushort>>();
         private readonly Dictionary<byte, double> _position = new Dictionary<byte, double>();
+        private readonly Dictionary<byte, double> _armedAt = new Dictionary<byte, double>();
         private readonly Stopwatch _clock = Stopwatch.StartNew();
         private double _lastTime;
 
@@ -49,6 +50,7 @@ namespace Stubs
                 regs[JogSpeed] = 100;
                 // A run can start the drive with an alarm raised: STANDIN_ALARM=110 (hex code).
                 regs[AlarmCode] = Convert.ToUInt16(Environment.GetEnvironmentVariable("STANDIN_ALARM") ?? "0", 16);
+                regs[0x070B] = 4;               // P7-11 communication: baud rate code 4 (115200)
                 regs[0x0810] = 2;               // P8-16 sampling mode: motion trigger
                 regs[0x0811] = 9;               // P8-17 divider: 4000 Hz
                 regs[0x0812] = 1000;            // P8-18 samples
@@ -57,6 +59,7 @@ namespace Stubs
                 regs[0x1006] = 352;             // U0-06 drive temperature, 0.1 degC
                 _axes[slave] = regs;
                 _position[slave] = 0;
+                _armedAt[slave] = 0;
             }
         }
 
@@ -76,23 +79,26 @@ namespace Stubs
             Advance();
             regs[address] = value;
             if (address == SampleReset && value == 1)
+            {
                 regs[SampleState] = 2;
+                _armedAt[_axes.First(a => a.Value == regs).Key] = _clock.Elapsed.TotalSeconds;
+            }
             // Manual trigger, or mode 4: the servo being enabled.
             if (Stored(regs, SampleState) == 2 && (address == Trigger && value == 1 || address == Enable && value == 1 && Stored(regs, 0x0810) == 4))
-                Sample(regs);
+                Sample(regs, Stored(regs, 0x0812), 0);
         }
 
         /// <summary>
-        /// Fills the buffer with the configured channels, sample by sample, each in the type of
+        /// Fills the buffer with count samples of the configured channels (the first one past
+        /// seconds ago), sample by sample, each in the type of
         /// its code's top four bits (0 FLOAT, 1 INT32, 2 UINT32, 4 INT64), and reports DONE:
         /// the sweep's command and response, the motor's speed and position, 0 otherwise.
         /// </summary>
-        private void Sample(Dictionary<ushort, ushort> regs)
+        private void Sample(Dictionary<ushort, ushort> regs, int count, double past)
         {
             var codes = new List<ushort>();
             for (ushort i = 0; i < 16 && Stored(regs, (ushort)(Channels + i)) != 0; i++)
                 codes.Add(Stored(regs, (ushort)(Channels + i)));
-            var count = Stored(regs, 0x0812);
             var rate = Stored(regs, 0x1F03) / (double)Math.Max((ushort)1, Stored(regs, 0x0811));
             var slave = _axes.First(a => a.Value == regs).Key;
             var speed = SpeedOf(regs);
@@ -109,7 +115,7 @@ namespace Stubs
                     var value = signal == 0x63B || signal == 0x203 ? command
                         : signal == 0x628 || signal == 0x205 ? response
                         : signal == 0x301 || signal == 0x302 ? speed / (1.1 * Stored(regs, 0x1F04))
-                        : signal == 0x401 || signal == 0x404 ? _position[slave] + speed / 60.0 * CountsPerRev * n / rate
+                        : signal == 0x401 || signal == 0x404 ? _position[slave] + speed / 60.0 * CountsPerRev * (n / rate - past)
                         : 0;
                     var type = code >> 12;
                     bytes.AddRange(type == 1 ? BitConverter.GetBytes((int)Math.Round(value))
@@ -121,7 +127,8 @@ namespace Stubs
             for (var i = 0; i + 1 < bytes.Count; i += 2)
                 regs[(ushort)(Buffer + i / 2)] = (ushort)(bytes[i] | bytes[i + 1] << 8);
             regs[ByteCount] = (ushort)bytes.Count;
-            regs[SampleState] = 3;
+            if (Stored(regs, 0x0810) != 7)
+                regs[SampleState] = 3;
         }
 
         /// <summary>
@@ -141,6 +148,17 @@ namespace Stubs
         {
             for (var i = 0; i < values.Length; i++)
                 WriteSingleRegister(slave, (ushort)(start + i), values[i]);
+        }
+
+        /// <summary>
+        /// In sampling mode 7 (continuous) the byte count reports, and the buffer holds, what
+        /// was sampled since the sampler was armed.
+        /// </summary>
+        private void SampleContinuously(byte slave, Dictionary<ushort, ushort> regs)
+        {
+            var rate = Stored(regs, 0x1F03) / (double)Math.Max((ushort)1, Stored(regs, 0x0811));
+            var count = (int)Math.Min(2000, (_clock.Elapsed.TotalSeconds - _armedAt[slave]) * rate);
+            Sample(regs, count, count / rate);
         }
 
         private Dictionary<ushort, ushort> Axis(byte slave)
@@ -179,6 +197,8 @@ namespace Stubs
                 return (ushort)SpeedOf(regs);
             if (address >= Position64 && address < Position64 + 4 && (_position[slave] != 0))
                 return (ushort)((long)_position[slave] >> (16 * (address - Position64)));
+            if (address == ByteCount && Stored(regs, 0x0810) == 7 && Stored(regs, SampleState) == 2)
+                SampleContinuously(slave, regs);
             if (address == StatusWord)
                 return (ushort)((Stored(regs, StatusWord) & ~0x0100) | (Stored(regs, AlarmCode) != 0 ? 0x0100 : 0));
             return Stored(regs, address);

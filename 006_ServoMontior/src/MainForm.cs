@@ -72,6 +72,7 @@ namespace ServoMontior
             AddPart("Mechanical properties", () => ServoMechanicalProperties.MechanicalPropertyForm.Instance);
             ConnectWaveformHooks();
             AddPart("Waveform sampling", () => ServoWaveformCurve.CurveAcquisition.CurveCollection.Instance);
+            AddPart("Real-time monitor", () => ServoWaveformCurve.RealtimeMonitor.RealTimeMonitor.Instance);
 
             _timer.Tick += (s, e) => RefreshMonitor();
             Load += (s, e) => { RefreshMonitor(); _timer.Start(); };
@@ -124,6 +125,10 @@ namespace ServoMontior
             };
             // A frequency sweep's test signal (its mode register) holds the servo enabled.
             WaveformCurveComm.IsTestEnable = slave => InteractiveInterface.ReadHoldingRegisters(slave, 0x2120, 1)[0] != 0;
+            // The drive stays connected, so the real-time monitor is told once that it is.
+            WaveformCurveComm.AddChangeRTControlsState = () => ServoWaveformCurve.RealtimeMonitor.RealTimeMonitor.Instance.GetHandler()(null, new ControlEnableState(InteractiveInterface.IsSerialPortOpen()));
+            RealTimeDatas recording = null;
+            WaveformCurveComm.SetRealData = data => recording = data;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Utility;
 
@@ -127,6 +128,31 @@ namespace ServoWaveformCurve
                 default:
                     return BitConverter.GetBytes(val);
             }
+        }
+
+        /// <summary>
+        /// Splits a sample buffer into one list per channel: each sample holds one value per
+        /// channel in its channel's type; float channels are scaled to their units.
+        /// </summary>
+        public static List<List<double>> Decode(byte[] bytes, List<short> channels)
+        {
+            var data = channels.Select(c => new List<double>()).ToList();
+            var types = channels.Select(GetDataTypeByChannelType).ToList();
+            var perSample = types.Sum(GetLengthByDataType);
+            for (var offset = 0; perSample > 0 && offset + perSample <= bytes.Length;)
+            {
+                for (var k = 0; k < channels.Count; k++)
+                {
+                    var size = GetLengthByDataType(types[k]);
+                    object value;
+                    ByteConvert(out value, bytes.Skip(offset).Take(size).ToArray(), types[k]);
+                    offset += size;
+                    data[k].Add(value is float
+                        ? CurveUtility.ConvertSampleData((float)value, channels[k], false)
+                        : Convert.ToDouble(value));
+                }
+            }
+            return data;
         }
 
         /// <summary>

@@ -52,5 +52,15 @@ namespace ServoWaveformCurve
         /// Lets the host notify the panel after it read the drive's parameters (optional).
         /// </summary>
         public static Utility.Action AddNotifyManager;
+
+        /// <summary>
+        /// Registers the real-time monitor for the host's connection state.
+        /// </summary>
+        public static Utility.Action AddChangeRTControlsState;
+
+        /// <summary>
+        /// Hands the host the real-time monitor's recording.
+        /// </summary>
+        public static System.Action<RealTimeDatas> SetRealData;
     }
 }

@@ -44,6 +44,34 @@ namespace ServoSuite.Tests
             }
         }
 
+        /// <summary>
+        /// Answers the next modal dialogs in order, as a user would: each step names the
+        /// button to click and, for a file dialog, the file name to type first.
+        /// </summary>
+        public static void Answer(params string[][] steps)
+        {
+            var queue = new Queue<string[]>(steps);
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    var step = queue.Peek();
+                    var button = All(form).OfType<Button>().FirstOrDefault(b => b.Text == step[0] && b.Visible);
+                    if (!form.Modal || button == null)
+                        continue;
+                    if (step.Length > 1)
+                        All(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = step[1];
+                    queue.Dequeue();
+                    if (queue.Count == 0)
+                        timer.Stop();
+                    button.PerformClick();
+                    return;
+                }
+            };
+            timer.Start();
+        }
+
         public static List<string> Texts(Control root)
         {
             return All(root).Select(c => c.Text).ToList();

@@ -96,9 +96,8 @@ namespace ServoWaveformCurve.CurveAcquisition
         }
 
         /// <summary>
-        /// Reads the capture of the configured channels: the buffer holds one value per channel
-        /// per sample, each in its channel's type; float channels are scaled to their units.
-        /// The virtual channels are derived from their source channels.
+        /// Reads the capture of the configured channels; the virtual channels are derived from
+        /// their source channels.
         /// </summary>
         private void ReadSamples()
         {
@@ -106,22 +105,7 @@ namespace ServoWaveformCurve.CurveAcquisition
             var byteCount = (ushort)InteractiveInterface.ReadHoldingRegisters(_slaveAdd, 0x1F16, 1)[0];
             var words = InteractiveInterface.ReadHoldingRegistersWithAc(_slaveAdd, 0x4000, (ushort)(byteCount / 2), null);
             var bytes = DataAlgorithm.ShortArrayToByteArray(words);
-            var data = channels.Select(c => new List<double>()).ToList();
-            var types = channels.Select(CurveData.GetDataTypeByChannelType).ToList();
-            var perSample = types.Sum(CurveData.GetLengthByDataType);
-            for (var offset = 0; perSample > 0 && offset + perSample <= bytes.Length;)
-            {
-                for (var k = 0; k < channels.Count; k++)
-                {
-                    var size = CurveData.GetLengthByDataType(types[k]);
-                    object value;
-                    CurveData.ByteConvert(out value, bytes.Skip(offset).Take(size).ToArray(), types[k]);
-                    offset += size;
-                    data[k].Add(value is float
-                        ? CurveUtility.ConvertSampleData((float)value, channels[k], false)
-                        : Convert.ToDouble(value));
-                }
-            }
+            var data = CurveData.Decode(bytes, channels);
             _sampleConfig.DataSampled = data;
             _virtualData.Clear();
             for (var k = 0; k < channels.Count; k++)

@@ -21,7 +21,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RealTimeMonitor));
-            this.zedGraphControl1 = new ZedGraph.ZedGraphControl();
+            this.zedGraphControl1 = new ZedGraphControl();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
@@ -589,7 +589,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
         }
 
         private System.Windows.Forms.Timer timer1;
-        private ZedGraph.ZedGraphControl zedGraphControl1;
+        private ZedGraphControl zedGraphControl1;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel3;
         private System.Windows.Forms.GroupBox groupBox3;

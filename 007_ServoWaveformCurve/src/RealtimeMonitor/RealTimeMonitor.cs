@@ -68,6 +68,11 @@ namespace ServoWaveformCurve.RealtimeMonitor
         public RealTimeMonitor()
         {
             InitializeComponent();
+            // The window monitors the axis its host picked (MonitorForm), else the first one.
+            var axes = InteractiveInterface.GetAxisCount();
+            if (axes.Count > 0 && !axes.Contains(RtMonitor.SlaveAdd))
+                RtMonitor.SlaveAdd = axes[0];
+            _slaveAdd = RtMonitor.SlaveAdd;
             InitAllControls();
             if (!InteractiveInterface.IsSerialPortOpen())
             {
@@ -329,7 +334,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
             RtMonitor.ZedGraphResetScale(zedGraphControl1, true);
         }
 
-        private bool zedGraphControl1_MouseUpEvent(ZedGraphControl sender, MouseEventArgs e)
+        private bool zedGraphControl1_MouseUpEvent(ZedGraph.ZedGraphControl sender, MouseEventArgs e)
         {
             zedGraphControl1.Refresh();
             return false;
@@ -431,7 +436,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
             // The parameter name comes from the channel index: index 0 gives "P8-30" and index 3
             // gives "P8-33".
             string paraName = $"P8-{index + 30:D2}";
-            if (InteractiveInterface.IsExistParam == null || InteractiveInterface.IsExistParam(paraName))
+            if (InteractiveInterface.IsExistParam == null || !InteractiveInterface.IsExistParam(paraName))
             {
                 return;
             }
@@ -584,6 +589,8 @@ namespace ServoWaveformCurve.RealtimeMonitor
                 _tmpDisplayTime.Min = int.Parse(DateTime.Now.Minute.ToString("D2"));
                 _tmpDisplayTime.Sec = int.Parse(DateTime.Now.Second.ToString("D2"));
                 InitSaveData();
+                // Each recording gets its own ten minutes.
+                _tickStart = 0;
                 toolRecord.Text = Lang.Tr("停止");
                 timer2.Start();
             }
@@ -941,9 +948,10 @@ namespace ServoWaveformCurve.RealtimeMonitor
             CurveAttr attr = new CurveAttr();
             for (int i = 0; i < _channelSet.Count; i++)
             {
-                // Placeholder channels are skipped, so these lists can be shorter than four and
-                // their indices shift. With channels 1 and 3 active, attr index 1 is channel 3.
-                if (_channelSet[i].Text == Lang.Tr("不采样"))
+                // Inactive channels (placeholder text, "0" or "0000", as in GetChannelNum) are
+                // skipped, so these lists can be shorter than four and their indices shift. With
+                // channels 1 and 3 active, attr index 1 is channel 3.
+                if (_channelSet[i].Text == Lang.Tr("不采样") || _channelSet[i].Text == "0" || _channelSet[i].Text == "0000")
                 {
                     continue;
                 }
@@ -1042,7 +1050,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
             // Limits come from a table keyed by the value of "P7-11.0～1" and by the active channel
             // count. When no row matches, the current limits stay unchanged.
             BaundRate bauRate = RtMonitor.RtFreq.BaudRates.Find(item => item.BaundRateNum == val.Value);
-            Info info = bauRate.Infos.Find(item => item.ChannelNum == channelNum);
+            Info info = bauRate?.Infos.Find(item => item.ChannelNum == channelNum);
             if (info == null)
             {
                 return;

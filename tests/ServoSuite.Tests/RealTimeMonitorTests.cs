@@ -1,0 +1,82 @@
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ServoMontior;
+using ServoWaveformCurve.RealtimeMonitor;
+using Utility.ServoDataStructure;
+using Xunit;
+
+namespace ServoSuite.Tests
+{
+    public class RealTimeMonitorTests
+    {
+        [Fact]
+        public void MonitoredChannelsFollowTheDriveAndRecordingAndExportKeepThePoints()
+        {
+            // The program's UI thread is a foreground thread; its message boxes rely on that.
+            Thread.CurrentThread.IsBackground = false;
+            var drive = Drive.Connect();
+            drive.WriteSingleRegister(1, 0x2105, 1);     // servo on
+            drive.WriteSingleRegister(1, 0x0312, 300);   // jog speed, rpm
+            drive.WriteSingleRegister(1, 0x2100, 2);     // jog clockwise
+            var record = Path.Combine(Path.GetTempPath(), "monitor.rsvm");
+            var csv = Path.Combine(Path.GetTempPath(), "monitor.csv");
+            File.Delete(record);
+            using (var main = new MainForm())
+            {
+                main.Show();
+                Ui.ClickMenu(main, "Real-time monitor");
+                var window = main.MdiChildren.OfType<RealTimeMonitor>().Single();
+                Ui.Wait(300);
+                SetChannel(window, "channelOne", "Speed feedback", "channelTwo");
+                SetChannel(window, "channelTwo", "Position feedback", "nudSampleFre");
+                Assert.Equal(new short[] { 0x302, 0x4404 }, drive.ReadHoldingRegisters(1, 0x800, 2));
+
+                Ui.Find<Button>(window, "StartBtn").PerformClick();
+                Ui.Wait(800);
+                var toolStrip = window.Controls.OfType<ToolStrip>().First(t => !(t is StatusStrip));
+                toolStrip.Items["toolRecord"].PerformClick();
+                Ui.Wait(1200);
+                var curves = Ui.Find<ZedGraph.ZedGraphControl>(window, "zedGraphControl1").GraphPane.CurveList;
+                Assert.True(curves[0].Points.Count > 50);
+                Assert.All(Enumerable.Range(0, curves[0].Points.Count), i => Assert.Equal(300, curves[0].Points[i].Y, 1));
+                var positions = curves[1].Points;
+                Assert.Equal(500, positions[positions.Count - 1].Y - positions[positions.Count - 2].Y, 0);
+
+                Ui.Answer(new[] { "OK" }, new[] { "Save", record }, new[] { "OK" });
+                toolStrip.Items["toolRecord"].PerformClick();
+                Ui.Find<Button>(window, "StartBtn").PerformClick();
+                var saved = new RealTimeDataSave();
+                saved.ReadSampleData(record);
+                var recorded = saved.saveSampData[0].SampData;
+                Assert.True(recorded[0].Count > 50);
+                Assert.All(recorded[0], v => Assert.Equal(300, v, 1));
+
+                Ui.Answer(new[] { "Open", record });
+                toolStrip.Items["toolOpen"].PerformClick();
+                Assert.Equal(recorded[1], Enumerable.Range(0, curves[1].Points.Count).Select(i => curves[1].Points[i].Y));
+
+                var graph = Ui.Find<ZedGraph.ZedGraphControl>(window, "zedGraphControl1");
+                graph.ContextMenuStrip.Show(graph, 10, 10);
+                Ui.Answer(new[] { "Save", csv });
+                graph.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Export data").PerformClick();
+                var lines = File.ReadAllLines(csv);
+                Assert.StartsWith("Count,Time/ms,Speed feedback,Position feedback", lines[0]);
+                Assert.StartsWith(recorded[0].Count + ",0,300", lines[1]);
+                main.Close();
+            }
+            File.Delete(record);
+            File.Delete(csv);
+        }
+
+        private static void SetChannel(Form window, string name, string text, string next)
+        {
+            var box = Ui.Find<ComboBox>(window, name);
+            Assert.True(box.Focus());
+            box.Text = text;
+            Ui.Find<Control>(window, next).Focus();
+            Application.DoEvents();
+        }
+    }
+}
