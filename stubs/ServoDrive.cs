@@ -48,8 +48,16 @@ namespace Stubs
                 regs[0x1F04] = 3000;            // motor maximum speed, rpm
                 regs[0x1F05] = CountsPerRev;    // encoder resolution
                 regs[JogSpeed] = 100;
-                // A run can start the drive with an alarm raised: STANDIN_ALARM=110 (hex code).
+                // A run can start the drive with an alarm raised: STANDIN_ALARM=110 (hex code),
+                // or jogging, enabled, at a speed: STANDIN_JOG=300 (rpm).
                 regs[AlarmCode] = Convert.ToUInt16(Environment.GetEnvironmentVariable("STANDIN_ALARM") ?? "0", 16);
+                var jog = Environment.GetEnvironmentVariable("STANDIN_JOG");
+                if (jog != null)
+                {
+                    regs[JogSpeed] = (ushort)short.Parse(jog);
+                    regs[Enable] = 1;
+                    regs[JogCommand] = 2;
+                }
                 regs[0x070B] = 4;               // P7-11 communication: baud rate code 4 (115200)
                 regs[0x0810] = 2;               // P8-16 sampling mode: motion trigger
                 regs[0x0811] = 9;               // P8-17 divider: 4000 Hz
