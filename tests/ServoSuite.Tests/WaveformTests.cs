@@ -52,13 +52,26 @@ namespace ServoSuite.Tests
                 Assert.Equal(new[] { 0x302, 0x4404 }, capture.ChannelConfig[0]);
                 Assert.Equal(condition.Text, condition.GetCombBoxItemName(capture.TrigCondition));
 
-                var path = Path.GetTempFileName();
-                XMLFile.Write(capture, path);
-                object reopened = new SampConfigAndData();
-                Assert.True(XMLFile.Read(ref reopened, path));
-                Assert.False(((SampConfigAndData)reopened).CheckData());
-                Assert.Equal(position, ((SampConfigAndData)reopened).SampData[1]);
+                var path = Path.Combine(Path.GetTempPath(), "capture.svm");
                 File.Delete(path);
+                var tools = window.Controls.OfType<ToolStrip>().Single();
+                Ui.Answer(new[] { "Save", path });
+                tools.Items.Cast<ToolStripItem>().Single(i => i.Text == "Save capture").PerformClick();
+                WaveformCurveComm.SetSampData(null);
+                Ui.Answer(new[] { "Open", path });
+                tools.Items.Cast<ToolStripItem>().Single(i => i.Text == "Open capture").PerformClick();
+                var reopened = WaveformCurveComm.GetSampData();
+                Assert.Equal(position, reopened.SampData[1]);
+                Assert.Equal(capture.SampData[0], reopened.SampData[0]);
+                File.Delete(path);
+
+                tools.Items.Cast<ToolStripItem>().Single(i => i.Text == "XY chart").PerformClick();
+                var xy = Application.OpenForms.Cast<Form>().Single(f => f.Text == "XY chart");
+                Ui.All(xy).OfType<Button>().First(b => b.Text == "Draw").PerformClick();
+                var points = Ui.Find<ZedGraph.ZedGraphControl>(xy, "zgcChart").GraphPane.CurveList.Single().Points;
+                Assert.Equal(reopened.SampData[1][100], points[100].Y);
+                Assert.Equal(reopened.SampData[0][100], points[100].X);
+                xy.Close();
                 main.Close();
             }
         }
