@@ -29,8 +29,8 @@ namespace ServoSuite.Tests
                 Ui.ClickMenu(main, "Real-time monitor");
                 var window = main.MdiChildren.OfType<RealTimeMonitor>().Single();
                 Ui.Wait(300);
-                SetChannel(window, "channelOne", "Speed feedback", "channelTwo");
-                SetChannel(window, "channelTwo", "Position feedback", "nudSampleFre");
+                Ui.TypeChannel(window, "channelOne", "Speed feedback", "channelTwo");
+                Ui.TypeChannel(window, "channelTwo", "Position feedback", "nudSampleFre");
                 Assert.Equal(new short[] { 0x302, 0x4404 }, drive.ReadHoldingRegisters(1, 0x800, 2));
 
                 Ui.Find<Button>(window, "StartBtn").PerformClick();
@@ -68,15 +68,6 @@ namespace ServoSuite.Tests
             }
             File.Delete(record);
             File.Delete(csv);
-        }
-
-        private static void SetChannel(Form window, string name, string text, string next)
-        {
-            var box = Ui.Find<ComboBox>(window, name);
-            Assert.True(box.Focus());
-            box.Text = text;
-            Ui.Find<Control>(window, next).Focus();
-            Application.DoEvents();
         }
     }
 }

@@ -72,6 +72,18 @@ namespace ServoSuite.Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Types a channel's name into a channel box and leaves the box for the next control.
+        /// </summary>
+        public static void TypeChannel(Form window, string name, string text, string next)
+        {
+            var box = Find<ComboBox>(window, name);
+            Xunit.Assert.True(box.Focus());
+            box.Text = text;
+            Find<Control>(window, next).Focus();
+            Application.DoEvents();
+        }
+
         public static List<string> Texts(Control root)
         {
             return All(root).Select(c => c.Text).ToList();

@@ -28,8 +28,8 @@ namespace ServoSuite.Tests
                 var mode = Ui.Find<ComboBox>(window, "modeFrame");
                 mode.SelectedIndex = mode.Items.Cast<ItemStruct>().ToList().FindIndex(i => (int)i.Value == 1);
                 Ui.Find<TabControl>(window, "tabControl1").SelectedIndex = 1;
-                SetChannel(window, "channelOne", "Speed feedback", "channelTwo");
-                SetChannel(window, "channelTwo", "Position feedback", "tabControl1");
+                Ui.TypeChannel(window, "channelOne", "Speed feedback", "channelTwo");
+                Ui.TypeChannel(window, "channelTwo", "Position feedback", "tabControl1");
                 Assert.Equal(new short[] { 0x302, 0x4404, 0 }, drive.ReadHoldingRegisters(1, 0x800, 3));
                 Assert.Equal(1, drive.ReadHoldingRegisters(1, 0x810, 1)[0]);
 
@@ -89,7 +89,7 @@ namespace ServoSuite.Tests
                 var window = main.MdiChildren.OfType<CurveCollection>().Single();
                 Ui.Wait(300);
                 Ui.Find<TabControl>(window, "tabControl1").SelectedIndex = 1;
-                SetChannel(window, "channelOne", "Current feedback", "tabControl1");
+                Ui.TypeChannel(window, "channelOne", "Current feedback", "tabControl1");
                 var saved = drive.ReadHoldingRegisters(1, 0x800, 23);
 
                 var answer = new Timer { Interval = 100 };
@@ -104,7 +104,7 @@ namespace ServoSuite.Tests
                 answer.Start();
                 Ui.Find<Button>(window, "btnSave").PerformClick();
 
-                SetChannel(window, "channelOne", "Speed feedback", "tabControl1");
+                Ui.TypeChannel(window, "channelOne", "Speed feedback", "tabControl1");
                 drive.WriteSingleRegister(1, 0x812, 5);
                 Assert.NotEqual(saved, drive.ReadHoldingRegisters(1, 0x800, 23));
 
@@ -114,18 +114,6 @@ namespace ServoSuite.Tests
                 main.Close();
             }
             File.Delete(preset);
-        }
-
-        /// <summary>
-        /// Types a channel's name and leaves the box, as a user would.
-        /// </summary>
-        private static void SetChannel(Form window, string name, string text, string next)
-        {
-            var box = Ui.Find<ComboBox>(window, name);
-            Assert.True(box.Focus());
-            box.Text = text;
-            Ui.Find<Control>(window, next).Focus();
-            Application.DoEvents();
         }
     }
 }
