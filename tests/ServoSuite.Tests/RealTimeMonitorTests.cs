@@ -56,6 +56,12 @@ namespace ServoSuite.Tests
                 Ui.Answer(new[] { "Open", record });
                 toolStrip.Items["toolOpen"].PerformClick();
                 Assert.Equal(recorded[1], Enumerable.Range(0, curves[1].Points.Count).Select(i => curves[1].Points[i].Y));
+                toolStrip.Items["toolStop"].PerformClick();      // play from the start
+                Ui.Wait(300);
+                Assert.InRange(curves[1].Points.Count, 1, recorded[1].Count - 1);
+                Assert.Equal(recorded[1][0], curves[1].Points[0].Y);
+                Ui.Wait(3000);
+                Assert.Equal(recorded[1].Count, curves[1].Points.Count);
 
                 var graph = Ui.Find<ZedGraph.ZedGraphControl>(window, "zedGraphControl1");
                 graph.ContextMenuStrip.Show(graph, 10, 10);
