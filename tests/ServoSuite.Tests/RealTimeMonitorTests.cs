@@ -60,7 +60,8 @@ namespace ServoSuite.Tests
                 Ui.Wait(300);
                 Assert.InRange(curves[1].Points.Count, 1, recorded[1].Count - 1);
                 Assert.Equal(recorded[1][0], curves[1].Points[0].Y);
-                Ui.Wait(3000);
+                for (var i = 0; i < 100 && curves[1].Points.Count < recorded[1].Count; i++)
+                    Ui.Wait(100);
                 Assert.Equal(recorded[1].Count, curves[1].Points.Count);
 
                 var graph = Ui.Find<ZedGraph.ZedGraphControl>(window, "zedGraphControl1");
