@@ -1,6 +1,6 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ServoMechanicalProperties;
 using Utility;
@@ -11,36 +11,56 @@ namespace ServoSuite.Tests
 {
     public class MechanicalPropertiesTests
     {
-        private static MechanicalProConfig Sweep()
+        private static void ClickMenu(Form form, string text)
         {
-            Drive.Connect();
-            Program.ConnectHooks();
-            var config = new MechanicalProConfig(1);
-            using (var form = new MechanicalProConfigForm(config, 1))
-            {
-                form.Show();
-                Ui.All(form).OfType<Button>().Single(b => b.Text == "Enable").PerformClick();
-                Ui.All(form).OfType<Button>().Single(b => b.Text == "Forward sweep").PerformClick();
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-                form.Close();
-            }
-            config.DataProcess();
-            return config;
+            form.Controls.OfType<MenuStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == text).PerformClick();
+        }
+
+        private static SampData Read(string path)
+        {
+            object data = new SampData();
+            Assert.True(XMLFile.Read(ref data, path));
+            return (SampData)data;
         }
 
         [Fact]
-        public void SweepYieldsGainAndPhaseOfTheDrivesResponse()
+        public void SweepIsMeasuredSavedAndOpenedAgain()
         {
-            var config = Sweep();
-            var data = config.SamplingData;
-            Assert.Equal(MechanicalProConfig.SampleCount, data.DataSampled[0].Count);
+            // The program's UI thread is a foreground thread; its message boxes rely on that.
+            Thread.CurrentThread.IsBackground = false;
+            Drive.Connect();
+            Program.ConnectHooks();
+            var first = Path.Combine(Path.GetTempPath(), "sweep1.svp");
+            var second = Path.Combine(Path.GetTempPath(), "sweep2.svp");
+            File.Delete(first);
+            File.Delete(second);
+            var form = MechanicalPropertyForm.Instance;
+            form.Show();
+            Ui.Answer(new[] { "Enable" }, new[] { "Forward sweep" });
+            ClickMenu(form, "Measure");
+            Ui.Answer(new[] { "Save", first });
+            ClickMenu(form, "Save file");
+
+            var data = Read(first);
+            Assert.Equal(4096, data.DataSampled[0].Count);
             Assert.Equal(100, data.DataSampled[0].Max(), 0);
             var low = Enumerable.Range(0, data.Frequence.Count).Where(i => data.Frequence[i] > 5 && data.Frequence[i] < 20).ToList();
             Assert.NotEmpty(low);
             Assert.All(low, i => Assert.InRange(data.DataSampled[2][i], -1, 1));
             Assert.All(low, i => Assert.InRange(data.DataSampled[3][i], -10, 1));
-            var high = data.Frequence.FindIndex(f => f > 900);
-            Assert.InRange(data.DataSampled[2][high], -15, -5);
+            Assert.InRange(data.DataSampled[2][data.Frequence.FindIndex(f => f > 900)], -15, -5);
+
+            Ui.Answer(new[] { "Open", first });
+            ClickMenu(form, "Open file");
+            Ui.Answer(new[] { "Save", second });
+            ClickMenu(form, "Save file");
+            var reopened = Read(second);
+            Assert.Equal(data.Dada_Refer2, reopened.Dada_Refer2);
+            Assert.Equal(data.Frequence, reopened.Frequence);
+            Assert.Equal(data.DataSampled[3], reopened.DataSampled[3]);
+            form.Close();
+            File.Delete(first);
+            File.Delete(second);
         }
 
         [Fact]
@@ -55,24 +75,6 @@ namespace ServoSuite.Tests
                 form.Close();
             }
             Assert.Equal(40, InteractiveInterface.ReadSingleParam(1, new ServoParaVal("P8-23", 0)).Value);
-        }
-
-        [Fact]
-        public void SavedMeasurementOpensWithTheSameData()
-        {
-            var config = Sweep();
-            var path = Path.GetTempFileName();
-            XMLFile.Write(config.SamplingData, path);
-            SampData single;
-            Assert.True(MechUtility.OpenSingelFile(path, out single));
-            Assert.Equal(config.SamplingData.Dada_Refer2, single.Dada_Refer2);
-            Assert.Equal(config.SamplingData.Frequence, single.Frequence);
-
-            XMLFile.Write(new MechSampData { MechDatas = new List<SampData> { new SampData(), config.SamplingData } }, path);
-            MechSampData several;
-            Assert.True(MechUtility.OpenMultFile(path, out several));
-            Assert.Equal(config.SamplingData.DataSampled[2], several.MechDatas[1].DataSampled[2]);
-            File.Delete(path);
         }
     }
 }
