@@ -23,6 +23,7 @@ namespace ServoSuite.Tests
             var record = Path.Combine(Path.GetTempPath(), "monitor.rsvm");
             var csv = Path.Combine(Path.GetTempPath(), "monitor.csv");
             File.Delete(record);
+            File.Delete(csv);
             using (var main = new MainForm())
             {
                 main.Show();
