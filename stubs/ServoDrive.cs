@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Linq;
 
 namespace Stubs
 {
@@ -89,11 +88,11 @@ namespace Stubs
             if (address == SampleReset && value == 1)
             {
                 regs[SampleState] = 2;
-                _armedAt[_axes.First(a => a.Value == regs).Key] = _clock.Elapsed.TotalSeconds;
+                _armedAt[slave] = _clock.Elapsed.TotalSeconds;
             }
             // Manual trigger, or mode 4: the servo being enabled.
             if (Stored(regs, SampleState) == 2 && (address == Trigger && value == 1 || address == Enable && value == 1 && Stored(regs, 0x0810) == 4))
-                Sample(regs, Stored(regs, 0x0812), 0);
+                Sample(slave, regs, Stored(regs, 0x0812), 0);
         }
 
         /// <summary>
@@ -102,13 +101,12 @@ namespace Stubs
         /// its code's top four bits (0 FLOAT, 1 INT32, 2 UINT32, 4 INT64), and reports DONE:
         /// the sweep's command and response, the motor's speed and position, 0 otherwise.
         /// </summary>
-        private void Sample(Dictionary<ushort, ushort> regs, int count, double past)
+        private void Sample(byte slave, Dictionary<ushort, ushort> regs, int count, double past)
         {
             var codes = new List<ushort>();
             for (ushort i = 0; i < 16 && Stored(regs, (ushort)(Channels + i)) != 0; i++)
                 codes.Add(Stored(regs, (ushort)(Channels + i)));
-            var rate = Stored(regs, 0x1F03) / (double)Math.Max((ushort)1, Stored(regs, 0x0811));
-            var slave = _axes.First(a => a.Value == regs).Key;
+            var rate = Rate(regs);
             var speed = SpeedOf(regs);
             var bytes = new List<byte>();
             double response = 0;
@@ -164,9 +162,16 @@ namespace Stubs
         /// </summary>
         private void SampleContinuously(byte slave, Dictionary<ushort, ushort> regs)
         {
-            var rate = Stored(regs, 0x1F03) / (double)Math.Max((ushort)1, Stored(regs, 0x0811));
-            var count = (int)Math.Min(2000, (_clock.Elapsed.TotalSeconds - _armedAt[slave]) * rate);
-            Sample(regs, count, count / rate);
+            var count = (int)Math.Min(2000, (_clock.Elapsed.TotalSeconds - _armedAt[slave]) * Rate(regs));
+            Sample(slave, regs, count, count / Rate(regs));
+        }
+
+        /// <summary>
+        /// Samples per second: the natural frequency over the P8-17 divider.
+        /// </summary>
+        private static double Rate(Dictionary<ushort, ushort> regs)
+        {
+            return Stored(regs, 0x1F03) / (double)Math.Max((ushort)1, Stored(regs, 0x0811));
         }
 
         private Dictionary<ushort, ushort> Axis(byte slave)

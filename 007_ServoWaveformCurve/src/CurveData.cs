@@ -131,6 +131,17 @@ namespace ServoWaveformCurve
         }
 
         /// <summary>
+        /// Reads what the drive sampled (byte count 0x1F16, buffer from 0x4000) and decodes it
+        /// into one list per channel.
+        /// </summary>
+        public static List<List<double>> ReadSamples(byte slaveAdd, List<short> channels)
+        {
+            var byteCount = (ushort)InteractiveInterface.ReadHoldingRegisters(slaveAdd, 0x1F16, 1)[0];
+            var words = InteractiveInterface.ReadHoldingRegistersWithAc(slaveAdd, 0x4000, (ushort)(byteCount / 2), null);
+            return Decode(DataAlgorithm.ShortArrayToByteArray(words), channels);
+        }
+
+        /// <summary>
         /// Splits a sample buffer into one list per channel: each sample holds one value per
         /// channel in its channel's type; float channels are scaled to their units.
         /// </summary>

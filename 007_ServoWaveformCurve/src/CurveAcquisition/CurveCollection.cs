@@ -102,10 +102,7 @@ namespace ServoWaveformCurve.CurveAcquisition
         private void ReadSamples()
         {
             var channels = WaveformCurveComm.GetSampleChannel();
-            var byteCount = (ushort)InteractiveInterface.ReadHoldingRegisters(_slaveAdd, 0x1F16, 1)[0];
-            var words = InteractiveInterface.ReadHoldingRegistersWithAc(_slaveAdd, 0x4000, (ushort)(byteCount / 2), null);
-            var bytes = DataAlgorithm.ShortArrayToByteArray(words);
-            var data = CurveData.Decode(bytes, channels);
+            var data = CurveData.ReadSamples(_slaveAdd, channels);
             _sampleConfig.DataSampled = data;
             _virtualData.Clear();
             for (var k = 0; k < channels.Count; k++)

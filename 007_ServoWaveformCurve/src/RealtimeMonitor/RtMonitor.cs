@@ -206,12 +206,11 @@ namespace ServoWaveformCurve.RealtimeMonitor
                 {
                     if (MonitorFlag && RtSampleChannel.Count > 0)
                     {
-                        var byteCount = (ushort)InteractiveInterface.ReadHoldingRegisters(SlaveAdd, 0x1F16, 1)[0];
-                        if (byteCount > 0)
+                        var data = CurveData.ReadSamples(SlaveAdd, new List<short>(RtSampleChannel));
+                        if (data[0].Count > 0)
                         {
-                            var words = InteractiveInterface.ReadHoldingRegistersWithAc(SlaveAdd, 0x4000, (ushort)(byteCount / 2), null);
                             CurveUtility.SampleReset(SlaveAdd);
-                            Received.Enqueue(CurveData.Decode(DataAlgorithm.ShortArrayToByteArray(words), new List<short>(RtSampleChannel)));
+                            Received.Enqueue(data);
                         }
                     }
                 }
