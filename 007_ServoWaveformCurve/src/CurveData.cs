@@ -96,12 +96,20 @@ namespace ServoWaveformCurve
                 case SampleDataType.IQ16:
                 case SampleDataType.IQ24:
                 case SampleDataType.IQ31:
-                    res = (float)(BitConverter.ToInt32(bs, 0) / Math.Pow(2, type == SampleDataType.IQ16 ? 16 : type == SampleDataType.IQ24 ? 24 : 31));
+                    res = (float)(BitConverter.ToInt32(bs, 0) / IqOne(type));
                     break;
                 default:
                     res = BitConverter.ToSingle(bs, 0);
                     break;
             }
+        }
+
+        /// <summary>
+        /// The fixed-point value of 1.0 in an IQ type (16, 24 or 31 fraction bits).
+        /// </summary>
+        private static double IqOne(SampleDataType type)
+        {
+            return Math.Pow(2, type == SampleDataType.IQ16 ? 16 : type == SampleDataType.IQ24 ? 24 : 31);
         }
 
         /// <summary>
@@ -124,7 +132,7 @@ namespace ServoWaveformCurve
                 case SampleDataType.IQ16:
                 case SampleDataType.IQ24:
                 case SampleDataType.IQ31:
-                    return BitConverter.GetBytes((int)Math.Round(val * Math.Pow(2, type == SampleDataType.IQ16 ? 16 : type == SampleDataType.IQ24 ? 24 : 31)));
+                    return BitConverter.GetBytes((int)Math.Round(val * IqOne(type)));
                 default:
                     return BitConverter.GetBytes(val);
             }
