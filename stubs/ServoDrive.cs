@@ -28,6 +28,15 @@ namespace Stubs
         private const ushort Channels = 0x0800;          // P8-00..P8-15 channel codes
         private const ushort ChirpMode = 0x2120;         // then start Hz, stop Hz, time ms, amplitude
         private const double ResponseCutoff = 300;       // Hz, the simulated axis follows like a first-order lag
+        private const ushort TestMode = 0x000B;          // P0-11: 1 jog (test) mode
+        private const ushort Control = 0x2108;           // F1-08: 0x0A00 clear, 0x0200 return, 0x0100 auto-tune
+        private const ushort TuningState = 0x1F0A;       // UF-10: 0 idle, 1 returning, 2 inertia, 3 gains, 4 done, -1 not enabled, -2 no stroke
+        private const ushort ServoState = 0x1F0E;        // UF-14: 0 off, 1 off in test mode, 2 on
+        private const ushort Stroke = 0x0257;            // P2-87..88, signed, in units of 20 pulses
+        private const ushort Indirect = 0x2E04;          // address whose value 0x1F09 answers
+        private const int LoadInertiaRatio = 250;        // %, the simulated load
+
+        private readonly Dictionary<byte, double[]> _motion = new Dictionary<byte, double[]>(); // kind, start time, from, distance
 
         private readonly Dictionary<byte, Dictionary<ushort, ushort>> _axes = new Dictionary<byte, Dictionary<ushort, ushort>>();
         private readonly Dictionary<byte, double> _position = new Dictionary<byte, double>();
@@ -62,11 +71,14 @@ namespace Stubs
                 regs[0x0811] = 9;               // P8-17 divider: 4000 Hz
                 regs[0x0812] = 1000;            // P8-18 samples
                 regs[0x0817] = 50;              // P8-23 pre-trigger ratio, %
+                regs[0x0121] = 12;              // P1-33 rigidity level
+                regs[0x020F] = 100;             // P2-15 inertia identification stroke, 0.01 turn
                 regs[0x1005] = 310;             // U0-05 DC bus voltage, V
                 regs[0x1006] = 352;             // U0-06 drive temperature, 0.1 degC
                 _axes[slave] = regs;
                 _position[slave] = 0;
                 _armedAt[slave] = 0;
+                _motion[slave] = new double[4];
             }
         }
 
@@ -85,6 +97,8 @@ namespace Stubs
             var regs = Axis(slave);
             Advance();
             regs[address] = value;
+            if (address == Control)
+                Command(slave, regs, value);
             if (address == SampleReset && value == 1)
             {
                 regs[SampleState] = 2;
@@ -150,6 +164,58 @@ namespace Stubs
             return Stored(regs, ChirpMode + 4) * Math.Sin(2 * Math.PI * (f0 * t + (f1 - f0) / (2 * total) * t * t));
         }
 
+        /// <summary>
+        /// The tuning control word: clear stops any motion and enters test mode; the return moves
+        /// the stroke against its sign in half a second; the auto-tuning moves the stroke out and
+        /// back while identifying the inertia (1 s), then sets the gains (1 s).
+        /// </summary>
+        private void Command(byte slave, Dictionary<ushort, ushort> regs, ushort value)
+        {
+            var stroke = 20.0 * (Stored(regs, Stroke) | Stored(regs, (ushort)(Stroke + 1)) << 16);
+            if (value == 0x0A00)
+            {
+                _motion[slave][0] = 0;
+                regs[TuningState] = 0;
+                regs[TestMode] = 1;
+            }
+            else if (value == 0x0200 || value == 0x0100)
+            {
+                var error = Stored(regs, Enable) != 1 ? -1 : stroke == 0 && value == 0x0200 ? -2 : 0;
+                regs[TuningState] = (ushort)(error != 0 ? error : value == 0x0200 ? 1 : 2);
+                if (error == 0)
+                    _motion[slave] = new[] { value == 0x0200 ? 1 : 2, _clock.Elapsed.TotalSeconds, _position[slave], value == 0x0200 ? -stroke : stroke };
+            }
+        }
+
+        /// <summary>
+        /// Moves an axis that runs a return or a tuning, and ends it: the tuning's gains follow
+        /// from the load inertia and the rigidity level written to P1-33.
+        /// </summary>
+        private void Move(byte slave, Dictionary<ushort, ushort> regs, double now)
+        {
+            var motion = _motion[slave];
+            var t = now - motion[1];
+            if (motion[0] == 1)
+                _position[slave] = motion[2] + motion[3] * Math.Min(1, t / 0.5);
+            if (motion[0] == 2)
+            {
+                _position[slave] = motion[2] + motion[3] * (1 - Math.Abs(1 - 2 * Math.Min(1, t)));
+                regs[TuningState] = (ushort)(t < 1 ? 2 : 3);
+            }
+            if (motion[0] == 0 || t < (motion[0] == 1 ? 0.5 : 2))
+                return;
+            if (motion[0] == 2)
+            {
+                var gain = 5 * Math.Max((ushort)1, Stored(regs, 0x0121));
+                regs[0x0100] = LoadInertiaRatio;                                      // P1-00
+                regs[0x0101] = (ushort)(gain * 100 / (100 + LoadInertiaRatio) * 2);   // P1-01 speed loop gain, Hz
+                regs[0x0102] = (ushort)(400000 / regs[0x0101] / 100);                  // P1-02 integral time, 0.01 ms
+                regs[0x010A] = (ushort)(regs[0x0101] / 2);                              // P1-10 position loop gain
+            }
+            motion[0] = 0;
+            regs[TuningState] = 4;
+        }
+
         public void WriteMultipleRegisters(byte slave, ushort start, ushort[] values)
         {
             for (var i = 0; i < values.Length; i++)
@@ -200,7 +266,10 @@ namespace Stubs
         {
             var now = _clock.Elapsed.TotalSeconds;
             foreach (var axis in _axes)
+            {
                 _position[axis.Key] += SpeedOf(axis.Value) / 60.0 * CountsPerRev * (now - _lastTime);
+                Move(axis.Key, axis.Value, now);
+            }
             _lastTime = now;
         }
 
@@ -212,6 +281,10 @@ namespace Stubs
                 return (ushort)((long)_position[slave] >> (16 * (address - Position64)));
             if (address == ByteCount && Stored(regs, 0x0810) == 7 && Stored(regs, SampleState) == 2)
                 SampleContinuously(slave, regs);
+            if (address == ServoState)
+                return (ushort)(Stored(regs, Enable) == 1 ? 2 : Stored(regs, TestMode) == 1 ? 1 : 0);
+            if (address == 0x1F09)
+                return Get(slave, regs, Stored(regs, Indirect));
             if (address == StatusWord)
                 return (ushort)((Stored(regs, StatusWord) & ~0x0100) | (Stored(regs, AlarmCode) != 0 ? 0x0100 : 0));
             return Stored(regs, address);

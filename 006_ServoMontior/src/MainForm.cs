@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using ServoGainAdjustment;
 using ServoWaveformCurve;
 using Utility;
 using Utility.ServoDataStructure;
@@ -69,6 +70,9 @@ namespace ServoMontior
 
             AddPart("Alarms", () => ServoAlarm.AlarmForm.Instance);
             ServoMechanicalProperties.Program.ConnectHooks();
+            ConnectGainAdjustmentHooks();
+            AddPart("Auto-tuning", () => ServoGainAdjustment.AutomaticTuning.AutotuneForm.Instance);
+            AddPart("Quick adjusting", () => ServoGainAdjustment.QuickAdjusting.QuickAdjustingForm.Instance);
             AddPart("Mechanical properties", () => ServoMechanicalProperties.MechanicalPropertyForm.Instance);
             ConnectWaveformHooks();
             AddPart("Waveform sampling", () => ServoWaveformCurve.CurveAcquisition.CurveCollection.Instance);
@@ -117,18 +121,46 @@ namespace ServoMontior
             WaveformCurveComm.GetSaveFileName = () => "Capture " + DateTime.Now.ToString("yyyyMMdd-HHmmss");
             WaveformCurveComm.GetSampleChannel = () => sampleChannels;
             WaveformCurveComm.SetSampleConfig = channels => sampleChannels = channels;
-            // Electronic gear: numerator over denominator.
-            WaveformCurveComm.GetGearRatio = slave =>
-            {
-                var denominator = InteractiveInterface.ReadSingleParam(slave, new ServoParaVal("P0-10～P0-11", 0)).Value;
-                return denominator == 0 ? 1 : (double)InteractiveInterface.ReadSingleParam(slave, new ServoParaVal("P0-34～P0-35", 0)).Value / denominator;
-            };
+            WaveformCurveComm.GetGearRatio = TuningConfiguration.ReadGearRatio;
             // A frequency sweep's test signal (its mode register) holds the servo enabled.
             WaveformCurveComm.IsTestEnable = slave => InteractiveInterface.ReadHoldingRegisters(slave, 0x2120, 1)[0] != 0;
             // The drive stays connected, so the real-time monitor is told once that it is.
             WaveformCurveComm.AddChangeRTControlsState = () => ServoWaveformCurve.RealtimeMonitor.RealTimeMonitor.Instance.GetHandler()(null, new ControlEnableState(InteractiveInterface.IsSerialPortOpen()));
             RealTimeDatas recording = null;
             WaveformCurveComm.SetRealData = data => recording = data;
+        }
+
+        /// <summary>
+        /// The gain adjustment's hooks: waits for the drive's state as the status XML names it,
+        /// the motor's encoder resolution, and a refresh of the monitor when a window closes.
+        /// </summary>
+        private void ConnectGainAdjustmentHooks()
+        {
+            ServoGainAdjustmentComm.IsIdle = WaitFor(TuningConfiguration.StateRegister, "Idle", "Done", "Error");
+            ServoGainAdjustmentComm.IsBbStatus = WaitFor(TuningConfiguration.ServoStateRegister, "BB", "ManualAdjust");
+            ServoGainAdjustmentComm.IsManualAdjust = WaitFor(TuningConfiguration.ServoStateRegister, "ManualAdjust");
+            ServoGainAdjustmentComm.IsRun = WaitFor(TuningConfiguration.ServoStateRegister, "Run");
+            ServoGainAdjustmentComm.GetMotorFeedprecision = slave => HostConnection.Device.MotorBaiscInfos[slave].Feedprecision;
+            ServoGainAdjustmentComm.SetFormState = RefreshMonitor;
+        }
+
+        /// <summary>
+        /// A wait of up to three seconds for a status register to hold a value of one of the
+        /// given classes.
+        /// </summary>
+        private static Utility.Func<byte, bool> WaitFor(string register, params string[] classes)
+        {
+            return slave =>
+            {
+                for (var i = 0; i < 60; i++)
+                {
+                    var value = InteractiveInterface.ReadSingleParam(slave, new ServoParaVal(register, 0)).Value;
+                    if (Array.IndexOf(classes, TuningConfiguration.Meaning(register, value).Classified_En) >= 0)
+                        return true;
+                    System.Threading.Thread.Sleep(50);
+                }
+                return false;
+            };
         }
 
         /// <summary>

@@ -118,6 +118,7 @@ namespace ServoGainAdjustment.AutomaticTuning
         private void AutotuneForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             _autotuneControls.ForEach(o=>o.FormClosing());
+            _threadStart = false;
         }
 
         /// <summary>

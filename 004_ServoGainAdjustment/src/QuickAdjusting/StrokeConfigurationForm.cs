@@ -169,14 +169,14 @@ namespace ServoGainAdjustment.QuickAdjusting {
         public void InitForm(byte slaveAdd) {
             _slaveAdd = slaveAdd;
             // Turns are edited in hundredths. The maximum from the configuration replaces the
-            // designer's 32 only when it is positive.
+            // designer's 32 only when it is positive; it is set before the value.
             Circlenumeric.DecimalPlaces = 2;
             Circlenumeric.Increment = 0.01M;
-            Circlenumeric.Value = (decimal)TuningConfiguration.GetInertiaTrip(_slaveAdd);
             var maxInterTrip = TuningConfiguration.GetMaxInterTrip();
             if (maxInterTrip > 0) {
                 Circlenumeric.Maximum = maxInterTrip;
             }
+            Circlenumeric.Value = (decimal)TuningConfiguration.GetInertiaTrip(_slaveAdd);
             trackBar1.Maximum = 100;
             trackBar1.Minimum = 0;
             trackBar1.Value = 50;
