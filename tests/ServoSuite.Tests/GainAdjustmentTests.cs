@@ -1,7 +1,11 @@
+using System;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using ServoGainAdjustment;
 using ServoGainAdjustment.AutomaticTuning;
+using ServoGainAdjustment.QuickAdjusting;
 using ServoMontior;
 using Utility;
 using Utility.ServoDataStructure;
@@ -39,6 +43,52 @@ namespace ServoSuite.Tests
                 Assert.False(InteractiveInterface.IsEnable(1));
                 main.Close();
             }
+        }
+
+        [Fact]
+        public void StrokeFromJoggedLimitsAndSafeReturnWithinIt()
+        {
+            Thread.CurrentThread.IsBackground = false;
+            var drive = Drive.Connect();
+            using (var main = new MainForm())
+            {
+                main.Show();
+                Ui.ClickMenu(main, "Quick adjusting");
+                var form = main.MdiChildren.OfType<QuickAdjustingForm>().Single();
+                Ui.Wait(300);
+                var axis = Ui.All(form).OfType<QuickAdjustingControl>().Single();
+                Ui.Find<Button>(axis, "btnEnable").PerformClick();
+                Jog(Ui.Find<Button>(axis, "btnReverse"), 500);
+                Ui.Find<Button>(axis, "reverseLimitBtn").PerformClick();
+                Jog(Ui.Find<Button>(axis, "btnForward"), 1000);
+                Ui.Answer(new[] { "OK" });
+                Ui.Find<Button>(axis, "forwardLimitBtn").PerformClick();
+
+                var reverse = int.Parse(Ui.Find<TextBox>(axis, "reverseLimitTbx").Text);
+                var forward = int.Parse(Ui.Find<TextBox>(axis, "forwardLimitTbx").Text);
+                Assert.True(reverse < 0 && forward > 0);
+                Assert.Equal(Math.Round((forward - reverse) / 10000.0, 2) * 100, drive.ReadHoldingRegisters(1, 0x020F, 1)[0], 3);
+                Assert.False(InteractiveInterface.IsEnable(1));
+
+                Ui.Answer(new[] { "OK" });
+                Ui.Find<Button>(axis, "returnBtn").PerformClick();
+                var position = TuningConfiguration.PositionFeedback(1);
+                // Back from the forward limit, within the stroke.
+                Assert.InRange(position, reverse, (reverse + forward) / 2);
+                Assert.True(Ui.All(axis).OfType<GroupBox>().Single(g => g.Text == "Inertia identification").Enabled);
+                main.Close();
+            }
+        }
+
+        /// <summary>
+        /// Holds a jog button down for the given time.
+        /// </summary>
+        private static void Jog(Button button, int milliseconds)
+        {
+            var args = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { args });
+            Ui.Wait(milliseconds);
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { args });
         }
 
         [Fact]

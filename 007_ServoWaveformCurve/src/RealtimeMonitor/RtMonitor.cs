@@ -100,6 +100,9 @@ namespace ServoWaveformCurve.RealtimeMonitor
 
         public static void WriteHistoryConfig()
         {
+            // The four boxes reopen from this list: unmonitored ones are kept as 0 ("0000").
+            while (RTMonitorConfig.RtSampleChannel.Count < 4)
+                RTMonitorConfig.RtSampleChannel.Add(0);
             XMLFile.Write(new History
             {
                 Channels = RTMonitorConfig.RtSampleChannel,
