@@ -38,7 +38,7 @@ namespace MotorSelection
             PointPairList list = new PointPairList();
             double lastTime = 0;
             double lastSpeed = 0;
-            for (int i = 0; i < MotorProject.CurProject.MotionInfos.Count; i++)
+            for (int i = 0; i < motionInfos.Count; i++)
             {
                 // In speed mode each segment ramps from the previous segment's speed to its own
                 // LoadSpeed over the whole interval. Otherwise each segment is a trapezoid that

@@ -28,7 +28,7 @@ namespace MotorSelection
             // This writes the shared static type, and the motor XML read below uses the same
             // value.
             MotorProject.Type = t;
-            if (t == MotorSelectionToolType.伺服) 
+            if (t == MotorSelectionToolType.Servo) 
                 _motorSelect = new MotorSelect.Servo.MotorSelectControl();
             else
                 _motorSelect = new MotorSelect.StepDriver.SdMotorSelectControl();

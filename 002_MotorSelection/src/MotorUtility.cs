@@ -15,24 +15,24 @@ namespace MotorSelection
     /// <summary>
     ///     一些方法的工具类
     /// </summary>
-    public class MotorUtility
+    public static class MotorUtility
     {
         /// <summary>
-        /// The images load from the picture folder beside the executable the first time the class
+        /// The images load from the picture folder beside the program the first time the class
         /// is used. A missing file makes the type initializer throw, and loaded files stay locked
         /// while their images live.
         /// </summary>
-        internal static string PathPicture = Application.StartupPath + @"\picture";
+        internal static string PathPicture = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "picture");
 
-        internal static Image OkImage = Image.FromFile(PathPicture + @"\OK.png");
+        internal static Image OkImage = Image.FromFile(Path.Combine(PathPicture, "OK.png"));
 
-        internal static Image AlarmImage = Image.FromFile(PathPicture + @"\Alarm.png");
+        internal static Image AlarmImage = Image.FromFile(Path.Combine(PathPicture, "Alarm.png"));
 
-        internal static Image ErrImage = Image.FromFile(PathPicture + @"\Err.png");
+        internal static Image ErrImage = Image.FromFile(Path.Combine(PathPicture, "Err.png"));
 
-        internal static Image AddImage = Image.FromFile(PathPicture + @"\Add.png");
+        internal static Image AddImage = Image.FromFile(Path.Combine(PathPicture, "Add.png"));
 
-        internal static Image AddOnImage = Image.FromFile(PathPicture + @"\Add-on.png");
+        internal static Image AddOnImage = Image.FromFile(Path.Combine(PathPicture, "Add-on.png"));
 
 
         internal static string ImageDescription1
@@ -281,7 +281,7 @@ namespace MotorSelection
         /// </param>
         /// <param name="lst">
         /// </param>
-        internal static void InitCombox<T>(ComboBox comb, IEnumerable<T> lst)
+        internal static void InitCombox<T>(this ComboBox comb, IEnumerable<T> lst)
         {
             comb.Items.Clear();
             foreach (T it in lst)
@@ -416,7 +416,7 @@ namespace MotorSelection
         /// <returns>
         ///     返回该项的值
         /// </returns>
-        internal static double GetCombBoxItemDoubleValue(ComboBox cb, string name)
+        internal static double GetCombBoxItemDoubleValue(this ComboBox cb, string name)
         {
             // double.Parse uses the current culture, so the decimal separator in Value must suit
             // it.

@@ -68,6 +68,13 @@ namespace ServoMontior
             Controls.Add(statusStrip);
             MainMenuStrip = _menu;
 
+            // The motor selection works offline, from the catalogues shipped with it.
+            MotorSelection.Comm.GetInstComponentFunc = MotorSelection.DataInteraction.ReadComponents;
+            MotorSelection.Comm.GetMotorInfosFunc = MotorSelection.DataInteraction.ReadMotorInfos;
+            MotorSelection.Comm.GetStepDriveMotorInfoFunc = MotorSelection.DataInteraction.ReadStepDriveMotorInfos;
+            MotorSelection.Comm.GetMotorMomentFrequencyFunc = MotorSelection.DataInteraction.ReadMomentFrequencies;
+            AddPart("Motor selection (servo)", () => MotorSelection.MotorSelectionForm.GetInstance(MotorSelection.Definition.Enum.MotorSelectionToolType.Servo));
+            AddPart("Motor selection (stepper)", () => MotorSelection.MotorSelectionForm.GetInstance(MotorSelection.Definition.Enum.MotorSelectionToolType.StepDriver));
             AddPart("Alarms", () => ServoAlarm.AlarmForm.Instance);
             ServoMechanicalProperties.Program.ConnectHooks();
             ConnectGainAdjustmentHooks();

@@ -25,18 +25,18 @@ namespace MotorSelection.ComponentCalculation
              double mu =p.GetVal("摩擦系数");
              double Efficiency = p.GetVal("传输效率");
 
-            double WNut =Math.PI* Math.Pow(P,2)* LNut * rhoNut * Math.Pow(10,-3)/ 4;
-            double Jserew = Math.PI * (Math.Pow(LSerew, 2) / 4 - Math.Pow(P, 2) / 4) * Serew * rhoSerew * ((Math.Pow(LSerew, 2) + Math.Pow(P, 2)) / 8) *Math.Pow(10,-3);
+            double WNut =Math.PI* Math.Pow(Serew,2)* LSerew * rhoSerew * Math.Pow(10,-3)/ 4;
+            double Jserew = Math.PI * (Math.Pow(DNut, 2) / 4 - Math.Pow(Serew, 2) / 4) * LNut * rhoNut * ((Math.Pow(DNut, 2) + Math.Pow(Serew, 2)) / 8) *Math.Pow(10,-3);
 
-            double UL = (data.WA + WNut + WWorktable + data.WJ) * Math.Pow(DNut, 2) / (4 * Math.Pow(Math.PI, 2)) + Jserew;
+            double UL = (data.WA + WNut + WWorktable + data.WJ) * Math.Pow(P, 2) / (4 * Math.Pow(Math.PI, 2)) + Jserew;
             // TF and TU divide by efficiency while TH multiplies by it, so an efficiency of zero
             // makes TF and TU infinite.
-            double TF=(data.F+ mu*(data.WA+WWorktable+WNut))*DataInteraction.G*DNut*Math.Pow(10,-2)/(2*Math.PI*Efficiency);
-            double TU = (data.U + data.WA + WWorktable + WNut) * DataInteraction.G*DNut*Math.Pow(10, -2) / (2*Math.PI * Efficiency);
-            double TH =(data.H +  data.WA  + WWorktable +WNut)*DataInteraction.G* DNut* Math.Pow(10, -2) * Efficiency / (2 * Math.PI);
-            // Example: V = 100 and DNut = 10 give 100 * 60 / 100 = 60; DNut of zero gives
+            double TF=(data.F+ mu*(data.WA+WWorktable+WNut))*DataInteraction.G*P*Math.Pow(10,-2)/(2*Math.PI*Efficiency);
+            double TU = (data.U + data.WA + WWorktable + WNut) * DataInteraction.G*P*Math.Pow(10, -2) / (2*Math.PI * Efficiency);
+            double TH =(data.H +  data.WA  + WWorktable +WNut)*DataInteraction.G* P* Math.Pow(10, -2) * Efficiency / (2 * Math.PI);
+            // Example: V = 100 and pitch P = 10 give 100 * 60 / 100 = 60; a pitch of zero gives
             // infinity.
-            double v = data.V * 60 / (DNut * 10 );
+            double v = data.V * 60 / (P * 10 );
             double A = data.A;
 
 

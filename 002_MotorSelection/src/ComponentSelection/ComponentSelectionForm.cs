@@ -86,7 +86,7 @@ namespace MotorSelection.ComponentSelection
 
         private void cbxPartType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string path = string.Format(@"{0}\{1}", MotorUtility.PathPicture, UtilityControl.GetCombBoxItemStringValue(cbxPartType, cbxPartType.Text));
+            string path = Path.Combine(MotorUtility.PathPicture, UtilityControl.GetCombBoxItemStringValue(cbxPartType, cbxPartType.Text));
             DirectoryInfo dir = new DirectoryInfo(path);
             FileInfo[] fileList = dir.GetFiles();
             _partPics.ForEach(p =>
@@ -124,14 +124,14 @@ namespace MotorSelection.ComponentSelection
             {
                 return;
             }
-            string dirpath = string.Format(@"{0}\{1}", MotorUtility.PathPicture, UtilityControl.GetCombBoxItemStringValue(cbxPartType, cbxPartType.Text));
+            string dirpath = Path.Combine(MotorUtility.PathPicture, UtilityControl.GetCombBoxItemStringValue(cbxPartType, cbxPartType.Text));
             // The highlighted file name is built by inserting "-on" at index 2, so "01.png"
             // becomes "01-on.png".
-            string path = string.Format(@"{0}\{1}", dirpath, _picPath[index].Insert(2, "-on"));
+            string path = Path.Combine(dirpath, _picPath[index].Insert(2, "-on"));
             _partPics[index].Image = Image.FromFile(path);
             if (_lastClickIndex != -1)
             {
-                string lastPath = string.Format(@"{0}\{1}", dirpath, _picPath[_lastClickIndex]);
+                string lastPath = Path.Combine(dirpath, _picPath[_lastClickIndex]);
                 _partPics[_lastClickIndex].Image = Image.FromFile(lastPath);
             }
             _lastClickIndex = index;

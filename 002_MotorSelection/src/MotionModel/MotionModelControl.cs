@@ -4,10 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using ZedGraph;
 using MotorSelection.Definition.Class;
-using MotorUtility = MotorSelection.Utility.UtilityMotor;
-using Lang = MotorSelection.Utility.UtilityLanguage;
-using MotorProject = MotorSelection.Definition.Class.MotorProject;
-using UtilityControl = MotorSelection.Utility.UtilityControl;
 using UnitType = MotorSelection.Definition.Enum.UnitProcess.UnitType;
 
 namespace MotorSelection.MotionModel
@@ -399,7 +395,7 @@ namespace MotorSelection.MotionModel
             // IsSpeedModel already reflects the new selection, so the data of the mode being left
             // is converted into the new one.
             var dr = IsSpeedModel ? PositionToSpeed() : SpeedToPosition();
-            if (dr == DialogResult.Yes)
+            if (dr == DialogResult.Yes || dr == DialogResult.OK)
             {
                 _isCanConvert = true;
                 // Columns 4, 6 and 10 are the linear views and 5, 7 and 11 the rotary ones. The

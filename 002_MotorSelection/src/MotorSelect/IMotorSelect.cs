@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using LetterBoxs;
 using MotorSelection.Definition.Class;
 using MotorSelection.Definition.Enum;
 using MotorSelection.Properties;

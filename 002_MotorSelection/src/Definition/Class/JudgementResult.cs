@@ -1,4 +1,3 @@
-using MotorSelection.Resource;
 using System.Collections.Generic;
 
 namespace MotorSelection.Definition.Class

@@ -13,6 +13,13 @@ namespace MotorSelection.Definition.Class
         public double Time;
 
         public int Direction;
+        /// <summary>
+        /// A step in the forward direction.
+        /// </summary>
+        public TimeDirection(double speed, double time) : this(speed, time, 1)
+        {
+        }
+
         public TimeDirection(double speed, double time, int direction)
         {
             Speed = speed;

@@ -1,5 +1,5 @@
 using System;
-using MotorSelection.Definition.Enum.UnitProcess;
+using UnitType = MotorSelection.Definition.Enum.UnitProcess.UnitType;
 
 namespace MotorSelection.Definition.Class
 {

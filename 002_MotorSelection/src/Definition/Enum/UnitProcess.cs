@@ -595,7 +595,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			if (oldUnit == "gf")
 			{
-				val = val * DataInteraction.G * (double)1000;
+				val = val * DataInteraction.G / (double)1000;
 			}
 			if (newUnit == "mN")
 			{
@@ -607,7 +607,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			if (newUnit == "gf")
 			{
-				val = val / (DataInteraction.G * (double)1000);
+				val = val * (double)1000 / DataInteraction.G;
 			}
 			oldUnit = newUnit;
 		}
@@ -624,7 +624,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			if (unit == "gf")
 			{
-				val = val * DataInteraction.G * (double)1000;
+				val = val * DataInteraction.G / (double)1000;
 			}
 			return val;
 		}
@@ -641,7 +641,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			if (unit == "gf")
 			{
-				val = val / (DataInteraction.G * (double)1000);
+				val = val * (double)1000 / DataInteraction.G;
 			}
 			return val;
 		}
@@ -862,7 +862,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			if (oldUnit == "gf·cm^2")
 			{
-				val = val * DataInteraction.G * (double)10;
+				val = val * DataInteraction.G / (double)100000;
 			}
 			if (newUnit == "N·mm")
 			{
@@ -880,7 +880,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			if (newUnit == "gf·cm^2")
 			{
-				val = val / (DataInteraction.G * (double)10);
+				val = val * (double)100000 / DataInteraction.G;
 			}
 			oldUnit = newUnit;
 		}
@@ -901,7 +901,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			if (unit == "gf·cm^2")
 			{
-				val = val * DataInteraction.G * (double)10;
+				val = val * DataInteraction.G / (double)100000;
 			}
 			return val;
 		}
@@ -922,7 +922,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			if (unit == "gf·cm^2")
 			{
-				val = val / (DataInteraction.G * (double)10);
+				val = val * (double)100000 / DataInteraction.G;
 			}
 			return val;
 		}
@@ -935,19 +935,19 @@ namespace MotorSelection.Definition.Enum
 			}
 			if (oldUnit == "m/s^2")
 			{
-				val = val * (double)10000;
+				val = val * (double)1000;
 			}
 			if (oldUnit == "cm/s^2")
 			{
-				val = val * (double)100;
+				val = val * (double)10;
 			}
 			if (newUnit == "m/s^2")
 			{
-				val = val / (double)10000;
+				val = val / (double)1000;
 			}
 			if (newUnit == "cm/s^2")
 			{
-				val = val / (double)100;
+				val = val / (double)10;
 			}
 			oldUnit = newUnit;
 		}
@@ -956,11 +956,11 @@ namespace MotorSelection.Definition.Enum
 		{
 			if (unit == "m/s^2")
 			{
-				val = val * (double)10000;
+				val = val * (double)1000;
 			}
 			if (unit == "cm/s^2")
 			{
-				val = val * (double)100;
+				val = val * (double)10;
 			}
 			return val;
 		}
@@ -969,11 +969,11 @@ namespace MotorSelection.Definition.Enum
 		{
 			if (unit == "m/s^2")
 			{
-				val = val / (double)10000;
+				val = val / (double)1000;
 			}
 			if (unit == "cm/s^2")
 			{
-				val = val / (double)100;
+				val = val / (double)10;
 			}
 			return val;
 		}

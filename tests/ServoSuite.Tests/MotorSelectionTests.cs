@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using MotorSelection;
+using MotorSelection.Definition.Class;
+using ServoMontior;
+using Xunit;
+
+namespace ServoSuite.Tests
+{
+    public class MotorSelectionTests
+    {
+        private static readonly string ProjectFile = Path.Combine(Path.GetTempPath(), "motor-project.xml");
+        private static readonly string SavedFile = Path.Combine(Path.GetTempPath(), "motor-project-saved.xml");
+
+        [Fact]
+        public void ChainBuiltByPicturesGivesTheScrewFormulasAtTheMotorShaft()
+        {
+            Thread.CurrentThread.IsBackground = false;
+            Drive.Connect();
+            using (var main = new MainForm())
+            {
+                main.Show();
+                var form = Open(main, "Motor selection (servo)");
+                AddPart(form, "旋转到直线", 0);
+                AddPart(form, "直线负载", 0);
+                Ui.All(form).OfType<Button>().Single(b => b.Text == "Calculate").PerformClick();
+                // Screw: pitch 1 cm, diameter 2 cm, length 50 cm, steel; table 10 kg, load 20 kg,
+                // friction 0.1, efficiency 0.9.
+                var inertia = 30 * 1.0 / (4 * Math.PI * Math.PI) + Math.PI * 7.9e-3 * 16 * 50 / 32;
+                var friction = 0.1 * 30 * DataInteraction.G * 1e-2 / (2 * Math.PI * 0.9);
+                var shaft = Ui.All(form).OfType<Label>().Single(l => l.Text.Contains("kg·m^2")).Text.Split('\n').Select(l => double.Parse(l.Split(':')[1].Trim().Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture)).ToList();
+                Assert.Equal(inertia, shaft[0], 3);
+                Assert.Equal(friction, shaft[1], 3);
+                Assert.Equal(6, shaft[4], 6);
+                Ui.Answer(new[] { "No" });
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void ServoSearchListsTheMotorsWithinTheLimitsAndTheProjectSavesAndOpens()
+        {
+            Thread.CurrentThread.IsBackground = false;
+            Drive.Connect();
+            File.Delete(SavedFile);
+            using (var main = new MainForm())
+            {
+                main.Show();
+                var form = Open(main, "Motor selection (servo)");
+                WriteProject(new MotorSearch { OilSeal = 1, EncoderType = 4, UseVoltage = 2 }, 3000, 0.02);
+                Ui.Answer(new[] { "Open", ProjectFile });
+                ClickTool(form, "Open");
+                var tabs = Ui.All(form).OfType<TabControl>().First();
+                tabs.SelectedIndex = 2;
+                Ui.All(form).OfType<Button>().Single(b => b.Text == "Search").PerformClick();
+                var grid = Ui.All(tabs.TabPages[2]).OfType<DataGridView>().Single(g => g.Columns.Count == 12);
+                var found = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToList();
+                // Accelerating in 0.02 s takes more than the peak torque of the 100 W and 200 W
+                // motors; the braked one is filtered out.
+                Assert.Equal(new[] { "MS5-60-400W", "MS5-80-750W" }, found);
+
+                Ui.Answer(new[] { "Save", SavedFile });
+                ClickTool(form, "Save");
+                tabs.SelectedIndex = 1;
+                ClickTool(form, "Add");
+                Ui.Answer(new[] { "No" });
+                ClickTool(form, "New");
+                Ui.Answer(new[] { "Open", SavedFile });
+                ClickTool(form, "Open");
+                var saved = Read(SavedFile);
+                var original = Read(ProjectFile);
+                Assert.Equal(original.PartInfos.Select(p => p.Component.PartName), saved.PartInfos.Select(p => p.Component.PartName));
+                Assert.Equal(original.MotionInfos.Select(m => m.MotorSpeed), saved.MotionInfos.Select(m => m.MotorSpeed));
+                Assert.Equal(1, saved.MotorSearchInfo.OilSeal);
+                tabs.SelectedIndex = 2;
+                Ui.All(form).OfType<Button>().Single(b => b.Text == "Search").PerformClick();
+                Assert.Equal(found, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void StepperSearchKeepsTheMotorsWhoseTorqueCurveCoversTheProfile()
+        {
+            Thread.CurrentThread.IsBackground = false;
+            Drive.Connect();
+            using (var main = new MainForm())
+            {
+                main.Show();
+                var form = Open(main, "Motor selection (stepper)");
+                WriteProject(new MotorSearch(), 1800, 0.1);
+                Ui.Answer(new[] { "Open", ProjectFile });
+                ClickTool(form, "Open");
+                var tabs = Ui.All(form).OfType<TabControl>().First();
+                tabs.SelectedIndex = 2;
+                Ui.All(form).OfType<Button>().Single(b => b.Text == "Search").PerformClick();
+                var grid = Ui.All(tabs.TabPages[2]).OfType<DataGridView>().Single(g => g.Columns.Count == 8);
+                Assert.Equal(new[] { "MP3-86-450" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void SpeedProfileConvertsToPositionSegmentsAndBack()
+        {
+            Thread.CurrentThread.IsBackground = false;
+            Drive.Connect();
+            using (var main = new MainForm())
+            {
+                main.Show();
+                var form = Open(main, "Motor selection (servo)");
+                WriteProject(new MotorSearch(), 2000, 0.1);
+                Ui.Answer(new[] { "Open", ProjectFile });
+                ClickTool(form, "Open");
+                var input = Ui.All(form).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripComboBox>()).Single();
+                var motion = Ui.All(form).Single(c => c.GetType().Name == "MotionModelControl");
+                var infos = (PropertyInfo)motion.GetType().GetProperty("MotionInfos");
+                input.SelectedIndex = 1;
+                var position = (List<MotionInfo>)infos.GetValue(motion);
+                Assert.Equal(2, position.Count);
+                Assert.Equal(new[] { 0.1, 0.8, 0.1 }, new[] { position[0].AccelerationTime, position[0].TimeInterval - 0.2, position[0].DecelerationTime });
+                Assert.Equal(2000, position[0].MotorSpeed);
+                Assert.Equal(0.5, position[1].TimeInterval);
+                input.SelectedIndex = 0;
+                var speed = (List<MotionInfo>)infos.GetValue(motion);
+                Assert.Equal(Read(ProjectFile).MotionInfos.Select(m => (m.TimeInterval, m.MotorSpeed)), speed.Select(m => (Math.Round(m.TimeInterval, 6), m.MotorSpeed)));
+                Ui.Answer(new[] { "No" });
+                main.Close();
+            }
+        }
+
+        private static Form Open(MainForm main, string entry)
+        {
+            Ui.ClickMenu(main, entry);
+            return main.MdiChildren.OfType<MotorSelectionForm>().Single();
+        }
+
+        private static void ClickTool(Form form, string text)
+        {
+            Ui.All(form).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripItem>()).First(i => i.Text == text).PerformClick();
+        }
+
+        /// <summary>
+        /// Clicks the chain's add picture, and in the dialog picks the type and the n-th picture.
+        /// </summary>
+        private static void AddPart(Form form, string type, int n)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "ComponentSelectionForm" && f.Visible);
+                if (dialog == null)
+                    return;
+                timer.Stop();
+                var types = Ui.Find<ComboBox>(dialog, "cbxPartType");
+                types.SelectedIndex = types.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf(type);
+                Click(Ui.Find<Panel>(dialog, "panel1").Controls.OfType<PictureBox>().ElementAt(n));
+                Ui.Find<Button>(dialog, "button1").PerformClick();
+            };
+            timer.Start();
+            var chain = Ui.All(form).OfType<FlowLayoutPanel>().First(p => p.Controls.OfType<PictureBox>().Any());
+            Click(chain.Controls.OfType<PictureBox>().Last());
+        }
+
+        private static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// A project of a horizontal screw moving a 20 kg load, and a speed profile: up to the
+        /// given motor speed in the ramp time, 0.8 s at speed, down in the ramp time, 0.5 s at rest.
+        /// </summary>
+        private static void WriteProject(MotorSearch search, double speed, double ramp)
+        {
+            var project = new Project
+            {
+                PartInfos = new[] { 0, 3, 4 }.Select(n => DataInteraction.PartsInfoList[n].DeepClone()).ToList(),
+                MotionInfos = new List<MotionInfo>
+                {
+                    new MotionInfo { TimeInterval = ramp, MotorSpeed = speed, LoadSpeed = speed / 6 },
+                    new MotionInfo { TimeInterval = 0.8, MotorSpeed = speed, LoadSpeed = speed / 6 },
+                    new MotionInfo { TimeInterval = ramp },
+                    new MotionInfo { TimeInterval = 0.5 }
+                },
+                MotorSearchInfo = search,
+                IsSpeedModel = true
+            };
+            project.InitLevelSet();
+            using (var writer = new StreamWriter(ProjectFile))
+                new XmlSerializer(typeof(Project)).Serialize(writer, project);
+        }
+
+        private static Project Read(string file)
+        {
+            using (var reader = new StreamReader(file))
+                return (Project)new XmlSerializer(typeof(Project)).Deserialize(reader);
+        }
+    }
+}
