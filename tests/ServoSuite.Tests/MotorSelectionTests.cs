@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using MotorSelection;
 using MotorSelection.Definition.Class;
+using MotorSelection.Definition.Enum;
 using ServoMontior;
 using Xunit;
 
@@ -54,33 +55,25 @@ namespace ServoSuite.Tests
                 main.Show();
                 var form = Open(main, "Motor selection (servo)");
                 WriteProject(new MotorSearch { OilSeal = 1, EncoderType = 4, UseVoltage = 2 }, 3000, 0.02);
-                Ui.Answer(new[] { "Open", ProjectFile });
-                ClickTool(form, "Open");
-                var tabs = Ui.All(form).OfType<TabControl>().First();
-                tabs.SelectedIndex = 2;
-                Ui.All(form).OfType<Button>().Single(b => b.Text == "Search").PerformClick();
-                var grid = Ui.All(tabs.TabPages[2]).OfType<DataGridView>().Single(g => g.Columns.Count == 12);
-                var found = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToList();
+                var found = OpenAndSearch(form, ProjectFile);
                 // Accelerating in 0.02 s takes more than the peak torque of the 100 W and 200 W
                 // motors; the braked one is filtered out.
                 Assert.Equal(new[] { "MS5-60-400W", "MS5-80-750W" }, found);
 
                 Ui.Answer(new[] { "Save", SavedFile });
                 ClickTool(form, "Save");
+                var tabs = Ui.All(form).OfType<TabControl>().First();
                 tabs.SelectedIndex = 1;
                 ClickTool(form, "Add");
                 Ui.Answer(new[] { "No" });
                 ClickTool(form, "New");
-                Ui.Answer(new[] { "Open", SavedFile });
-                ClickTool(form, "Open");
+                var reopened = OpenAndSearch(form, SavedFile);
                 var saved = Read(SavedFile);
                 var original = Read(ProjectFile);
                 Assert.Equal(original.PartInfos.Select(p => p.Component.PartName), saved.PartInfos.Select(p => p.Component.PartName));
                 Assert.Equal(original.MotionInfos.Select(m => m.MotorSpeed), saved.MotionInfos.Select(m => m.MotorSpeed));
                 Assert.Equal(1, saved.MotorSearchInfo.OilSeal);
-                tabs.SelectedIndex = 2;
-                Ui.All(form).OfType<Button>().Single(b => b.Text == "Search").PerformClick();
-                Assert.Equal(found, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+                Assert.Equal(found, reopened);
                 main.Close();
             }
         }
@@ -95,13 +88,9 @@ namespace ServoSuite.Tests
                 main.Show();
                 var form = Open(main, "Motor selection (stepper)");
                 WriteProject(new MotorSearch(), 1800, 0.1);
-                Ui.Answer(new[] { "Open", ProjectFile });
-                ClickTool(form, "Open");
-                var tabs = Ui.All(form).OfType<TabControl>().First();
-                tabs.SelectedIndex = 2;
-                Ui.All(form).OfType<Button>().Single(b => b.Text == "Search").PerformClick();
-                var grid = Ui.All(tabs.TabPages[2]).OfType<DataGridView>().Single(g => g.Columns.Count == 8);
-                Assert.Equal(new[] { "MP3-86-450" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+                // At 1800 r/min the two smaller motors' curves give less than the acceleration
+                // takes.
+                Assert.Equal(new[] { "MP3-86-450" }, OpenAndSearch(form, ProjectFile));
                 main.Close();
             }
         }
@@ -133,6 +122,33 @@ namespace ServoSuite.Tests
                 Ui.Answer(new[] { "No" });
                 main.Close();
             }
+        }
+
+        [Fact]
+        public void UnitsConvertWithTheirOwnFactors()
+        {
+            Assert.Equal(DataInteraction.G, UnitProcess.GetStandardVal(1000, "gf", UnitProcess.UnitType.Force), 9);
+            Assert.Equal(1000, UnitProcess.DataConversion(DataInteraction.G, "gf", UnitProcess.UnitType.Force), 9);
+            Assert.Equal(DataInteraction.G, UnitProcess.GetStandardVal(100000, "gf·cm^2", UnitProcess.UnitType.Torque), 9);
+            Assert.Equal(1000, UnitProcess.GetStandardVal(1, "m/s^2", UnitProcess.UnitType.Acceleration), 9);
+            Assert.Equal(10, UnitProcess.GetStandardVal(1, "cm/s^2", UnitProcess.UnitType.Acceleration), 9);
+            var member = new PartMember { Val = 2, Unit = "m/s^2", UnitType = UnitProcess.UnitType.Acceleration };
+            UnitProcess.RefreshVal(member, "cm/s^2");
+            Assert.Equal(200, member.Val, 9);
+        }
+
+        /// <summary>
+        /// Opens a project file through the toolbar and searches: the motors listed.
+        /// </summary>
+        private static List<string> OpenAndSearch(Form form, string file)
+        {
+            Ui.Answer(new[] { "Open", file });
+            ClickTool(form, "Open");
+            var tabs = Ui.All(form).OfType<TabControl>().First();
+            tabs.SelectedIndex = 2;
+            Ui.All(form).OfType<Button>().Single(b => b.Text == "Search").PerformClick();
+            var grid = Ui.All(tabs.TabPages[2]).OfType<DataGridView>().Single(g => g.ReadOnly);
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToList();
         }
 
         private static Form Open(MainForm main, string entry)
