@@ -85,6 +85,7 @@ namespace Stubs
         public short[] ReadHoldingRegisters(byte slave, ushort start, ushort count)
         {
             var regs = Axis(slave);
+            Transaction();
             Advance();
             var result = new short[count];
             for (var i = 0; i < count; i++)
@@ -95,6 +96,7 @@ namespace Stubs
         public void WriteSingleRegister(byte slave, ushort address, ushort value)
         {
             var regs = Axis(slave);
+            Transaction();
             Advance();
             regs[address] = value;
             if (address == Control)
@@ -238,6 +240,15 @@ namespace Stubs
         private static double Rate(Dictionary<ushort, ushort> regs)
         {
             return Stored(regs, 0x1F03) / (double)Math.Max((ushort)1, Stored(regs, 0x0811));
+        }
+
+        /// <summary>
+        /// A request and its answer take about a millisecond on the serial link, so a polling loop
+        /// does not spin.
+        /// </summary>
+        private static void Transaction()
+        {
+            System.Threading.Thread.Sleep(1);
         }
 
         private Dictionary<ushort, ushort> Axis(byte slave)
