@@ -197,7 +197,9 @@ namespace ServoGainAdjustment.QuickAdjusting
         /// </summary>
         private void QuickAdjustingForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Each axis control is closed first, then the monitor, then the shared form state.
+            // Each axis control is closed first, then the monitor, then the shared form state; the
+            // reading thread ends.
+            _threadFlag = false;
             _quickAdjustingControls.ForEach(o=>o.FormClosing());
             monitorForm1.FormCloseing();
             ServoGainAdjustmentComm.SetFormState();
