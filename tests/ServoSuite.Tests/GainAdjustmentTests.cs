@@ -26,10 +26,10 @@ namespace ServoSuite.Tests
                 Ui.ClickMenu(main, "Auto-tuning");
                 var form = main.MdiChildren.OfType<AutotuneForm>().Single();
                 var buttons = Ui.All(form).OfType<Button>().ToList();
-                buttons.Single(b => b.Text == "Start auto-tuning").PerformClick();
+                buttons.Single(b => b.Text == "开始自整定").PerformClick();
                 Ui.Wait(300);
                 Assert.True(Ui.All(form).OfType<AutotuneControl>().Single().CheckState());
-                for (var i = 0; i < 100 && !buttons.Single(b => b.Text == "Start auto-tuning").Enabled; i++)
+                for (var i = 0; i < 100 && !buttons.Single(b => b.Text == "开始自整定").Enabled; i++)
                     Ui.Wait(100);
 
                 Assert.Equal("Done", TuningConfiguration.Status[1][TuningConfiguration.StateRegister].Classified_En);
@@ -75,7 +75,7 @@ namespace ServoSuite.Tests
                 var position = TuningConfiguration.PositionFeedback(1);
                 // Back from the forward limit, within the stroke.
                 Assert.InRange(position, reverse, (reverse + forward) / 2);
-                Assert.True(Ui.All(axis).OfType<GroupBox>().Single(g => g.Text == "Inertia identification").Enabled);
+                Assert.True(Ui.All(axis).OfType<GroupBox>().Single(g => g.Text == "惯量辨识").Enabled);
                 main.Close();
             }
         }

@@ -30,7 +30,7 @@ namespace ServoSuite.Tests
                 var form = Open(main, "Motor selection (servo)");
                 AddPart(form, "旋转到直线", 0);
                 AddPart(form, "直线负载", 0);
-                Ui.All(form).OfType<Button>().Single(b => b.Text == "Calculate").PerformClick();
+                Ui.All(form).OfType<Button>().Single(b => b.Text == "计算").PerformClick();
                 // Screw: pitch 1 cm, diameter 2 cm, length 50 cm, steel; table 10 kg, load 20 kg,
                 // friction 0.1, efficiency 0.9.
                 var inertia = 30 * 1.0 / (4 * Math.PI * Math.PI) + Math.PI * 7.9e-3 * 16 * 50 / 32;
@@ -146,7 +146,7 @@ namespace ServoSuite.Tests
             ClickTool(form, "Open");
             var tabs = Ui.All(form).OfType<TabControl>().First();
             tabs.SelectedIndex = 2;
-            Ui.All(form).OfType<Button>().Single(b => b.Text == "Search").PerformClick();
+            Ui.All(form).OfType<Button>().Single(b => b.Text == "搜索").PerformClick();
             var grid = Ui.All(tabs.TabPages[2]).OfType<DataGridView>().Single(g => g.ReadOnly);
             return grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToList();
         }

@@ -18,8 +18,8 @@ namespace MotorSelection.ComponentSelection
         private readonly FlowLayoutPanel _chain = new FlowLayoutPanel { Dock = DockStyle.Left, Width = 240, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
         private readonly PartDataConfigControl _partData = new PartDataConfigControl { Dock = DockStyle.Fill };
         private readonly Label _shaft = new Label { Dock = DockStyle.Bottom, Height = 120 };
-        private readonly Button _calculate = new Button { Text = "Calculate", AutoSize = true };
-        private readonly Button _remove = new Button { Text = "Remove last part", AutoSize = true };
+        private readonly Button _calculate = new Button { Text = Lang.Tr("计算"), AutoSize = true };
+        private readonly Button _remove = new Button { Text = Lang.Tr("删除末端部件"), AutoSize = true };
 
         public InstitutionalLink()
         {

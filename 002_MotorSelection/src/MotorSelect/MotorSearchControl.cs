@@ -16,7 +16,7 @@ namespace MotorSelection.MotorSelect
         protected readonly ComboBox[] Filters;
         protected readonly DataGridView Results = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, RowHeadersVisible = false, AllowUserToAddRows = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
         private readonly DataGridView _levels = new DataGridView { Dock = DockStyle.Top, Height = 140, RowHeadersVisible = false, AllowUserToAddRows = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
-        private readonly Button _search = new Button { Text = "Search", AutoSize = true };
+        private readonly Button _search = new Button { Text = Lang.Tr("搜索"), AutoSize = true };
 
         protected MotorSearchControl(string[] filterNames, string[] columns, string[] judgedColumns)
         {

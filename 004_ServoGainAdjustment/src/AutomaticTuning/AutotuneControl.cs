@@ -25,9 +25,9 @@ namespace ServoGainAdjustment.AutomaticTuning
         private readonly byte _slaveAdd;
         private readonly Label _status = new Label { Dock = DockStyle.Top, Height = 48 };
         private readonly ProgressBar _progress = new ProgressBar { Dock = DockStyle.Top };
-        private readonly Button _start = new Button { Text = "Start auto-tuning", AutoSize = true };
-        private readonly Button _stop = new Button { Text = "Stop", AutoSize = true, Enabled = false };
-        private readonly Button _close = new Button { Text = "Close", AutoSize = true };
+        private readonly Button _start = new Button { Text = Lang.Tr("开始自整定"), AutoSize = true };
+        private readonly Button _stop = new Button { Text = Lang.Tr("停止"), AutoSize = true, Enabled = false };
+        private readonly Button _close = new Button { Text = Lang.Tr("关闭"), AutoSize = true };
         private readonly DataGridView _paras = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, RowHeadersVisible = false, AllowUserToAddRows = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
         private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 200 };
         private volatile bool _tuning;

@@ -30,11 +30,11 @@ namespace ServoGainAdjustment.QuickAdjusting
         private readonly byte _slaveAdd;
         private readonly StrokeConfigurationForm _stroke = new StrokeConfigurationForm { Dock = DockStyle.Fill };
         private readonly SafePositionReturnForm _return = new SafePositionReturnForm { Dock = DockStyle.Fill };
-        private readonly GroupBox _inertia = new GroupBox { Text = "Inertia identification", Dock = DockStyle.Fill, Enabled = false };
+        private readonly GroupBox _inertia = new GroupBox { Text = Lang.Tr("惯量辨识"), Dock = DockStyle.Fill, Enabled = false };
         private readonly Label _values = new Label { Dock = DockStyle.Fill };
         private readonly Label _itinerary = new Label { Dock = DockStyle.Top, Height = 40 };
-        private readonly Button _start = new Button { Text = "Start", AutoSize = true };
-        private readonly Button _stop = new Button { Text = "Stop", AutoSize = true, Enabled = false };
+        private readonly Button _start = new Button { Text = Lang.Tr("开始"), AutoSize = true };
+        private readonly Button _stop = new Button { Text = Lang.Tr("停止"), AutoSize = true, Enabled = false };
 
         public QuickAdjustingControl(byte slaveAdd)
         {
@@ -61,7 +61,7 @@ namespace ServoGainAdjustment.QuickAdjusting
             _return.ChangeStrokeConfigEnableState += _stroke.ChangeEnableStatus;
             _return.InitStrokeConfig += _stroke.InitFormShow;
             _return.ChangeInertiaEnableState += enabled => _inertia.Enabled = enabled;
-            _return.SetItinerary += (reverse, forward) => _itinerary.Text = string.Format("Stroke: {0} .. {1}", reverse, forward);
+            _return.SetItinerary += (reverse, forward) => _itinerary.Text = string.Format("{0}{1} .. {2}", Lang.Tr("行程："), reverse, forward);
             _start.Click += (s, e) => StartInertia();
             _stop.Click += (s, e) => StopInertia();
         }
