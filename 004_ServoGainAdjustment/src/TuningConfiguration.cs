@@ -54,15 +54,16 @@ namespace ServoGainAdjustment
         }
 
         /// <summary>
-        /// Reads every status register the XML names and keeps its meaning.
+        /// Reads every status register the XML names and keeps (and returns) their meanings.
         /// </summary>
-        public static void ReadStatue(byte slaveAdd)
+        public static Dictionary<string, StatusValue> ReadStatue(byte slaveAdd)
         {
             var status = new Dictionary<string, StatusValue>();
             foreach (var register in StatusInfo.AllRegisterTypes)
                 status[register.SerialNumber] = Meaning(register.SerialNumber, InteractiveInterface.ReadSingleParam(slaveAdd, new ServoParaVal(register.SerialNumber, 0)).Value);
             lock (Status)
                 Status[slaveAdd] = status;
+            return status;
         }
 
         /// <summary>

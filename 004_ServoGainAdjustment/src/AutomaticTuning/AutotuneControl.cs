@@ -126,8 +126,7 @@ namespace ServoGainAdjustment.AutomaticTuning
         {
             while (true)
             {
-                TuningConfiguration.ReadStatue(_slaveAdd);
-                var state = TuningConfiguration.Status[_slaveAdd][TuningConfiguration.StateRegister];
+                var state = TuningConfiguration.ReadStatue(_slaveAdd)[TuningConfiguration.StateRegister];
                 if (state.Classified_En != "Busy" || _stopRequested)
                     return state;
                 _percent = Math.Max(_percent, state.Value * 50 / 4);

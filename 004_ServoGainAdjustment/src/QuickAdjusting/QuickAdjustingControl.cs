@@ -78,8 +78,7 @@ namespace ServoGainAdjustment.QuickAdjusting
         /// </summary>
         public void SetVals(ServoParaVal val, List<ServoParaVal> vals)
         {
-            TuningConfiguration.ReadStatue(_slaveAdd);
-            var state = TuningConfiguration.Text(TuningConfiguration.Status[_slaveAdd][TuningConfiguration.StateRegister]);
+            var state = TuningConfiguration.Text(TuningConfiguration.ReadStatue(_slaveAdd)[TuningConfiguration.StateRegister]);
             var text = string.Join("\r\n", vals.Concat(new[] { val }).Select(v => InteractiveInterface.GetParamInfo(v.SerialNumber).Name + " (" + v.SerialNumber + "): " + v.Value));
             if (IsHandleCreated)
                 BeginInvoke((MethodInvoker)(() => _values.Text = state + "\r\n\r\n" + text));
