@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Utility;
 using Utility.ServoDataStructure;
-using ServoGainAdjustment.AutomaticTuning;
 
 namespace ServoGainAdjustment
 {
@@ -86,14 +85,8 @@ namespace ServoGainAdjustment
         /// </summary>
         public static double ReadGearRatio(byte slaveAdd)
         {
-            var ratio = new List<ServoGearRatioPara>();
-            foreach (var serial in new[] { "P0-34～P0-35", "P0-36～P0-37" })
-            {
-                var item = InteractiveInterface.GetParamInfo(serial);
-                ratio.Add(new ServoGearRatioPara(item.ModbusAddress, InteractiveInterface.ReadHoldingRegisters(slaveAdd, item.ModbusAddress, 2)));
-            }
-            double numerator = ReadwriteOperation.ReadPulseParas("P0-34～P0-35", (ushort)ratio[0].Value[1], (ushort)ratio[0].Value[0]);
-            double denominator = ReadwriteOperation.ReadPulseParas("P0-36～P0-37", (ushort)ratio[1].Value[1], (ushort)ratio[1].Value[0]);
+            double numerator = InteractiveInterface.ReadSingleParam(slaveAdd, new ServoParaVal("P0-34～P0-35", 0)).Value;
+            double denominator = InteractiveInterface.ReadSingleParam(slaveAdd, new ServoParaVal("P0-36～P0-37", 0)).Value;
             return numerator == 0 || denominator == 0 ? 1 : numerator / denominator;
         }
 
