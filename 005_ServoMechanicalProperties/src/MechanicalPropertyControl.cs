@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ZedGraph;
+using Utility.ServoDataStructure;
 using Label = System.Windows.Forms.Label;
 
 namespace ServoMechanicalProperties
@@ -25,7 +26,7 @@ namespace ServoMechanicalProperties
             layout.RowStyles.Add(new RowStyle(SizeType.Percent, 40));
             layout.RowStyles.Add(new RowStyle(SizeType.Percent, 60));
             var bar = new FlowLayoutPanel { AutoSize = true, Dock = DockStyle.Fill };
-            bar.Controls.Add(new Label { Text = "Smoothing (points)", AutoSize = true, Anchor = AnchorStyles.Left, Padding = new Padding(0, 6, 0, 0) });
+            bar.Controls.Add(new Label { Text = Lang.Tr("平滑点数"), AutoSize = true, Anchor = AnchorStyles.Left, Padding = new Padding(0, 6, 0, 0) });
             bar.Controls.Add(_smoothPoints);
             layout.Controls.Add(bar, 0, 0);
             layout.Controls.Add(_timePlot, 0, 1);
@@ -37,15 +38,15 @@ namespace ServoMechanicalProperties
         public void InitForm(MechanicalProConfig config, byte slaveAdd)
         {
             _config = config;
-            _timePlot.GraphPane.Title.Text = "Time signals, axis " + slaveAdd;
-            _timePlot.GraphPane.XAxis.Title.Text = "Sample";
-            _timePlot.GraphPane.YAxis.Title.Text = "Value";
+            _timePlot.GraphPane.Title.Text = Lang.Tr("时域信号, 轴") + slaveAdd;
+            _timePlot.GraphPane.XAxis.Title.Text = Lang.Tr("采样点");
+            _timePlot.GraphPane.YAxis.Title.Text = Lang.Tr("数值");
             var bode = _bodePlot.GraphPane;
-            bode.Title.Text = "Frequency response";
-            bode.XAxis.Title.Text = "Frequency [Hz]";
+            bode.Title.Text = Lang.Tr("频率响应");
+            bode.XAxis.Title.Text = Lang.Tr("频率(Hz)");
             bode.XAxis.Type = AxisType.Log;
-            bode.YAxis.Title.Text = "Gain [dB]";
-            bode.Y2Axis.Title.Text = "Phase [deg]";
+            bode.YAxis.Title.Text = Lang.Tr("增益(dB)");
+            bode.Y2Axis.Title.Text = Lang.Tr("相位(deg)");
             bode.Y2Axis.IsVisible = true;
             SmoothNumer();
         }

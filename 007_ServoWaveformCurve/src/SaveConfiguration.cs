@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Utility.ServoDataStructure;
 
 namespace ServoWaveformCurve
 {
@@ -11,24 +12,18 @@ namespace ServoWaveformCurve
 
         public SaveConfiguration()
         {
-            Text = "Save sampling settings";
+            Text = Lang.Tr("保存采样配置");
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
             ClientSize = new System.Drawing.Size(284, 100);
-            var ok = new Button { Text = "OK", Left = 116, Top = 64, DialogResult = DialogResult.OK };
-            var cancel = new Button { Text = "Cancel", Left = 197, Top = 64, DialogResult = DialogResult.Cancel };
-            Controls.Add(new Label { Text = "Preset name", Left = 12, Top = 10, AutoSize = true });
+            var ok = new Button { Text = Lang.Tr("确定"), Left = 116, Top = 64, DialogResult = DialogResult.OK };
+            var cancel = new Button { Text = Lang.Tr("取消"), Left = 197, Top = 64, DialogResult = DialogResult.Cancel };
+            Controls.Add(new Label { Text = Lang.Tr("配置名称"), Left = 12, Top = 10, AutoSize = true });
             Controls.Add(_name);
             Controls.Add(ok);
             Controls.Add(cancel);
             AcceptButton = ok;
             CancelButton = cancel;
-            FormClosing += (s, e) =>
-            {
-                // A preset needs a name.
-                if (DialogResult == DialogResult.OK && string.IsNullOrEmpty(_name.Text.Trim()))
-                    e.Cancel = true;
-            };
         }
 
         public string TextBoxVal

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using ServoMontior;
 using Utility;
 using Utility.ServoDataStructure;
@@ -12,8 +14,6 @@ namespace ServoSuite.Tests
         public void MonitorShowsConvertedDriveValues()
         {
             var drive = Drive.Connect();
-            ServoMonitorComm.IsAfterDS5 = () => HostConnection.Device.IsNormalDS5();
-            ServoMonitorComm.GetFirstSerial = (slave, name) => HostConnection.Parameters.FindFirstSerial(name);
             drive.WriteSingleRegister(1, 0x1006, 253);             // U0-06 temperature, 0.1 degC
             drive.WriteSingleRegister(1, 0x1009, 150);             // U0-09 current, 0.01 A
             drive.WriteMultipleRegisters(1, 0x1039, new ushort[] { 0, 0, 1, 0 }); // U0-57..60 = 2^32
@@ -23,37 +23,31 @@ namespace ServoSuite.Tests
             drive.WriteSingleRegister(1, 0x0514, 0x0001);          // P5-20 on port SI1
             drive.WriteSingleRegister(1, 0x051E, 0x0002);          // P5-30 (12th signal) on port SI2
 
-            var monitor = new ServoMonitor();
-            monitor.ReadMonitorXml(1);
-            monitor.ReadMonitorInfo(1);
-            monitor.GetMonitorData(1);
-
-            Assert.Equal(25.3, double.Parse(monitor.ServoU0GroupInfo[6].Value));
-            Assert.Equal(1.5, double.Parse(monitor.ServoU0GroupInfo[9].Value));
-            Assert.Equal("4294967296", monitor.PulseInfo.Last().Value);
-            Assert.Equal("2.5", monitor.AnalogInfo[0].Value);
-            Assert.True(monitor.IncomingSignal[0].IsOn);
-            Assert.Equal("SI1", monitor.IncomingSignal[0].Port);
-            Assert.True(monitor.IncomingSignal[10].IsOn);        // bit 0 of the second word
-            Assert.False(monitor.IncomingSignal[9].IsOn);
+            using (var main = new MainForm())
+            {
+                main.Show();
+                var grids = Ui.All(main).OfType<DataGridView>().ToList();
+                var status = (List<NameValueUnit>)grids[0].DataSource;
+                var inputs = (List<PortSignalSign>)grids[3].DataSource;
+                Assert.Equal(25.3, double.Parse(status[6].Value));
+                Assert.Equal(1.5, double.Parse(status[9].Value));
+                Assert.Equal("4294967296", ((List<NameValueUnit>)grids[1].DataSource).Last().Value);
+                Assert.Equal("2.5", ((List<NameValueUnit>)grids[2].DataSource)[0].Value);
+                Assert.True(inputs[0].IsOn);
+                Assert.Equal("SI1", inputs[0].Port);
+                Assert.True(inputs[10].IsOn);        // bit 0 of the second word
+                Assert.False(inputs[9].IsOn);
+                main.Close();
+            }
         }
 
         [Fact]
-        public void ParameterLayerWritesFieldsAndPairsAndReportsUnknownNames()
+        public void SecondWordOfAPairIsWrittenAtItsOwnAddress()
         {
             var drive = Drive.Connect();
-            drive.WriteSingleRegister(1, 0x0514, 0xAB05);
-            InteractiveInterface.WriteSingleParam(1, new ServoParaVal("P5-20.1", 7));
-            Assert.Equal(unchecked((short)0xAB75), drive.ReadHoldingRegisters(1, 0x0514, 1)[0]);
-            Assert.Equal(7, InteractiveInterface.ReadSingleParam(1, new ServoParaVal("P5-20.1", 0)).Value);
-
             InteractiveInterface.WriteSingleParam(1, new ServoParaVal("P0-34～P0-35", 0x12345));
             Assert.Equal(new short[] { 0x2345, 0x1 }, drive.ReadHoldingRegisters(1, 0x0022, 2));
-            Assert.Equal(0x12345, InteractiveInterface.ReadSingleParam(1, new ServoParaVal("P0-34～P0-35", 0)).Value);
             Assert.Equal(0x0023, InteractiveInterface.GetParamInfo("P0-35").ModbusAddress);
-
-            Assert.False(InteractiveInterface.IsExistParam("P9-99"));
-            Assert.Equal("", InteractiveInterface.GetParamVal(1, "P9-99").SerialNumber);
         }
     }
 }

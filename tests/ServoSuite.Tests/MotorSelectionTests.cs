@@ -14,10 +14,16 @@ using Xunit;
 
 namespace ServoSuite.Tests
 {
-    public class MotorSelectionTests
+    public class MotorSelectionTests : IDisposable
     {
         private static readonly string ProjectFile = Path.Combine(Path.GetTempPath(), "motor-project.xml");
         private static readonly string SavedFile = Path.Combine(Path.GetTempPath(), "motor-project-saved.xml");
+
+        public void Dispose()
+        {
+            File.Delete(ProjectFile);
+            File.Delete(SavedFile);
+        }
 
         [Fact]
         public void ChainBuiltByPicturesGivesTheScrewFormulasAtTheMotorShaft()

@@ -56,18 +56,18 @@ namespace ServoSuite.Tests
                 File.Delete(path);
                 var tools = window.Controls.OfType<ToolStrip>().Single();
                 Ui.Answer(new[] { "Save", path });
-                tools.Items.Cast<ToolStripItem>().Single(i => i.Text == "Save capture").PerformClick();
+                tools.Items.Cast<ToolStripItem>().Single(i => i.Text == Lang.Tr("保存波形")).PerformClick();
                 WaveformCurveComm.SetSampData(null);
                 Ui.Answer(new[] { "Open", path });
-                tools.Items.Cast<ToolStripItem>().Single(i => i.Text == "Open capture").PerformClick();
+                tools.Items.Cast<ToolStripItem>().Single(i => i.Text == Lang.Tr("打开波形")).PerformClick();
                 var reopened = WaveformCurveComm.GetSampData();
                 Assert.Equal(position, reopened.SampData[1]);
                 Assert.Equal(capture.SampData[0], reopened.SampData[0]);
                 File.Delete(path);
 
-                tools.Items.Cast<ToolStripItem>().Single(i => i.Text == "XY chart").PerformClick();
+                tools.Items.Cast<ToolStripItem>().Single(i => i.Text == Lang.Tr("XY图")).PerformClick();
                 var xy = Application.OpenForms.Cast<Form>().Single(f => f.Text == "XY chart");
-                Ui.All(xy).OfType<Button>().First(b => b.Text == "Draw").PerformClick();
+                Ui.All(xy).OfType<Button>().First(b => b.Text == Lang.Tr("绘制")).PerformClick();
                 var points = Ui.Find<ZedGraph.ZedGraphControl>(xy, "zgcChart").GraphPane.CurveList.Single().Points;
                 Assert.Equal(reopened.SampData[1][100], points[100].Y);
                 Assert.Equal(reopened.SampData[0][100], points[100].X);

@@ -49,17 +49,17 @@ namespace ServoWaveformCurve.CurveAcquisition
 
         public CurveCollection()
         {
-            Text = "Waveform sampling";
+            Text = Lang.Tr("波形采样");
             ClientSize = new Size(1000, 700);
             var tools = new ToolStrip();
-            tools.Items.Add("Save capture", null, (s, e) => CurveUtility.Save(_virtualData));
-            tools.Items.Add("Open capture", null, (s, e) =>
+            tools.Items.Add(Lang.Tr("保存波形"), null, (s, e) => CurveUtility.Save(_virtualData));
+            tools.Items.Add(Lang.Tr("打开波形"), null, (s, e) =>
             {
                 if (!CurveUtility.OpenFile()) return;
                 _paraConfig.InitAllConfigWithFile(WaveformCurveComm.GetSampData());
                 DrawCurves(WaveformCurveComm.GetSampData());
             });
-            tools.Items.Add("XY chart", null, (s, e) => ShowXyChart());
+            tools.Items.Add(Lang.Tr("XY图"), null, (s, e) => ShowXyChart());
             Controls.Add(_graph);
             Controls.Add(_paraConfig);
             Controls.Add(tools);
@@ -123,8 +123,8 @@ namespace ServoWaveformCurve.CurveAcquisition
             var sampled = 0;
             for (var group = 0; group < data.ChannelConfig.Count; group++)
             {
-                var pane = new GraphPane { Title = { Text = "Channels " + (group * 4 + 1) + "-" + (group * 4 + 4) } };
-                pane.XAxis.Title.Text = "Time [ms]";
+                var pane = new GraphPane { Title = { Text = Lang.Tr("通道") + (group * 4 + 1) + "-" + (group * 4 + 4) } };
+                pane.XAxis.Title.Text = Lang.Tr("时间(ms)");
                 pane.YAxis.Title.IsVisible = false;
                 var names = CurveUtility.ChannelConfig_Name(data.ChannelConfig[group], InitControl.SampRegVal);
                 for (var i = 0; i < data.ChannelConfig[group].Count; i++)
@@ -174,7 +174,7 @@ namespace ServoWaveformCurve.CurveAcquisition
             var data = WaveformCurveComm.GetSampData();
             if (data == null || data.SampData.Count == 0)
             {
-                Util.ShowInfoMsg("No capture to show.");
+                Util.ShowInfoMsg(Lang.Tr("没有可显示的波形"));
                 return;
             }
             if (_xyChart == null || _xyChart.IsDisposed)

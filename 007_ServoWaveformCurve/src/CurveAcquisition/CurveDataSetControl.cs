@@ -18,7 +18,7 @@ namespace ServoWaveformCurve.CurveAcquisition
     {
         private readonly ComboBox _xChannel = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 160 };
         private readonly ComboBox _yChannel = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 160 };
-        private readonly CheckBox _show = new CheckBox { Text = "Show", Checked = true, AutoSize = true };
+        private readonly CheckBox _show = new CheckBox { Text = Lang.Tr("显示"), Checked = true, AutoSize = true };
         private readonly Button _color = new Button { Width = 40 };
         private readonly ColorDialog _colorDialog = new ColorDialog();
         private SampConfigAndData _data;
@@ -32,8 +32,8 @@ namespace ServoWaveformCurve.CurveAcquisition
 
         public CurveDataSetControl()
         {
-            var draw = new Button { Text = "Draw", AutoSize = true };
-            var clear = new Button { Text = "Clear", AutoSize = true };
+            var draw = new Button { Text = Lang.Tr("绘制"), AutoSize = true };
+            var clear = new Button { Text = Lang.Tr("清除"), AutoSize = true };
             var layout = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoSize = true };
             layout.Controls.Add(new Label { Text = "X", AutoSize = true, Anchor = AnchorStyles.Left });
             layout.Controls.Add(_xChannel);
