@@ -44,7 +44,7 @@ namespace Stubs
         private readonly Stopwatch _clock = Stopwatch.StartNew();
         private double _lastTime;
 
-        public ServoDrive(int axes = 1, ushort firmware = 3730)
+        public ServoDrive(int axes = 1, ushort firmware = 0x3730)
         {
             for (byte slave = 1; slave <= axes; slave++)
             {

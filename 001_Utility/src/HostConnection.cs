@@ -114,7 +114,7 @@ namespace Utility
                             Servoseries = info[0],
                             Servotype = ((DeviceInfo.ServoModel)info[0]).ToString(),
                             SerialNo = info[1],
-                            Firmversion = info[2].ToString("D4"),
+                            Firmversion = info[2].ToString("X4"),
                             NaturalFrequency = (ushort)info[3],
                             MotorBaiscInfos = new Dictionary<byte, MotorBasicInfo>()
                         };

@@ -52,7 +52,7 @@ namespace MotorSelection
             MotorProject.CurProject = new Definition.Class.Project
             {
                 PartInfos = new System.Collections.Generic.List<Definition.Class.PartInfo>(),
-                MotorSearchInfo = new Definition.Class.MotorSearch()
+                MotorSearchInfo = NewSearch()
             };
 
             MotorProject.CurProject.InitLevelSet();
@@ -123,17 +123,7 @@ namespace MotorSelection
             {
                 PartInfos = new System.Collections.Generic.List<Definition.Class.PartInfo>(),
                 MotionInfos = new System.Collections.Generic.List<Definition.Class.MotionInfo>(),
-                MotorSearchInfo = new Definition.Class.MotorSearch()
-                {
-                    OilSeal = 1,//伺服电机搜索各个参数的默认设置
-                    MotorSerial = 0,
-                    InertiaType = 0,
-                    Brake = 0,
-                    EncoderType = 4,
-                    Flange = 0,
-                    UseVoltage = 2,
-                    CableInterfaceType = 0
-                },
+                MotorSearchInfo = NewSearch(),
                 IsSpeedModel = true
             };
 
@@ -144,6 +134,24 @@ namespace MotorSelection
             _motorSelect.RefreshForm(MotorProject.CurProject.MotorSearchInfo, MotorProject.CurProject.LevelSets);
 
             MotorProject.IsChange = false;
+        }
+
+        /// <summary>
+        /// The search of a new project, which a fresh window starts from too.
+        /// </summary>
+        private static Definition.Class.MotorSearch NewSearch()
+        {
+            return new Definition.Class.MotorSearch()
+            {
+                OilSeal = 1,//伺服电机搜索各个参数的默认设置
+                MotorSerial = 0,
+                InertiaType = 0,
+                Brake = 0,
+                EncoderType = 4,
+                Flange = 0,
+                UseVoltage = 2,
+                CableInterfaceType = 0
+            };
         }
 
         private void tsbtnOpen_Click(object sender, EventArgs e)

@@ -97,13 +97,8 @@ namespace ServoMechanicalProperties
         public void StartSweepFreq(byte slaveAdd, SampData data, bool forward, System.Action<int> progress)
         {
             InteractiveInterface.WriteSingleRegister(slaveAdd, (ushort)SampleConfig.ParaAddress.Fe01, 1);
-            var deadline = DateTime.Now.AddMilliseconds(TotalTime + 5000);
             while (SampleConfig.GetStat(slaveAdd) != SampleConfig.SampleStat.DONE)
-            {
-                if (DateTime.Now > deadline)
-                    throw new TimeoutException("Sampling timed out");
                 Thread.Sleep(20);
-            }
             SampleConfig.SampMaxNumber = SampleConfig.GetByteNum(slaveAdd);
             var bytes = SampleConfig.ReadData(slaveAdd, value => progress(value)).ToArray();
             data.Dada_Refer1.Clear();
@@ -136,20 +131,26 @@ namespace ServoMechanicalProperties
         /// <summary>
         /// Frequency response feedback/command from the spectra of the two time signals: gain in
         /// dB into DataSampled[2] and phase in degrees into DataSampled[3], for the bins from the
-        /// start to the stop frequency.
+        /// start to the stop frequency; a measurement read back keeps the frequencies (bins) it
+        /// was measured at.
         /// </summary>
         public void DataProcess()
         {
             var command = Fft(SamplingData.DataSampled[0]);
             var feedback = Fft(SamplingData.DataSampled[1]);
-            var binWidth = (double)BaseFrequency / SampleInterval / command.Length;
+            var measured = SamplingData.Frequence.ToList();
+            var binWidth = measured.Count > 1
+                ? measured.Zip(measured.Skip(1), (a, b) => b - a).Min()
+                : (double)BaseFrequency / SampleInterval / command.Length;
+            if (measured.Count <= 1)
+                measured = Enumerable.Range(1, command.Length / 2 - 1).Select(k => k * binWidth).Where(f => f >= StartFreq && f <= StopFreq).ToList();
             var gain = new List<double>();
             var phase = new List<double>();
             SamplingData.Frequence.Clear();
-            for (var k = 1; k < command.Length / 2; k++)
+            foreach (var frequency in measured)
             {
-                var frequency = k * binWidth;
-                if (frequency < StartFreq || frequency > StopFreq || command[k].Magnitude == 0)
+                var k = (int)Math.Round(frequency / binWidth);
+                if (command[k].Magnitude == 0)
                     continue;
                 var response = feedback[k] / command[k];
                 SamplingData.Frequence.Add(frequency);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using ServoGainAdjustment;
 using ServoWaveformCurve;
@@ -21,6 +22,7 @@ namespace ServoMontior
         private readonly Timer _timer = new Timer { Interval = 500 };
 
         private readonly MenuStrip _menu = new MenuStrip();
+        private MotorSelection.Definition.Enum.MotorSelectionToolType? _motorType;
 
         public MainForm()
         {
@@ -28,6 +30,7 @@ namespace ServoMontior
             IsMdiContainer = true;
             Width = 1280;
             Height = 800;
+            WindowState = FormWindowState.Maximized;
             ServoMonitorComm.IsAfterDS5 = () => HostConnection.Device.IsNormalDS5();
             ServoMonitorComm.GetFirstSerial = (slave, name) => HostConnection.Parameters.FindFirstSerial(name);
             ServoAlarm.ServoAlarmComm.GetAlarmParamInfos = slave => new List<RealParaItem> { HostConnection.Parameters.FindParam("U0-26") };
@@ -73,8 +76,8 @@ namespace ServoMontior
             MotorSelection.Comm.GetMotorInfosFunc = MotorSelection.DataInteraction.ReadMotorInfos;
             MotorSelection.Comm.GetStepDriveMotorInfoFunc = MotorSelection.DataInteraction.ReadStepDriveMotorInfos;
             MotorSelection.Comm.GetMotorMomentFrequencyFunc = MotorSelection.DataInteraction.ReadMomentFrequencies;
-            AddPart("Motor selection (servo)", () => MotorSelection.MotorSelectionForm.GetInstance(MotorSelection.Definition.Enum.MotorSelectionToolType.Servo));
-            AddPart("Motor selection (stepper)", () => MotorSelection.MotorSelectionForm.GetInstance(MotorSelection.Definition.Enum.MotorSelectionToolType.StepDriver));
+            AddPart("Motor selection (servo)", () => OpenMotorSelection(MotorSelection.Definition.Enum.MotorSelectionToolType.Servo));
+            AddPart("Motor selection (stepper)", () => OpenMotorSelection(MotorSelection.Definition.Enum.MotorSelectionToolType.StepDriver));
             AddPart("Alarms", () => ServoAlarm.AlarmForm.Instance);
             ServoMechanicalProperties.Program.ConnectHooks();
             ConnectGainAdjustmentHooks();
@@ -103,13 +106,39 @@ namespace ServoMontior
                 var monitor = _monitors[i];
                 monitor.ReadMonitorInfo(_slaves[i]);
                 monitor.GetMonitorData(_slaves[i]);
-                _grids[i][0].DataSource = monitor.ServoU0GroupInfo;
-                _grids[i][1].DataSource = monitor.PulseInfo;
-                _grids[i][2].DataSource = monitor.AnalogInfo;
-                _grids[i][3].DataSource = monitor.IncomingSignal;
-                _grids[i][4].DataSource = monitor.OutputSignal;
-                _grids[i][5].DataSource = monitor.AlarmInfo;
+                Show(_grids[i][0], monitor.ServoU0GroupInfo);
+                Show(_grids[i][1], monitor.PulseInfo);
+                Show(_grids[i][2], monitor.AnalogInfo);
+                Show(_grids[i][3], monitor.IncomingSignal);
+                Show(_grids[i][4], monitor.OutputSignal);
+                Show(_grids[i][5], monitor.AlarmInfo);
             }
+        }
+
+        /// <summary>
+        /// Shows a new list in a grid, keeping the rows and columns that the user scrolled to.
+        /// </summary>
+        private static void Show(DataGridView grid, object list)
+        {
+            var row = grid.FirstDisplayedScrollingRowIndex;
+            var offset = grid.HorizontalScrollingOffset;
+            grid.DataSource = list;
+            if (row > 0 && row < grid.RowCount)
+                grid.FirstDisplayedScrollingRowIndex = row;
+            grid.HorizontalScrollingOffset = offset;
+        }
+
+        /// <summary>
+        /// The motor selection keeps one window: an open one of the other motor type is closed
+        /// first, so that the entry opens the tool it names.
+        /// </summary>
+        private Form OpenMotorSelection(MotorSelection.Definition.Enum.MotorSelectionToolType type)
+        {
+            if (_motorType != type)
+                Application.OpenForms.OfType<MotorSelection.MotorSelectionForm>().ToList().ForEach(f => f.Close());
+            if (!Application.OpenForms.OfType<MotorSelection.MotorSelectionForm>().Any())
+                _motorType = type;
+            return MotorSelection.MotorSelectionForm.GetInstance(type);
         }
 
         /// <summary>

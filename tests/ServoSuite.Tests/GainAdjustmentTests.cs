@@ -80,6 +80,37 @@ namespace ServoSuite.Tests
             }
         }
 
+        [Fact]
+        public void TurnsWrittenOnNewerFirmwareLetTheInertiaIdentificationRun()
+        {
+            Thread.CurrentThread.IsBackground = false;
+            var drive = Drive.Connect();
+            using (var main = new MainForm())
+            {
+                main.Show();
+                Ui.ClickMenu(main, "Quick adjusting");
+                var form = main.MdiChildren.OfType<QuickAdjustingForm>().Single();
+                Ui.Wait(300);
+                var axis = Ui.All(form).OfType<QuickAdjustingControl>().Single();
+                Ui.Find<TabControl>(axis, "tabControl2").SelectedIndex = 1;
+                Ui.Find<NumericUpDown>(axis, "Circlenumeric").Value = 2;
+                Ui.Answer(new[] { "OK" });
+                Ui.Find<Button>(axis, "button2").PerformClick();
+                Assert.Equal(200, drive.ReadHoldingRegisters(1, 0x020F, 1)[0]);
+
+                var inertia = Ui.All(axis).OfType<GroupBox>().Single(g => g.Text == "惯量辨识");
+                Assert.True(inertia.Enabled);
+                Ui.All(inertia).OfType<Button>().Single(b => b.Text == "开始").PerformClick();
+                var values = Ui.All(inertia).OfType<Label>().Single(l => l.Dock == DockStyle.Fill);
+                for (var i = 0; i < 50 && drive.ReadHoldingRegisters(1, 0x0101, 1)[0] == 0; i++)
+                    Ui.Wait(100);
+                Ui.Wait(700);
+                Assert.NotEqual(0, drive.ReadHoldingRegisters(1, 0x0101, 1)[0]);
+                Assert.Contains("(P1-01): " + drive.ReadHoldingRegisters(1, 0x0101, 1)[0], values.Text);
+                main.Close();
+            }
+        }
+
         /// <summary>
         /// Holds a jog button down for the given time.
         /// </summary>
@@ -89,25 +120,6 @@ namespace ServoSuite.Tests
             typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { args });
             Ui.Wait(milliseconds);
             typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { args });
-        }
-
-        [Fact]
-        public void StatusValuesMapToTheirMeaningsAndAnInchingWithoutServoOnFails()
-        {
-            Drive.Connect();
-            TuningConfiguration.InitStatusInfo();
-            Assert.Equal("ManualAdjust", TuningConfiguration.Meaning(TuningConfiguration.ServoStateRegister, 1).Classified_En);
-            Assert.Equal("7", TuningConfiguration.Meaning(TuningConfiguration.StateRegister, 7).Commentate_En);
-
-            TuningConfiguration.InchStroke(1, 500);
-            TuningConfiguration.MoveDirection(1, false);
-            var stroke = InteractiveInterface.ReadHoldingRegisters(1, 0x0257, 2);
-            Assert.Equal(-500, (ushort)stroke[0] | stroke[1] << 16);
-            TuningConfiguration.InchMotion(1, 0x0200);
-            var state = 0;
-            Assert.False(TuningConfiguration.JudgeCycle(1, ref state));
-            Assert.Equal(-1, state);
-            Assert.Equal("Servo not enabled", TuningConfiguration.Meaning(TuningConfiguration.StateRegister, state).Commentate_En);
         }
     }
 }

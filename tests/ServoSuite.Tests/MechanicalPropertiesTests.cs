@@ -50,6 +50,24 @@ namespace ServoSuite.Tests
             Assert.All(low, i => Assert.InRange(data.DataSampled[3][i], -10, 1));
             Assert.InRange(data.DataSampled[2][data.Frequence.FindIndex(f => f > 900)], -15, -5);
 
+            // The next sweep's settings (interval 36) do not change how a saved one reads back.
+            var settings = new System.Windows.Forms.Timer { Interval = 100 };
+            settings.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<MechanicalProConfigForm>().FirstOrDefault(f => f.Visible);
+                if (dialog == null)
+                    return;
+                settings.Stop();
+                Ui.Find<ComboBox>(dialog, "sampleIntrevalCombx").SelectedIndex = 9;
+                // The sweep left the servo enabled: the first click disables it, the second
+                // takes the new settings.
+                var enable = Ui.All(dialog).OfType<Button>().Single(b => b.Text == "Enable");
+                enable.PerformClick();
+                enable.PerformClick();
+                dialog.Close();
+            };
+            settings.Start();
+            ClickMenu(form, "Measure");
             Ui.Answer(new[] { "Open", first });
             ClickMenu(form, "Open file");
             Ui.Answer(new[] { "Save", second });
@@ -57,6 +75,7 @@ namespace ServoSuite.Tests
             var reopened = Read(second);
             Assert.Equal(data.Dada_Refer2, reopened.Dada_Refer2);
             Assert.Equal(data.Frequence, reopened.Frequence);
+            Assert.Equal(data.DataSampled[2], reopened.DataSampled[2]);
             Assert.Equal(data.DataSampled[3], reopened.DataSampled[3]);
             form.Close();
             File.Delete(first);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using MotorSelection.Definition.Class;
 using MotorSelection.Definition.Enum;
@@ -63,7 +64,8 @@ namespace MotorSelection.ComponentSelection
         private void Select(PartInfo part)
         {
             _selected = part;
-            _chain.Controls.Clear();
+            foreach (var old in _chain.Controls.Cast<Control>().ToList())
+                old.Dispose();
             foreach (var p in _partInfos)
             {
                 var partInfo = p;

@@ -75,11 +75,8 @@ namespace MotorSelection.MotorSelect
         {
             var items = FilterItems();
             for (var i = 0; i < Filters.Length; i++)
-            {
                 Filters[i].InitCombox(items[i]);
-                Filters[i].SelectedIndex = 0;
-            }
-            ShowLevels(levelSets);
+            RefreshForm(MotorProject.CurProject.MotorSearchInfo, levelSets);
         }
 
         public void RefreshForm(MotorSearch m, List<LevelSet> levelSet)

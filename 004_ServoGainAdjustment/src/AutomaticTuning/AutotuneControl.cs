@@ -103,6 +103,8 @@ namespace ServoGainAdjustment.AutomaticTuning
                         TurningData.ReadParaTune(new List<byte> { _slaveAdd }, p => _percent = p, 50, 100);
                         _percent = 100;
                     }
+                    else
+                        _percent = 0;
                     TuningConfiguration.EnableMode(_slaveAdd, 0);
                     TuningConfiguration.OldInchModel(_slaveAdd, 0);
                     TuningConfiguration.ReadStatue(_slaveAdd);

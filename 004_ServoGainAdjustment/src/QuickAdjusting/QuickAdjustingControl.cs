@@ -55,6 +55,9 @@ namespace ServoGainAdjustment.QuickAdjusting
             Controls.Add(layout);
 
             _stroke.ChangeEnabledState += _return.ChangeEnableState;
+            // Where no safe return is needed (newer firmware writes the inertia stroke itself),
+            // the inertia identification can start at once.
+            _stroke.ChangeEnabledState += needed => _inertia.Enabled = !needed;
             _stroke.SetItinerary += _return.GetItinerary;
             _stroke.InitManualConfig += _return.InitManualConfig;
             _stroke.SetTurnsDirection += _return.GetTurnsDirection;
