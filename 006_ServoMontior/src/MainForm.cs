@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using ServoGainAdjustment;
@@ -28,8 +29,8 @@ namespace ServoMontior
         {
             Text = "Servo drive configuration suite";
             IsMdiContainer = true;
-            Width = 1280;
-            Height = 800;
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.PrimaryScreen.WorkingArea;
             WindowState = FormWindowState.Maximized;
             ServoMonitorComm.IsAfterDS5 = () => HostConnection.Device.IsNormalDS5();
             ServoMonitorComm.GetFirstSerial = (slave, name) => HostConnection.Parameters.FindFirstSerial(name);
@@ -116,16 +117,17 @@ namespace ServoMontior
         }
 
         /// <summary>
-        /// Shows a new list in a grid, keeping the rows and columns that the user scrolled to.
+        /// Shows a new list in a grid: row by row while the rows stay the same, so that the rows
+        /// and columns the user scrolled to stay in view.
         /// </summary>
-        private static void Show(DataGridView grid, object list)
+        private static void Show<T>(DataGridView grid, List<T> list)
         {
-            var row = grid.FirstDisplayedScrollingRowIndex;
-            var offset = grid.HorizontalScrollingOffset;
-            grid.DataSource = list;
-            if (row > 0 && row < grid.RowCount)
-                grid.FirstDisplayedScrollingRowIndex = row;
-            grid.HorizontalScrollingOffset = offset;
+            var shown = grid.DataSource as BindingList<T>;
+            if (shown == null || shown.Count != list.Count)
+                grid.DataSource = new BindingList<T>(list);
+            else
+                for (var i = 0; i < list.Count; i++)
+                    shown[i] = list[i];
         }
 
         /// <summary>

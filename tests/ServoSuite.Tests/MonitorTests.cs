@@ -27,12 +27,12 @@ namespace ServoSuite.Tests
             {
                 main.Show();
                 var grids = Ui.All(main).OfType<DataGridView>().ToList();
-                var status = (List<NameValueUnit>)grids[0].DataSource;
-                var inputs = (List<PortSignalSign>)grids[3].DataSource;
+                var status = (IList<NameValueUnit>)grids[0].DataSource;
+                var inputs = (IList<PortSignalSign>)grids[3].DataSource;
                 Assert.Equal(25.3, double.Parse(status[6].Value));
                 Assert.Equal(1.5, double.Parse(status[9].Value));
-                Assert.Equal("4294967296", ((List<NameValueUnit>)grids[1].DataSource).Last().Value);
-                Assert.Equal("2.5", ((List<NameValueUnit>)grids[2].DataSource)[0].Value);
+                Assert.Equal("4294967296", ((IList<NameValueUnit>)grids[1].DataSource).Last().Value);
+                Assert.Equal("2.5", ((IList<NameValueUnit>)grids[2].DataSource)[0].Value);
                 Assert.True(inputs[0].IsOn);
                 Assert.Equal("SI1", inputs[0].Port);
                 Assert.True(inputs[10].IsOn);        // bit 0 of the second word
