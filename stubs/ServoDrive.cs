@@ -26,6 +26,8 @@ namespace Stubs
         private const ushort ByteCount = 0x1F16;
         private const ushort Buffer = 0x4000;
         private const ushort Channels = 0x0800;          // P8-00..P8-15 channel codes
+        private const ushort SampleMode = 0x0810;        // P8-16: 2 on motion, 3 on a condition, 4 on enable, 7 continuous
+        private const ushort TriggerChannel = 0x0813;    // P8-19, then the level's two words (P8-20, P8-21) and the condition (P8-22: 1 above, 0xFFFF below)
         private const ushort ChirpMode = 0x2120;         // then start Hz, stop Hz, time ms, amplitude
         private const double ResponseCutoff = 300;       // Hz, the simulated axis follows like a first-order lag
         private const ushort TestMode = 0x000B;          // P0-11: 1 jog (test) mode
@@ -41,6 +43,7 @@ namespace Stubs
         private readonly Dictionary<byte, Dictionary<ushort, ushort>> _axes = new Dictionary<byte, Dictionary<ushort, ushort>>();
         private readonly Dictionary<byte, double> _position = new Dictionary<byte, double>();
         private readonly Dictionary<byte, double> _armedAt = new Dictionary<byte, double>();
+        private readonly Dictionary<byte, int> _delivered = new Dictionary<byte, int>();
         private readonly Stopwatch _clock = Stopwatch.StartNew();
         private double _lastTime;
 
@@ -66,8 +69,9 @@ namespace Stubs
                     regs[Enable] = 1;
                     regs[JogCommand] = 2;
                 }
+                regs[0x0003] = 2;               // P0-03 control mode: the enable command word
                 regs[0x070B] = 4;               // P7-11 communication: baud rate code 4 (115200)
-                regs[0x0810] = 2;               // P8-16 sampling mode: motion trigger
+                regs[SampleMode] = 2;           // P8-16 sampling mode: motion trigger
                 regs[0x0811] = 9;               // P8-17 divider: 4000 Hz
                 regs[0x0812] = 1000;            // P8-18 samples
                 regs[0x0817] = 50;              // P8-23 pre-trigger ratio, %
@@ -78,6 +82,7 @@ namespace Stubs
                 _axes[slave] = regs;
                 _position[slave] = 0;
                 _armedAt[slave] = 0;
+                _delivered[slave] = 0;
                 _motion[slave] = new double[4];
             }
         }
@@ -103,11 +108,32 @@ namespace Stubs
                 Command(slave, regs, value);
             if (address == SampleReset && value == 1)
             {
+                // Sampling continuously, re-arming goes on after the samples already read.
+                var continuing = Stored(regs, SampleMode) == 7 && _delivered[slave] > 0;
+                _armedAt[slave] = continuing ? _armedAt[slave] + _delivered[slave] / Rate(regs) : _clock.Elapsed.TotalSeconds;
+                _delivered[slave] = 0;
                 regs[SampleState] = 2;
-                _armedAt[slave] = _clock.Elapsed.TotalSeconds;
             }
             // Manual trigger, or mode 4: the servo being enabled.
-            if (Stored(regs, SampleState) == 2 && (address == Trigger && value == 1 || address == Enable && value == 1 && Stored(regs, 0x0810) == 4))
+            if (Stored(regs, SampleState) == 2 && (address == Trigger && value == 1 || address == Enable && value == 1 && Stored(regs, SampleMode) == 4))
+                Sample(slave, regs, Stored(regs, 0x0812), 0);
+        }
+
+        /// <summary>
+        /// Modes 2 and 3 capture when their trigger happens: the motor starting to move, or the
+        /// trigger channel's value passing the level in the direction of the condition.
+        /// </summary>
+        private void CheckTrigger(byte slave, Dictionary<ushort, ushort> regs)
+        {
+            var mode = Stored(regs, SampleMode);
+            if (Stored(regs, SampleState) != 2 || mode != 2 && mode != 3)
+                return;
+            var code = Stored(regs, TriggerChannel);
+            var level = BitConverter.GetBytes(Stored(regs, (ushort)(TriggerChannel + 1)) | Stored(regs, (ushort)(TriggerChannel + 2)) << 16);
+            var threshold = code >> 12 == 0 ? BitConverter.ToSingle(level, 0) : code >> 12 == 2 ? BitConverter.ToUInt32(level, 0) : (double)BitConverter.ToInt32(level, 0);
+            var value = ChannelValue(slave, regs, code, 0, 0, 0);
+            var above = Stored(regs, (ushort)(TriggerChannel + 3)) == 1;
+            if (mode == 2 ? SpeedOf(regs) != 0 : above ? value > threshold : value < threshold)
                 Sample(slave, regs, Stored(regs, 0x0812), 0);
         }
 
@@ -119,11 +145,8 @@ namespace Stubs
         /// </summary>
         private void Sample(byte slave, Dictionary<ushort, ushort> regs, int count, double past)
         {
-            var codes = new List<ushort>();
-            for (ushort i = 0; i < 16 && Stored(regs, (ushort)(Channels + i)) != 0; i++)
-                codes.Add(Stored(regs, (ushort)(Channels + i)));
+            var codes = Codes(regs);
             var rate = Rate(regs);
-            var speed = SpeedOf(regs);
             var bytes = new List<byte>();
             double response = 0;
             for (var n = 0; n < count && codes.Count > 0; n++)
@@ -132,13 +155,7 @@ namespace Stubs
                 response += (command - response) * (1 - Math.Exp(-2 * Math.PI * ResponseCutoff / rate));
                 foreach (var code in codes)
                 {
-                    var signal = code & 0x0FFF;
-                    // Speed channels are per unit of 1.1 times the motor's maximum speed.
-                    var value = signal == 0x63B || signal == 0x203 ? command
-                        : signal == 0x628 || signal == 0x205 ? response
-                        : signal == 0x301 || signal == 0x302 ? speed / (1.1 * Stored(regs, 0x1F04))
-                        : signal == 0x401 || signal == 0x404 ? _position[slave] + speed / 60.0 * CountsPerRev * (n / rate - past)
-                        : 0;
+                    var value = ChannelValue(slave, regs, code, command, response, n / rate - past);
                     var type = code >> 12;
                     bytes.AddRange(type == 1 ? BitConverter.GetBytes((int)Math.Round(value))
                         : type == 2 ? BitConverter.GetBytes((uint)Math.Round(value))
@@ -149,8 +166,35 @@ namespace Stubs
             for (var i = 0; i + 1 < bytes.Count; i += 2)
                 regs[(ushort)(Buffer + i / 2)] = (ushort)(bytes[i] | bytes[i + 1] << 8);
             regs[ByteCount] = (ushort)bytes.Count;
-            if (Stored(regs, 0x0810) != 7)
+            if (Stored(regs, SampleMode) != 7)
                 regs[SampleState] = 3;
+        }
+
+        /// <summary>
+        /// The value of a channel, dt seconds from now: the sweep's command and response, the
+        /// motor's speed (per unit of 1.1 times its maximum speed) and position, 0 otherwise.
+        /// </summary>
+        private double ChannelValue(byte slave, Dictionary<ushort, ushort> regs, int code, double command, double response, double dt)
+        {
+            var signal = code & 0x0FFF;
+            var speed = SpeedOf(regs);
+            return signal == 0x63B || signal == 0x203 ? command
+                : signal == 0x628 || signal == 0x205 ? response
+                : signal == 0x301 || signal == 0x302 ? speed / (1.1 * Stored(regs, 0x1F04))
+                : signal == 0x401 || signal == 0x404 ? _position[slave] + speed / 60.0 * CountsPerRev * dt
+                : 0;
+        }
+
+        /// <summary>
+        /// The configured channel codes in channel order; a channel set to 0 is not sampled.
+        /// </summary>
+        private static List<ushort> Codes(Dictionary<ushort, ushort> regs)
+        {
+            var codes = new List<ushort>();
+            for (ushort i = 0; i < 16; i++)
+                if (Stored(regs, (ushort)(Channels + i)) != 0)
+                    codes.Add(Stored(regs, (ushort)(Channels + i)));
+            return codes;
         }
 
         /// <summary>
@@ -230,16 +274,19 @@ namespace Stubs
         /// </summary>
         private void SampleContinuously(byte slave, Dictionary<ushort, ushort> regs)
         {
-            var count = (int)Math.Min(2000, (_clock.Elapsed.TotalSeconds - _armedAt[slave]) * Rate(regs));
-            Sample(slave, regs, count, count / Rate(regs));
+            var since = _clock.Elapsed.TotalSeconds - _armedAt[slave];
+            _delivered[slave] = (int)Math.Min(2000, since * Rate(regs));
+            Sample(slave, regs, _delivered[slave], since);
         }
 
         /// <summary>
-        /// Samples per second: the natural frequency over the P8-17 divider.
+        /// Samples per second of each channel: the natural frequency over the P8-17 divider;
+        /// sampling continuously, the channels take their turns.
         /// </summary>
         private static double Rate(Dictionary<ushort, ushort> regs)
         {
-            return Stored(regs, 0x1F03) / (double)Math.Max((ushort)1, Stored(regs, 0x0811));
+            var rate = Stored(regs, 0x1F03) / (double)Math.Max((ushort)1, Stored(regs, 0x0811));
+            return Stored(regs, SampleMode) == 7 ? rate / Math.Max(1, Codes(regs).Count) : rate;
         }
 
         /// <summary>
@@ -280,6 +327,7 @@ namespace Stubs
             {
                 _position[axis.Key] += SpeedOf(axis.Value) / 60.0 * CountsPerRev * (now - _lastTime);
                 Move(axis.Key, axis.Value, now);
+                CheckTrigger(axis.Key, axis.Value);
             }
             _lastTime = now;
         }
@@ -290,7 +338,7 @@ namespace Stubs
                 return (ushort)SpeedOf(regs);
             if (address >= Position64 && address < Position64 + 4 && (_position[slave] != 0))
                 return (ushort)((long)_position[slave] >> (16 * (address - Position64)));
-            if (address == ByteCount && Stored(regs, 0x0810) == 7 && Stored(regs, SampleState) == 2)
+            if (address == ByteCount && Stored(regs, SampleMode) == 7 && Stored(regs, SampleState) == 2)
                 SampleContinuously(slave, regs);
             if (address == ServoState)
                 return (ushort)(Stored(regs, Enable) == 1 ? 2 : Stored(regs, TestMode) == 1 ? 1 : 0);

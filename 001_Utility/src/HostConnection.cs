@@ -37,6 +37,12 @@ namespace Utility
         /// </summary>
         public static event System.Action<string> Logged;
 
+        /// <summary>
+        /// Raised with the axis after the host's copy of its parameters changed
+        /// (UpdataSingleParams, UpdataMultParams).
+        /// </summary>
+        public static event System.Action<byte> ParamsUpdated;
+
         private static readonly Dictionary<byte, Dictionary<string, int>> ParamCache = new Dictionary<byte, Dictionary<string, int>>();
 
         public static void Connect(Func<byte, ushort, ushort, short[]> readHoldingRegisters,
@@ -88,8 +94,16 @@ namespace Utility
                     writeMultipleRegisters(slave, item.ModbusAddress, words.Select(w => (ushort)w).ToArray());
             };
             InteractiveInterface.WriteMultParam = (slave, paras) => paras.ForEach(p => InteractiveInterface.WriteSingleParam(slave, p));
-            InteractiveInterface.UpdataSingleParams = (slave, para) => Cache(slave)[para.SerialNumber] = para.Value;
-            InteractiveInterface.UpdataMultParams = (slave, paras) => paras.ForEach(p => Cache(slave)[p.SerialNumber] = p.Value);
+            InteractiveInterface.UpdataSingleParams = (slave, para) =>
+            {
+                Cache(slave)[para.SerialNumber] = para.Value;
+                ParamsUpdated?.Invoke(slave);
+            };
+            InteractiveInterface.UpdataMultParams = (slave, paras) =>
+            {
+                paras.ForEach(p => Cache(slave)[p.SerialNumber] = p.Value);
+                ParamsUpdated?.Invoke(slave);
+            };
             InteractiveInterface.GetParamVal = (slave, name) =>
             {
                 int value;

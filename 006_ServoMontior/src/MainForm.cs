@@ -164,6 +164,25 @@ namespace ServoMontior
             WaveformCurveComm.IsTestEnable = slave => InteractiveInterface.ReadHoldingRegisters(slave, 0x2120, 1)[0] != 0;
             // The drive stays connected, so the real-time monitor is told once that it is.
             WaveformCurveComm.AddChangeRTControlsState = () => ServoWaveformCurve.RealtimeMonitor.RealTimeMonitor.Instance.GetHandler()(null, new ControlEnableState(InteractiveInterface.IsSerialPortOpen()));
+            // The sampling panel takes its settings from the drive again once the host's copy of
+            // the parameters has changed (after the panel's own writes too).
+            WaveformCurveComm.AddNotifyManager = () =>
+            {
+                var panel = ServoWaveformCurve.CurveAcquisition.CurveCollection.Instance.Controls.OfType<ServoWaveformCurve.CurveAcquisition.ParaConfig>().Single();
+                var pending = false;
+                System.Action<byte> notify = null;
+                notify = slave =>
+                {
+                    if (panel.IsDisposed)
+                        HostConnection.ParamsUpdated -= notify;
+                    else if (!pending && panel.IsHandleCreated)
+                    {
+                        pending = true;
+                        panel.BeginInvoke((MethodInvoker)(() => { pending = false; panel.ModbusRead_OnEvent(panel, EventArgs.Empty); }));
+                    }
+                };
+                HostConnection.ParamsUpdated += notify;
+            };
             RealTimeDatas recording = null;
             WaveformCurveComm.SetRealData = data => recording = data;
         }

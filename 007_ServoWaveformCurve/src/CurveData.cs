@@ -175,11 +175,13 @@ namespace ServoWaveformCurve
         }
 
         /// <summary>
-        /// Number of channels the drive samples (nonzero P8-00..P8-15).
+        /// Size of one sample of the channels the drive samples (nonzero P8-00..P8-15), in
+        /// 4-byte words: a 64-bit channel counts twice.
         /// </summary>
         public static int GetSampleChannel(byte slaveAdd)
         {
-            return InteractiveInterface.ReadHoldingRegisters(slaveAdd, 0x800, 16).Count(code => code > 0);
+            return InteractiveInterface.ReadHoldingRegisters(slaveAdd, 0x800, 16).Where(code => code > 0)
+                .Sum(code => GetLengthByDataType(GetDataTypeByChannelType(code)) / 4);
         }
 
         public static SampleStat GetStat(byte slaveAdd)

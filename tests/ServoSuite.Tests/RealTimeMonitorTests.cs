@@ -42,8 +42,11 @@ namespace ServoSuite.Tests
                 var curves = Ui.Find<ZedGraph.ZedGraphControl>(window, "zedGraphControl1").GraphPane.CurveList;
                 Assert.True(curves[0].Points.Count > 50);
                 Assert.All(Enumerable.Range(0, curves[0].Points.Count), i => Assert.Equal(300, curves[0].Points[i].Y, 1));
+                // Two channels at 100 Hz: each gets a point every 20 ms, 1000 counts apart at 300 rpm.
                 var positions = curves[1].Points;
-                Assert.Equal(500, positions[positions.Count - 1].Y - positions[positions.Count - 2].Y, 0);
+                var step = positions[positions.Count - 1].X - positions[positions.Count - 2].X;
+                Assert.Equal(0.02, step, 6);
+                Assert.Equal(1000, positions[positions.Count - 1].Y - positions[positions.Count - 2].Y, 0);
 
                 Ui.Answer(new[] { "OK" }, new[] { "Save", record }, new[] { "OK" });
                 toolStrip.Items["toolRecord"].PerformClick();
@@ -53,10 +56,13 @@ namespace ServoSuite.Tests
                 var recorded = saved.saveSampData[0].SampData;
                 Assert.True(recorded[0].Count > 50);
                 Assert.All(recorded[0], v => Assert.Equal(300, v, 1));
+                // No sample lost or repeated between reads: every step is one step, to the count.
+                Assert.All(Enumerable.Range(1, recorded[1].Count - 1), i => Assert.InRange(recorded[1][i] - recorded[1][i - 1], 999, 1001));
 
                 Ui.Answer(new[] { "Open", record });
                 toolStrip.Items["toolOpen"].PerformClick();
                 Assert.Equal(recorded[1], Enumerable.Range(0, curves[1].Points.Count).Select(i => curves[1].Points[i].Y));
+                Assert.Equal(step * (recorded[1].Count - 1), curves[1].Points[curves[1].Points.Count - 1].X, 6);
                 toolStrip.Items["toolStop"].PerformClick();      // play from the start
                 Ui.Wait(300);
                 Assert.InRange(curves[1].Points.Count, 1, recorded[1].Count - 1);
@@ -72,6 +78,8 @@ namespace ServoSuite.Tests
                 var lines = File.ReadAllLines(csv);
                 Assert.StartsWith("Count,Time/ms,Speed feedback,Position feedback", lines[0]);
                 Assert.StartsWith(recorded[0].Count + ",0,300", lines[1]);
+                var row = lines[1].Split(',');
+                Assert.Equal(step * 1000 * (recorded[0].Count - 1), double.Parse(row[row.Length - 2]), 3);
                 main.Close();
             }
             File.Delete(record);

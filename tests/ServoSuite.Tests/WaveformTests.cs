@@ -77,6 +77,52 @@ namespace ServoSuite.Tests
         }
 
         [Fact]
+        public void ConditionCaptureTriggersWhenTheSpeedPassesTheLevel()
+        {
+            var drive = Drive.Connect();
+            using (var main = new MainForm())
+            {
+                main.Show();
+                Ui.ClickMenu(main, "Waveform sampling");
+                var window = main.MdiChildren.OfType<CurveCollection>().Single();
+                Ui.Wait(300);
+                var mode = Ui.Find<ComboBox>(window, "modeFrame");
+                mode.SelectedIndex = mode.Items.Cast<ItemStruct>().ToList().FindIndex(i => (int)i.Value == 3);
+                Ui.Wait(200);
+                var channel = Ui.Find<ComboBox>(window, "cbxTriggerChannel");
+                Assert.True(channel.Visible);
+                Ui.Find<TabControl>(window, "tabControl1").SelectedIndex = 1;
+                Ui.TypeChannel(window, "channelOne", "Speed feedback", "tabControl1");
+                Ui.Find<TabControl>(window, "tabControl1").SelectedIndex = 0;
+                channel.SelectedIndex = channel.Items.Cast<ItemStruct>().ToList().FindIndex(i => i.Name == "Speed feedback");
+                Ui.Find<ComboBox>(window, "cbxTriggerCondition").SelectedIndex = 0;     // above the level
+                Ui.Wait(200);
+                var level = Ui.Find<TextBox>(window, "tbxTriggerThreshold");
+                Assert.True(level.Focus());
+                level.Text = "200";
+                Ui.Find<Control>(window, "tabControl1").Focus();
+                Ui.Wait(200);
+
+                Ui.Find<Button>(window, "btnReset").PerformClick();
+                Ui.Find<Button>(window, "btnEnable").PerformClick();
+                Ui.Wait(300);
+                var read = Ui.Find<Button>(window, "btnRead");
+                Assert.False(read.Enabled);                    // enabled but standing: below the level
+                drive.WriteSingleRegister(1, 0x0312, 300);     // jog at 300 rpm
+                drive.WriteSingleRegister(1, 0x2100, 2);
+                for (var i = 0; i < 50 && !read.Enabled; i++)
+                    Ui.Wait(100);
+                read.PerformClick();
+
+                var capture = WaveformCurveComm.GetSampData();
+                Assert.Equal(3, capture.SampMode);
+                Assert.Equal(drive.ReadHoldingRegisters(1, 0x812, 1)[0], capture.SampData[0].Count);
+                Assert.All(capture.SampData[0], v => Assert.Equal(300, v, 1));
+                main.Close();
+            }
+        }
+
+        [Fact]
         public void PickedPresetWritesTheSavedSamplingSettings()
         {
             var drive = Drive.Connect();

@@ -49,6 +49,12 @@ namespace ServoWaveformCurve.RealtimeMonitor
 
         public static RTMonitorFreq RtFreq = new RTMonitorFreq();
 
+        static RtMonitor()
+        {
+            // The channels saved when the window last closed, in place before its boxes are filled.
+            ReadHistoryConfig();
+        }
+
         /// <summary>
         /// The monitored channel codes, in channel order (the configuration's list).
         /// </summary>
@@ -57,9 +63,12 @@ namespace ServoWaveformCurve.RealtimeMonitor
             get { return RTMonitorConfig.RtSampleChannel; }
         }
 
+        /// <summary>
+        /// Each channel gets freq / channel-count points a second: the span of the points shown.
+        /// </summary>
         public static double ScaleMax
         {
-            get { return (double)_times / _freq; }
+            get { return (double)_times * Math.Max(1, RtSampleChannel.Count) / _freq; }
         }
 
         public static double ScaleMin
@@ -231,20 +240,19 @@ namespace ServoWaveformCurve.RealtimeMonitor
         public static void Refresh(List<ZedGraphControl> zs, Utility.Action<int, double, double> addValue, Utility.Action refreshMath)
         {
             List<List<double>> block;
-            var added = false;
+            var last = double.NaN;
             while (Received.TryDequeue(out block))
             {
                 for (var n = 0; n < block[0].Count; n++, _index++)
                 {
-                    var x = (double)_index / _freq;
+                    // Each channel gets freq / channel-count points a second.
+                    last = (double)_index * block.Count / _freq;
                     for (var k = 0; k < block.Count; k++)
-                        addValue(k, x, block[k][n]);
-                    added = true;
+                        addValue(k, last, block[k][n]);
                 }
             }
-            if (!added)
+            if (double.IsNaN(last))
                 return;
-            var last = (double)(_index - 1) / _freq;
             zs.ForEach(z =>
             {
                 if (last <= z.GraphPane.XAxis.Scale.Max)
