@@ -28,9 +28,9 @@ namespace ServoSuite.Tests
                 var mode = Ui.Find<ComboBox>(window, "modeFrame");
                 mode.SelectedIndex = mode.Items.Cast<ItemStruct>().ToList().FindIndex(i => (int)i.Value == 1);
                 Ui.Find<TabControl>(window, "tabControl1").SelectedIndex = 1;
-                Ui.TypeChannel(window, "channelOne", "Speed feedback", "channelTwo");
-                Ui.TypeChannel(window, "channelTwo", "Position feedback", "tabControl1");
-                Assert.Equal(new short[] { 0x302, 0x4404, 0 }, drive.ReadHoldingRegisters(1, 0x800, 3));
+                Ui.TypeChannel(window, "channelOne", "Speed feedback", "channelThree");
+                Ui.TypeChannel(window, "channelThree", "Position feedback", "tabControl1");
+                Assert.Equal(new short[] { 0x302, 0, 0x4404 }, drive.ReadHoldingRegisters(1, 0x800, 3));
                 Assert.Equal(1, drive.ReadHoldingRegisters(1, 0x810, 1)[0]);
 
                 var condition = Ui.Find<ComboBox>(window, "cbxTriggerCondition");
@@ -72,6 +72,31 @@ namespace ServoSuite.Tests
                 Assert.Equal(reopened.SampData[1][100], points[100].Y);
                 Assert.Equal(reopened.SampData[0][100], points[100].X);
                 xy.Close();
+
+                // Position alone, at 2000 Hz: its 8 bytes a sample fill the buffer at 4096 samples,
+                // and the speed derived from it follows the new frequency.
+                Ui.TypeChannel(window, "channelOne", "0", "tabControl1");
+                Ui.Find<TabControl>(window, "tabControl1").SelectedIndex = 0;
+                var frequency = Ui.Find<ComboBox>(window, "freqFrame");
+                frequency.SelectedIndex = frequency.Items.Cast<ItemStruct>().ToList().FindIndex(i => i.Name == "2000");
+                Ui.Wait(200);
+                Assert.Equal(0, drive.ReadHoldingRegisters(1, 0x800, 1)[0]);
+                Ui.Find<Button>(window, "btnReset").PerformClick();
+                Ui.Find<Button>(window, "btnManual").PerformClick();
+                for (var i = 0; i < 50 && !read.Enabled; i++)
+                    Ui.Wait(100);
+                read.PerformClick();
+                capture = WaveformCurveComm.GetSampData();
+                Assert.Equal(4096, capture.SampData.Single().Count);
+                Assert.Equal(300, capture.VirtualDataList.Single().vcData.Average(), 0);
+
+                // Reopened, the panel shows the drive's settings again.
+                window.Close();
+                Ui.ClickMenu(main, "Waveform sampling");
+                window = main.MdiChildren.OfType<CurveCollection>().Single();
+                Ui.Wait(300);
+                Assert.Equal(1, Ui.Find<ComboBox>(window, "modeFrame").GetCombBoxItemValue(Ui.Find<ComboBox>(window, "modeFrame").Text));
+                Assert.Equal("2000", Ui.Find<ComboBox>(window, "freqFrame").Text);
                 main.Close();
             }
         }
@@ -157,6 +182,8 @@ namespace ServoSuite.Tests
                 var presets = Ui.Find<ComboBox>(window, "saveFrame");
                 presets.SelectedIndex = presets.Items.Cast<ItemStruct>().ToList().FindIndex(i => i.Name == "Preset A");
                 Assert.Equal(saved, drive.ReadHoldingRegisters(1, 0x800, 23));
+                Ui.Wait(200);
+                Assert.Equal("Current feedback", Ui.Find<ComboBox>(window, "channelOne").Text);
                 main.Close();
             }
             File.Delete(preset);

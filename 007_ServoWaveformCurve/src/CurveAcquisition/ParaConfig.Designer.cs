@@ -469,7 +469,7 @@ namespace ServoWaveformCurve.CurveAcquisition
             this.tableLayoutPanel10.Controls.Add(this.ch3Color, 3, 0);
             this.tableLayoutPanel10.Controls.Add(this.checkBox3, 2, 0);
             this.tableLayoutPanel10.Controls.Add(this.comboBox3, 1, 0);
-            this.tableLayoutPanel10.Controls.Add(this.channelThree, 3, 1);
+            this.tableLayoutPanel10.Controls.Add(this.channelThree, 0, 1);
             this.tableLayoutPanel10.Name = "tableLayoutPanel10";
             // 
             // label7

@@ -1261,21 +1261,15 @@ namespace ServoWaveformCurve.CurveAcquisition
             // 17 the frequency divisor, 18 the count, 19-22 the trigger channel, threshold words
             // and condition, and 23 the ratio.
             var buffer = InteractiveInterface.ReadHoldingRegisters(_slaveAdd, 0x800, 24);
-            // The mode, count, ratio, frequency and trigger fields are decoded only when register
-            // 16 is not 1, or when the slave address is 0. Otherwise they keep the defaults above:
-            // mode 0 and empty strings.
-            if (buffer[16] != 1 || _slaveAdd == 0)
-            {
-                config.SamplingMode = buffer[16];
-                config.SamplingNum = buffer[18].ToString();
-                config.SamplingRatio = buffer[23].ToString();
-                // Frequency is the natural frequency divided by the divisor, e.g. 10000 / 20 shows
-                // 500.
-                config.SamplingFre = (devInfo.NaturalFrequency / buffer[17]).ToString();
-                config.TriggerChannel = buffer[19];
-                config.TriggerThreshold = CurveUtility.GetTriggerThreshold(buffer[19], buffer[20], buffer[21]);
-                config.TriggerCondition = (ushort)buffer[22];
-            }
+            config.SamplingMode = buffer[16];
+            config.SamplingNum = buffer[18].ToString();
+            config.SamplingRatio = buffer[23].ToString();
+            // Frequency is the natural frequency divided by the divisor, e.g. 10000 / 20 shows
+            // 500.
+            config.SamplingFre = (devInfo.NaturalFrequency / buffer[17]).ToString();
+            config.TriggerChannel = buffer[19];
+            config.TriggerThreshold = CurveUtility.GetTriggerThreshold(buffer[19], buffer[20], buffer[21]);
+            config.TriggerCondition = (ushort)buffer[22];
 
             for (var i = 0; i < 16; i++)
             {
