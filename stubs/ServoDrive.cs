@@ -89,16 +89,27 @@ namespace Stubs
 
         public short[] ReadHoldingRegisters(byte slave, ushort start, ushort count)
         {
-            var regs = Axis(slave);
-            Transaction();
-            Advance();
-            var result = new short[count];
-            for (var i = 0; i < count; i++)
-                result[i] = (short)Get(slave, regs, (ushort)(start + i));
-            return result;
+            // One request at a time, as on the serial link: the window and a part's worker
+            // thread both ask.
+            lock (_axes)
+            {
+                var regs = Axis(slave);
+                Transaction();
+                Advance();
+                var result = new short[count];
+                for (var i = 0; i < count; i++)
+                    result[i] = (short)Get(slave, regs, (ushort)(start + i));
+                return result;
+            }
         }
 
         public void WriteSingleRegister(byte slave, ushort address, ushort value)
+        {
+            lock (_axes)
+                Write(slave, address, value);
+        }
+
+        private void Write(byte slave, ushort address, ushort value)
         {
             var regs = Axis(slave);
             Transaction();
