@@ -52,11 +52,7 @@ namespace ServoSuite.Tests
             var drive = Drive.Connect();
             using (var main = new MainForm())
             {
-                main.Show();
-                Ui.ClickMenu(main, "Quick adjusting");
-                var form = main.MdiChildren.OfType<QuickAdjustingForm>().Single();
-                Ui.Wait(300);
-                var axis = Ui.All(form).OfType<QuickAdjustingControl>().Single();
+                var axis = OpenQuickAdjusting(main);
                 Ui.Find<Button>(axis, "btnEnable").PerformClick();
                 Jog(Ui.Find<Button>(axis, "btnReverse"), 500);
                 Ui.Find<Button>(axis, "reverseLimitBtn").PerformClick();
@@ -87,11 +83,7 @@ namespace ServoSuite.Tests
             var drive = Drive.Connect();
             using (var main = new MainForm())
             {
-                main.Show();
-                Ui.ClickMenu(main, "Quick adjusting");
-                var form = main.MdiChildren.OfType<QuickAdjustingForm>().Single();
-                Ui.Wait(300);
-                var axis = Ui.All(form).OfType<QuickAdjustingControl>().Single();
+                var axis = OpenQuickAdjusting(main);
                 Ui.Find<TabControl>(axis, "tabControl2").SelectedIndex = 1;
                 Ui.Find<NumericUpDown>(axis, "Circlenumeric").Value = 2;
                 Ui.Answer(new[] { "OK" });
@@ -109,6 +101,18 @@ namespace ServoSuite.Tests
                 Assert.Contains("(P1-01): " + drive.ReadHoldingRegisters(1, 0x0101, 1)[0], values.Text);
                 main.Close();
             }
+        }
+
+        /// <summary>
+        /// Shows the suite and opens the quick adjusting window: its axis.
+        /// </summary>
+        private static QuickAdjustingControl OpenQuickAdjusting(MainForm main)
+        {
+            main.Show();
+            Ui.ClickMenu(main, "Quick adjusting");
+            var form = main.MdiChildren.OfType<QuickAdjustingForm>().Single();
+            Ui.Wait(300);
+            return Ui.All(form).OfType<QuickAdjustingControl>().Single();
         }
 
         /// <summary>

@@ -12,6 +12,30 @@ namespace ServoSuite.Tests
 {
     public class WaveformTests
     {
+        /// <summary>
+        /// Shows the suite and opens the waveform sampling window.
+        /// </summary>
+        private static Form Open(MainForm main)
+        {
+            main.Show();
+            Ui.ClickMenu(main, "Waveform sampling");
+            var window = main.MdiChildren.OfType<CurveCollection>().Single();
+            Ui.Wait(300);
+            return window;
+        }
+
+        /// <summary>
+        /// Waits until the drive has sampled, reads the capture: what the suite then holds.
+        /// </summary>
+        private static SampConfigAndData Read(Form window)
+        {
+            var read = Ui.Find<Button>(window, "btnRead");
+            for (var i = 0; i < 50 && !read.Enabled; i++)
+                Ui.Wait(100);
+            read.PerformClick();
+            return WaveformCurveComm.GetSampData();
+        }
+
         [Fact]
         public void CaptureOfTwoChannelsHoldsTheDrivesSamplesDecodedByType()
         {
@@ -21,10 +45,7 @@ namespace ServoSuite.Tests
             drive.WriteSingleRegister(1, 0x2100, 2);     // jog clockwise
             using (var main = new MainForm())
             {
-                main.Show();
-                Ui.ClickMenu(main, "Waveform sampling");
-                var window = main.MdiChildren.OfType<CurveCollection>().Single();
-                Ui.Wait(300);
+                var window = Open(main);
                 var mode = Ui.Find<ComboBox>(window, "modeFrame");
                 mode.SelectedIndex = mode.Items.Cast<ItemStruct>().ToList().FindIndex(i => (int)i.Value == 1);
                 Ui.Find<TabControl>(window, "tabControl1").SelectedIndex = 1;
@@ -38,12 +59,7 @@ namespace ServoSuite.Tests
 
                 Ui.Find<Button>(window, "btnReset").PerformClick();
                 Ui.Find<Button>(window, "btnManual").PerformClick();
-                var read = Ui.Find<Button>(window, "btnRead");
-                for (var i = 0; i < 50 && !read.Enabled; i++)
-                    Ui.Wait(100);
-                read.PerformClick();
-
-                var capture = WaveformCurveComm.GetSampData();
+                var capture = Read(window);
                 Assert.Equal(2, capture.SampData.Count);
                 Assert.All(capture.SampData[0], v => Assert.Equal(300, v, 1));
                 var position = capture.SampData[1];
@@ -83,18 +99,13 @@ namespace ServoSuite.Tests
                 Assert.Equal(0, drive.ReadHoldingRegisters(1, 0x800, 1)[0]);
                 Ui.Find<Button>(window, "btnReset").PerformClick();
                 Ui.Find<Button>(window, "btnManual").PerformClick();
-                for (var i = 0; i < 50 && !read.Enabled; i++)
-                    Ui.Wait(100);
-                read.PerformClick();
-                capture = WaveformCurveComm.GetSampData();
+                capture = Read(window);
                 Assert.Equal(4096, capture.SampData.Single().Count);
                 Assert.Equal(300, capture.VirtualDataList.Single().vcData.Average(), 0);
 
                 // Reopened, the panel shows the drive's settings again.
                 window.Close();
-                Ui.ClickMenu(main, "Waveform sampling");
-                window = main.MdiChildren.OfType<CurveCollection>().Single();
-                Ui.Wait(300);
+                window = Open(main);
                 Assert.Equal(1, Ui.Find<ComboBox>(window, "modeFrame").GetCombBoxItemValue(Ui.Find<ComboBox>(window, "modeFrame").Text));
                 Assert.Equal("2000", Ui.Find<ComboBox>(window, "freqFrame").Text);
                 main.Close();
@@ -107,10 +118,7 @@ namespace ServoSuite.Tests
             var drive = Drive.Connect();
             using (var main = new MainForm())
             {
-                main.Show();
-                Ui.ClickMenu(main, "Waveform sampling");
-                var window = main.MdiChildren.OfType<CurveCollection>().Single();
-                Ui.Wait(300);
+                var window = Open(main);
                 var mode = Ui.Find<ComboBox>(window, "modeFrame");
                 mode.SelectedIndex = mode.Items.Cast<ItemStruct>().ToList().FindIndex(i => (int)i.Value == 3);
                 Ui.Wait(200);
@@ -131,15 +139,10 @@ namespace ServoSuite.Tests
                 Ui.Find<Button>(window, "btnReset").PerformClick();
                 Ui.Find<Button>(window, "btnEnable").PerformClick();
                 Ui.Wait(300);
-                var read = Ui.Find<Button>(window, "btnRead");
-                Assert.False(read.Enabled);                    // enabled but standing: below the level
+                Assert.False(Ui.Find<Button>(window, "btnRead").Enabled);    // enabled but standing: below the level
                 drive.WriteSingleRegister(1, 0x0312, 300);     // jog at 300 rpm
                 drive.WriteSingleRegister(1, 0x2100, 2);
-                for (var i = 0; i < 50 && !read.Enabled; i++)
-                    Ui.Wait(100);
-                read.PerformClick();
-
-                var capture = WaveformCurveComm.GetSampData();
+                var capture = Read(window);
                 Assert.Equal(3, capture.SampMode);
                 Assert.Equal(drive.ReadHoldingRegisters(1, 0x812, 1)[0], capture.SampData[0].Count);
                 Assert.All(capture.SampData[0], v => Assert.Equal(300, v, 1));
@@ -155,10 +158,7 @@ namespace ServoSuite.Tests
             File.Delete(preset);
             using (var main = new MainForm())
             {
-                main.Show();
-                Ui.ClickMenu(main, "Waveform sampling");
-                var window = main.MdiChildren.OfType<CurveCollection>().Single();
-                Ui.Wait(300);
+                var window = Open(main);
                 Ui.Find<TabControl>(window, "tabControl1").SelectedIndex = 1;
                 Ui.TypeChannel(window, "channelOne", "Current feedback", "tabControl1");
                 var saved = drive.ReadHoldingRegisters(1, 0x800, 23);
