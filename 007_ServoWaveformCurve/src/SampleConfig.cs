@@ -191,6 +191,8 @@ namespace ServoWaveformCurve
                 write.Add(new ServoParaVal(string.Format("P8-{0:D2}", i), config.ChannelConfig[i] >= 0 ? config.ChannelConfig[i] : 0 ));
             }
 
+            // The count below is worked out from the channels on the drive: they go there first.
+            InteractiveInterface.WriteMultParam(slaveAdd, write);
             DeviceInfo device = WaveformCurveComm.GetDeviceInfo();
             write.Add(new ServoParaVal("P8-16", config.SamplingMode));                  //1采样方式
             // P8-17 holds a divider, not a frequency: NaturalFrequency 16000 with SamplingFre

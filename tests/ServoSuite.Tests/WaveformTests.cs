@@ -67,6 +67,11 @@ namespace ServoSuite.Tests
                 Assert.Equal(300 / 60.0 * 10000 / 4000 * 100, position[200] - position[100], 0);
                 Assert.Equal(new[] { 0x302, 0x4404 }, capture.ChannelConfig[0]);
                 Assert.Equal(condition.Text, condition.GetCombBoxItemName(capture.TrigCondition));
+                // Each channel on its own y axis, the speed's spanning its values.
+                var pane = window.Controls.OfType<ZedGraph.ZedGraphControl>().Single().MasterPane.PaneList.Single();
+                Assert.NotEqual(pane.CurveList[0].YAxisIndex, pane.CurveList[1].YAxisIndex);
+                var speedAxis = pane.YAxisList[pane.CurveList[0].YAxisIndex].Scale;
+                Assert.True(speedAxis.Min <= 300 && speedAxis.Max >= 300 && speedAxis.Max - speedAxis.Min < 1000);
 
                 var path = Path.Combine(Path.GetTempPath(), "capture.svm");
                 File.Delete(path);
@@ -160,8 +165,10 @@ namespace ServoSuite.Tests
             {
                 var window = Open(main);
                 Ui.Find<TabControl>(window, "tabControl1").SelectedIndex = 1;
-                Ui.TypeChannel(window, "channelOne", "Current feedback", "tabControl1");
+                Ui.TypeChannel(window, "channelOne", "Speed feedback", "channelTwo");
+                Ui.TypeChannel(window, "channelTwo", "Position feedback", "tabControl1");
                 var saved = drive.ReadHoldingRegisters(1, 0x800, 23);
+                Assert.Equal(32768 / (4 + 8), saved[0x12]);     // the buffer shared by 4 + 8 bytes a sample
 
                 var answer = new Timer { Interval = 100 };
                 answer.Tick += (s, e) =>
@@ -175,15 +182,14 @@ namespace ServoSuite.Tests
                 answer.Start();
                 Ui.Find<Button>(window, "btnSave").PerformClick();
 
-                Ui.TypeChannel(window, "channelOne", "Speed feedback", "tabControl1");
-                drive.WriteSingleRegister(1, 0x812, 5);
+                Ui.TypeChannel(window, "channelTwo", "Current feedback", "tabControl1");
                 Assert.NotEqual(saved, drive.ReadHoldingRegisters(1, 0x800, 23));
 
                 var presets = Ui.Find<ComboBox>(window, "saveFrame");
                 presets.SelectedIndex = presets.Items.Cast<ItemStruct>().ToList().FindIndex(i => i.Name == "Preset A");
                 Assert.Equal(saved, drive.ReadHoldingRegisters(1, 0x800, 23));
                 Ui.Wait(200);
-                Assert.Equal("Current feedback", Ui.Find<ComboBox>(window, "channelOne").Text);
+                Assert.Equal("Position feedback", Ui.Find<ComboBox>(window, "channelTwo").Text);
                 main.Close();
             }
             File.Delete(preset);

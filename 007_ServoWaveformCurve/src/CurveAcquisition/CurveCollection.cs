@@ -111,7 +111,8 @@ namespace ServoWaveformCurve.CurveAcquisition
 
         /// <summary>
         /// Draws each set channel of the capture into the pane of its group: sampled channels
-        /// from SampData in order, virtual ones from VirtualDataList; x in ms.
+        /// from SampData in order, virtual ones from VirtualDataList; x in ms, each curve on the
+        /// y axis its DisplayAxis names.
         /// </summary>
         private void DrawCurves(SampConfigAndData data)
         {
@@ -126,6 +127,8 @@ namespace ServoWaveformCurve.CurveAcquisition
                 var pane = new GraphPane { Title = { Text = Lang.Tr("通道") + (group * 4 + 1) + "-" + (group * 4 + 4) } };
                 pane.XAxis.Title.Text = Lang.Tr("时间(ms)");
                 pane.YAxis.Title.IsVisible = false;
+                for (var axis = 1; axis < 4; axis++)
+                    pane.YAxisList.Add(pane.YAxis.Clone());
                 var names = CurveUtility.ChannelConfig_Name(data.ChannelConfig[group], InitControl.SampRegVal);
                 for (var i = 0; i < data.ChannelConfig[group].Count; i++)
                 {
@@ -140,6 +143,8 @@ namespace ServoWaveformCurve.CurveAcquisition
                     _curves.Add(curve);
                     HasChart[group] = true;
                 }
+                RealtimeMonitor.RtMonitor.RefreshYAxes(pane, pane.CurveList.Select(c => c.Label.Text).ToList(),
+                    data.DisplayAxis[group], pane.CurveList.Select(c => c.Color).ToList());
                 if (HasChart[group])
                     master.Add(pane);
             }
