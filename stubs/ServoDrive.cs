@@ -281,11 +281,11 @@ namespace Stubs
 
         /// <summary>
         /// In sampling mode 7 (continuous) the byte count reports, and the buffer holds, what
-        /// was sampled since the sampler was armed.
+        /// was sampled since the sampler was armed, up to the time the position was advanced to.
         /// </summary>
         private void SampleContinuously(byte slave, Dictionary<ushort, ushort> regs)
         {
-            var since = _clock.Elapsed.TotalSeconds - _armedAt[slave];
+            var since = _lastTime - _armedAt[slave];
             _delivered[slave] = (int)Math.Min(2000, since * Rate(regs));
             Sample(slave, regs, _delivered[slave], since);
         }
