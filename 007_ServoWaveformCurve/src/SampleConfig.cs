@@ -214,7 +214,8 @@ namespace ServoWaveformCurve
             if (!InteractiveInterface.IsLaterVersion("3220"))//判断驱动器版本号是否补支持P8-23
                 write.Add(new ServoParaVal("P8-23", Convert.ToInt32(config.SamplingRatio)));
 
-            InteractiveInterface.WriteMultParam(slaveAdd, write);
+            // The channels are on the drive already; the rest follows.
+            InteractiveInterface.WriteMultParam(slaveAdd, write.GetRange(16, write.Count - 16));
             InteractiveInterface.UpdataMultParams(slaveAdd, write);
             // Only ChannelConfig is copied into SaveConfig; the other fields of config are not
             // copied.
