@@ -88,10 +88,7 @@ namespace Utility
             // The selected value must parse as an int; otherwise this throws before the flag is
             // reset and later closes return early.
             int number = int.Parse( Util.GetSelectCombVal(cmb).ToString());
-            // With no setValue callback this returns with isCombClosing still true, so later
-            // closes do nothing.
-            if (_setValue == null) return;
-            _setValue(cell.RowIndex, cell.ColumnIndex, number.ToString());
+            if (_setValue != null) _setValue(cell.RowIndex, cell.ColumnIndex, number.ToString());
             isCombClosing = false;
         }
 
@@ -149,7 +146,7 @@ namespace Utility
         {
             // Delete is ignored while a cell is being edited, so the Delete key still works inside
             // the text box.
-            if (!_DG.IsCurrentCellInEditMode && _DG.CurrentCell != null)
+            if (!_DG.IsCurrentCellInEditMode && _DG.CurrentCell != null && _delete != null)
             {
                 _delete(_DG.CurrentCell.RowIndex);
                 InitDG();
@@ -189,7 +186,7 @@ namespace Utility
 
         /// <summary>
         /// Rebuilds the grid from the callbacks and puts the cursor back on the previous cell when
-        /// that row still exists.
+        /// that cell still exists.
         /// </summary>
         public void InitDG()
         {
@@ -220,8 +217,7 @@ namespace Utility
                     }
                 }
             }
-            // Only the row is checked; if the column count drops, col may be out of range.
-            if (row < _DG.RowCount)
+            if (row < _DG.RowCount && col < _DG.ColumnCount)
                 _DG.CurrentCell = _DG[col, row];
         }
 
@@ -235,15 +231,14 @@ namespace Utility
 
         void DG_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            // Edits are vetoed only when getComboxItems is set; without it enableEdit is never
-            // consulted.
-            if (e.ColumnIndex < 0 || e.RowIndex < 0 || _getComboxItems == null) return;
+            if (e.ColumnIndex < 0 || e.RowIndex < 0) return;
             if (_enableEdit != null)
                 if (!_enableEdit(e.RowIndex, e.ColumnIndex))
                 {
                     e.Cancel = true;
                     return;
                 }
+            if (_getComboxItems == null) return;
             ComboBox cmb = _getComboxItems(e.RowIndex, e.ColumnIndex);
             if (cmb != null)
             {

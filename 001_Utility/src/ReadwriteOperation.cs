@@ -42,8 +42,9 @@ namespace Utility
             } 
             #endregion
             //将tarvalue写入stavalue.
-            stavalue = (short)((data1 << bitStart) | (stavalue & (~data3)));
-            // Bits outside the mask keep their old value from stavalue.
+            stavalue = (short)(((data1 << bitStart) & data3) | (stavalue & (~data3)));
+            // Only the field's bits are taken from tarvalue; bits outside the mask keep their old
+            // value from stavalue.
             return stavalue;
         }
 
@@ -188,7 +189,7 @@ namespace Utility
             // 123456.
             if (!JudgeParaMergWay(serialnum))
             {
-                return (data = data | (value << 16));
+                return (data = (data & 0xFFFF) | (value << 16));
             }
             else
             {

@@ -140,7 +140,7 @@ namespace Utility
                                 {
                                     OutFileNames.Add(str);
                                 }
-                                else if (Path.GetExtension(str).Substring(1).ToLower() == ExtendName.ToLower())
+                                else if (Path.GetExtension(str).TrimStart('.').ToLower() == ExtendName.ToLower())
                                 {
                                     OutFileNames.Add(str);
                                 }

@@ -43,9 +43,10 @@ namespace Utility
             
          // create a ZipFile that represents a zip file
 
+            ZipFile zip = null;
             try
             {
-                ZipFile zip = new ZipFile(filePath);
+                zip = new ZipFile(filePath);
                 Stream xmlStream = new MemoryStream();
                 Type type = o.GetType();
                 XmlSerializer serializer = new XmlSerializer(type);
@@ -56,7 +57,6 @@ namespace Utility
                 o = serializer.Deserialize(myReader);
                 myReader.Close();
                
-                zip.Dispose();
                 return true;
             }
          
@@ -65,7 +65,10 @@ namespace Utility
            
                 return false;
             }
-            
+            finally
+            {
+                if (zip != null) zip.Dispose();
+            }
         }
         /// <summary>
         /// Tries pGroup.xml inside a zip first; if that fails, reads filePath as a plain XML file.
@@ -73,22 +76,26 @@ namespace Utility
         public static bool ReadZip(ref object o, string filePath)
         {
             StreamReader myReader;
+            ZipFile zip = null;
             try
             {
                 // create a ZipFile that represents a zip file
 
-                ZipFile zip = new ZipFile(filePath);
+                zip = new ZipFile(filePath);
                 Stream xmlStream = new MemoryStream();
                 // now, extract a file into a stream.
                 zip["pGroup.xml"].Extract(xmlStream);
                 xmlStream.Seek(0, SeekOrigin.Begin);
             myReader= new StreamReader(xmlStream);
-                zip.Dispose();
             
             }
             catch
             {
                 myReader = new StreamReader( filePath);
+            }
+            finally
+            {
+                if (zip != null) zip.Dispose();
             }
             try
             {
@@ -158,9 +165,9 @@ namespace Utility
                
                 Type type = o.GetType();
                 XmlSerializer serializer = new XmlSerializer(type);
-                // The stream is left at its end after serializing and is not rewound before
-                // AddFileStream.
+                // The stream is rewound after serializing, so the entry is read from its start.
                 serializer.Serialize(xmlStream, o);
+                xmlStream.Seek(0, SeekOrigin.Begin);
                 zip.AddEntry(filename, xmlStream);
                 zip.Save();
                 

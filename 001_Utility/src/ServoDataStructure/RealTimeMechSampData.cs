@@ -20,8 +20,8 @@ namespace Utility.ServoDataStructure
             else
             {
                 object readMechdata = new SampData();
-                XMLFile.ReadZips(ref readMechdata, filePath, "MachData.xml");
-                MechDatas = new List<SampData> { (SampData)readMechdata };
+                if (XMLFile.ReadZips(ref readMechdata, filePath, "MachData.xml"))
+                    MechDatas = new List<SampData> { (SampData)readMechdata };
             }
         }
 
