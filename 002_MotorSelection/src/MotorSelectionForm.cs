@@ -196,7 +196,7 @@ namespace MotorSelection
             var fd = new SaveFileDialog
             {
                 Filter = "XML|*.xml",
-                FileName = $@"MotorConfig_{DateTime.Now:yyyyMMddhhmmss}"
+                FileName = $@"MotorConfig_{DateTime.Now:yyyyMMddHHmmss}"
             };
             if (fd.ShowDialog() != DialogResult.OK)
                 return;

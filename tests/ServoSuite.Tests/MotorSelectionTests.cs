@@ -125,6 +125,17 @@ namespace ServoSuite.Tests
                 input.SelectedIndex = 0;
                 var speed = (List<MotionInfo>)infos.GetValue(motion);
                 Assert.Equal(Read(ProjectFile).MotionInfos.Select(m => (m.TimeInterval, m.MotorSpeed)), speed.Select(m => (Math.Round(m.TimeInterval, 6), m.MotorSpeed)));
+                // A speed project opened while the position model is shown keeps its rows, even the
+                // stopped row of no time that the position model has no segment for.
+                input.SelectedIndex = 1;
+                var project = Read(ProjectFile);
+                project.MotionInfos.Add(new MotionInfo());
+                using (var writer = new StreamWriter(ProjectFile))
+                    new XmlSerializer(typeof(Project)).Serialize(writer, project);
+                Ui.Answer(new[] { "No" }, new[] { "Open", ProjectFile });
+                ClickTool(form, "Open");
+                Assert.Equal(0, input.SelectedIndex);
+                Assert.Equal(5, ((List<MotionInfo>)infos.GetValue(motion)).Count);
                 Ui.Answer(new[] { "No" });
                 main.Close();
             }

@@ -30,8 +30,8 @@ namespace MotorSelection.ComponentCalculation
             double drivenI = drivenMass * Math.Pow(drivenRollerDiameter, 2)/ 8;
 
 
-            // rIn.WA and rIn.WJ are ignored. Only this part's workpiece mass is reflected.
-            rOut.JL = workpieceMass * Math.Pow(drivingRollerDiameter, 2) / 4 + drivingI + drivenI*Math.Pow(drivingRollerDiameter/drivenRollerDiameter,2);
+            // The upstream masses rIn.WA and rIn.WJ are reflected with this part's workpiece mass.
+            rOut.JL = (rIn.WA + rIn.WJ + workpieceMass) * Math.Pow(drivingRollerDiameter, 2) / 4 + drivingI + drivenI*Math.Pow(drivingRollerDiameter/drivenRollerDiameter,2);
             rOut.TF = (rIn.F ) * DataInteraction.G * drivingRollerDiameter * Math.Pow(10, -2) / (2 * efficiency);
             // Workpiece tension adds to both driving and holding loads, just like an external
             // force.

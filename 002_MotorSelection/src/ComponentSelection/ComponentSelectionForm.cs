@@ -53,7 +53,7 @@ namespace MotorSelection.ComponentSelection
         /// <summary>
         /// 由于将右侧的panel设置为AutoScroll为true,每次点击后滚动条会自动复位，针对此问题添加此消息的执行
         /// </summary>
-        private int _lastRightPanelVerticalScrollValue;
+        private int _lastRightPanelVerticalScrollValue = -1;
 
         private void panel1_MouseWheel(object sender, MouseEventArgs e)
         {
@@ -61,8 +61,11 @@ namespace MotorSelection.ComponentSelection
             // recorded bottom and scrolling down.
             if (panel1.VerticalScroll.Visible && ((!(panel1.VerticalScroll.Value == (0) && e.Delta > 0) && !(panel1.VerticalScroll.Value == _lastRightPanelVerticalScrollValue && e.Delta < 0))))
             {
-                panel1.VerticalScroll.Value = panel1.VerticalScroll.Value + ((10));
-                _lastRightPanelVerticalScrollValue = panel1.VerticalScroll.Value;
+                int before = panel1.VerticalScroll.Value;
+                // Wheel up (positive delta) scrolls up; the value stays within the scroll range.
+                panel1.VerticalScroll.Value = Math.Min(Math.Max(before - Math.Sign(e.Delta) * 10, 0), panel1.VerticalScroll.Maximum);
+                // Only a scroll that no longer moves the panel records the bottom.
+                _lastRightPanelVerticalScrollValue = panel1.VerticalScroll.Value == before ? before : -1;
                 panel1.Refresh();
                 panel1.Invalidate();
                 panel1.Update();
@@ -91,6 +94,7 @@ namespace MotorSelection.ComponentSelection
             FileInfo[] fileList = dir.GetFiles();
             _partPics.ForEach(p =>
             {
+                if (p.Image != null) p.Image.Dispose();
                 p.Image = null;
                 p.BorderStyle = BorderStyle.None;
             });
@@ -98,7 +102,8 @@ namespace MotorSelection.ComponentSelection
             _picPath.Clear();
             // Any name containing "on" is treated as a highlighted variant and left out.
             FileInfo[] realPic = Array.FindAll(fileList, f => !f.Name.Contains("on"));
-            for (int i = 0; i < realPic.Length; i++)
+            // Only as many pictures as there are picture boxes are shown.
+            for (int i = 0; i < realPic.Length && i < _partPics.Count; i++)
             {
                 _partPics[i].BorderStyle = BorderStyle.FixedSingle;
                 _partPics[i].Image = Image.FromFile(realPic[i].FullName);
@@ -128,10 +133,12 @@ namespace MotorSelection.ComponentSelection
             // The highlighted file name is built by inserting "-on" at index 2, so "01.png"
             // becomes "01-on.png".
             string path = Path.Combine(dirpath, _picPath[index].Insert(2, "-on"));
+            _partPics[index].Image.Dispose();
             _partPics[index].Image = Image.FromFile(path);
             if (_lastClickIndex != -1)
             {
                 string lastPath = Path.Combine(dirpath, _picPath[_lastClickIndex]);
+                _partPics[_lastClickIndex].Image.Dispose();
                 _partPics[_lastClickIndex].Image = Image.FromFile(lastPath);
             }
             _lastClickIndex = index;

@@ -76,7 +76,7 @@ namespace MotorSelection.ComponentSelection {
                     dgvPartInfo[1, _flagRow].Value = getVal(cb);
                     // In the unit column the tagged cell gets the chosen unit, while column 1 gets
                     // the value returned by getVal.
-                    if (_flagRow != 1 || _flagCol == 2) {
+                    if (_flagCol == 2) {
                         if (cell != null) cell.Value = cb.SelectedItem;
                     }
                 }
@@ -171,6 +171,7 @@ namespace MotorSelection.ComponentSelection {
         private void dgvPartInfo_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e) {
             // The key filter applies only to the value column, and only when no combo box is
             // covering the cell.
+            e.Control.KeyPress -= PartInfo_KeyPress;
             if (_cb1.Visible || dgvPartInfo.CurrentCellAddress.X != 1) {
                 return;
             }
@@ -234,7 +235,7 @@ namespace MotorSelection.ComponentSelection {
         private void RefreshCalcResult() {
             for (int i = 0; i < _mPart.Component.CalcMembers.Count; i++) {
                 // Rewrites only the trailing calculated rows; member rows are left as they are.
-                dgvPartInfo[0, dgvPartInfo.RowCount - _mPart.Component.CalcMembers.Count + i].Value = _mPart.Component.CalcMembers[i].Name;
+                dgvPartInfo[0, dgvPartInfo.RowCount - _mPart.Component.CalcMembers.Count + i].Value = Lang.Tr(_mPart.Component.CalcMembers[i].Name);
                 dgvPartInfo[1, i + dgvPartInfo.RowCount - _mPart.Component.CalcMembers.Count].Value = Math.Round(_mPart.Component.CalcMembers[i].Val, UnitProcess.FractionalPrecision);
                 dgvPartInfo[2, i + dgvPartInfo.RowCount - _mPart.Component.CalcMembers.Count].Value = _mPart.Component.CalcMembers[i].Unit;
             }

@@ -542,6 +542,7 @@ namespace MotorSelection.MotionModel
         // 限制textbox输入
         private void dgvModelConfig_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            e.Control.KeyPress -= dgvModelConfig_KeyPress;
             e.Control.KeyPress += dgvModelConfig_KeyPress;
         }
 
@@ -684,13 +685,16 @@ namespace MotorSelection.MotionModel
             {
                 _positionMotionInfos = motionInfos;
             }
+            // The loaded mode is selected first with its event swallowed, so the loaded data is not
+            // converted to the mode shown before.
+            _isCanConvert = false;
+            tscbxInputType.SelectedIndex = isSpeedType ? 0 : 1;
             _isCanConvert = true;
             _typeName = "";
-            // The direct call refreshes the grid even when the assignment below leaves the index
-            // unchanged and so raises no event. With _typeName cleared, the mode check cannot skip
+            // The direct call refreshes the grid even when the assignment above left the index
+            // unchanged and so raised no event. With _typeName cleared, the mode check cannot skip
             // it.
             tscbxInputType_SelectedIndexChanged(null, null);
-            tscbxInputType.SelectedIndex = isSpeedType ? 0 : 1;
         }
 
         public void RefreshByInstitutional()
