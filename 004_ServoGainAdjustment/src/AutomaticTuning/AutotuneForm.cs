@@ -14,7 +14,7 @@ namespace ServoGainAdjustment.AutomaticTuning
         /// </summary>
         private static AutotuneForm _mInstance;
         private int _currentIndex;
-        private static bool _threadStart;
+        private bool _threadStart;
         /// <summary>
         /// 采用单例构造窗口
         /// </summary>

@@ -177,15 +177,15 @@ namespace ServoGainAdjustment.QuickAdjusting
                 // Skips the cycle when nothing is monitored or the serial port is closed, keeping
                 // the 500 ms pace.
                 if (!MonitorFlag || !InteractiveInterface.IsSerialPortOpen()) continue;
+                // The tab is taken once, so the values read go to the axis they were read from.
+                int index = _currentIndex;
                 try
                 {
-                    _val = InteractiveInterface.ReadSingleParam(_slaveAdds[_currentIndex], _val);
-                    _vals = InteractiveInterface.ReadMultParam(_slaveAdds[_currentIndex], _vals);
+                    _val = InteractiveInterface.ReadSingleParam(_slaveAdds[index], _val);
+                    _vals = InteractiveInterface.ReadMultParam(_slaveAdds[index], _vals);
                     lock (_locker)
                     {
-                        // Values go to the control of whichever tab is selected when this line
-                        // runs.
-                        _quickAdjustingControls[_currentIndex].SetVals(_val, _vals);
+                        _quickAdjustingControls[index].SetVals(_val, _vals);
                     }
 
                 }
