@@ -328,9 +328,10 @@ namespace ServoMechanicalProperties
                 InteractiveInterface.BlankingLabel(sender,e);
                 _mConfig.ClearData();
 
-                // Saves P8-23 before forcing it to 100. FormClosing writes the saved value back.
+                // Saves P8-23 before forcing it to 100, unless an earlier enable here already forced
+                // it. FormClosing writes the saved value back.
                 _p = InteractiveInterface.ReadSingleParam(_slaveAdd, _p);
-                _beforeSampPercent = _p.Value;
+                if (_p.Value != 100) _beforeSampPercent = _p.Value;
                 _p.Value = 100;
                 InteractiveInterface.WriteSingleParam(_slaveAdd, _p);
                 if (InteractiveInterface.IsLaterVersion("3730"))

@@ -175,7 +175,9 @@ namespace ServoMechanicalProperties
                     index = 0;
                 byte slaveAdd = _slaveAdds[index];
                 MechanicalProConfigForm mechanicalProConfigForm = new MechanicalProConfigForm(_mechanicalPro[index],slaveAdd);
-                if(mechanicalProConfigForm.ShowDialog() != DialogResult.OK)
+                var result = mechanicalProConfigForm.ShowDialog();
+                mechanicalProConfigForm.Dispose();
+                if(result != DialogResult.OK)
                     return;
                 MachPaopertiesComm.SetSampData(slaveAdd , _mechanicalPro[index].SamplingData);
                 _mechanicalPro[index].DataProcess();
@@ -195,8 +197,13 @@ namespace ServoMechanicalProperties
             MechSampData sample;
             if(!MechUtility.OpenMultFile(filepath,out sample))
                 return false;
-            // Axes are filled by position, so the file must not hold more axes than this form
-            // configured. Axes beyond the file's count keep their previous data.
+            // Axes are filled by position, so a file holding more axes than this form configured
+            // is refused. Axes beyond the file's count keep their previous data.
+            if (sample.MechDatas.Count > _mechanicalPro.Count)
+            {
+                Util.ShowInfoMsg(Lang.Tr("当前软件伺服类型无法打开该文件"));
+                return false;
+            }
             for (int i = 0; i < sample.MechDatas.Count; i++)
             {
                 _mechanicalPro[i].SamplingData = sample.MechDatas[i];
@@ -269,7 +276,7 @@ namespace ServoMechanicalProperties
                 MechSampData mechData = new MechSampData();
                 mechData.ReadFile(filepath);
 
-                if (mechData.MechDatas.TrueForAll(tmp => tmp.Check()))
+                if (mechData.MechDatas == null || mechData.MechDatas.TrueForAll(tmp => tmp.Check()))
                 {
                     Util.ShowErrMsg(Lang.Tr("该图表数据格式不正确，请重新选择文件！"));
                     return false;

@@ -105,9 +105,9 @@ namespace ServoMechanicalProperties
         }
         public static SampleDataType GetDataTypeByChannelType(short type)
         {
-            // The data type sits in the top four bits. Shifting a short keeps its sign, so i lies
-            // in -8..7. For example, 0x2005 gives 2 (UINT32), and negative values fall to FLOAT.
-            int i = type >> 12;
+            // The data type sits in the top four bits, read unsigned, so i lies in 0..15. For
+            // example, 0x2005 gives 2 (UINT32) and 0x8005 gives 8 (IQ31).
+            int i = (ushort)type >> 12;
 
             switch (i)
             {

@@ -60,8 +60,8 @@ namespace ServoWaveformCurve
 
         public static SampleDataType GetDataTypeByChannelType(short type)
         {
-            // The shift keeps the sign of the short, so negative (virtual) codes fall to FLOAT.
-            var i = type >> 12;
+            // The top four bits are read unsigned; virtual codes (0xF...) fall to FLOAT.
+            var i = (ushort)type >> 12;
             return i >= 0 && i <= 8 ? (SampleDataType)i : SampleDataType.FLOAT;
         }
 

@@ -83,7 +83,34 @@ namespace ServoSuite.Tests
         }
 
         [Fact]
-        public void ClosingWithoutEnablingKeepsThePreTriggerRatio()
+        public void ChannelTypeIsReadFromTheTopFourBitsUnsigned()
+        {
+            var type = typeof(MechanicalProConfig).Assembly.GetType("ServoMechanicalProperties.SampleConfig").GetMethod("GetDataTypeByChannelType");
+            Assert.Equal("IQ31", type.Invoke(null, new object[] { unchecked((short)0x8005) }).ToString());
+            Assert.Equal(ServoWaveformCurve.SampleDataType.IQ31, ServoWaveformCurve.CurveData.GetDataTypeByChannelType(unchecked((short)0x8005)));
+            Assert.Equal(ServoWaveformCurve.SampleDataType.FLOAT, ServoWaveformCurve.CurveData.GetDataTypeByChannelType((short)ServoWaveformCurve.VirtualChannel.DiffMotorPos));
+        }
+
+        [Fact]
+        public void FileOfMoreAxesThanTheDriveIsRefused()
+        {
+            Thread.CurrentThread.IsBackground = false;
+            Drive.Connect(2);
+            Program.ConnectHooks();
+            var file = Path.Combine(Path.GetTempPath(), "three-axes.svp");
+            var sample = new SampData { DataSampled = { new System.Collections.Generic.List<double> { 1 } } };
+            XMLFile.Write(new MechSampData { MechDatas = new System.Collections.Generic.List<SampData> { sample, sample, sample } }, file);
+            var form = MechanicalPropertyForm.Instance;
+            form.Show();
+            Ui.Answer(new[] { "Open", file }, new[] { "OK" });
+            ClickMenu(form, "Open file");
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Modal);
+            form.Close();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void ClosingKeepsThePreTriggerRatioWithOrWithoutEnabling()
         {
             Drive.Connect();
             Program.ConnectHooks();
@@ -91,6 +118,17 @@ namespace ServoSuite.Tests
             using (var form = new MechanicalProConfigForm(new MechanicalProConfig(1), 1))
             {
                 form.Show();
+                form.Close();
+            }
+            Assert.Equal(40, InteractiveInterface.ReadSingleParam(1, new ServoParaVal("P8-23", 0)).Value);
+            using (var form = new MechanicalProConfigForm(new MechanicalProConfig(1), 1))
+            {
+                form.Show();
+                var enable = Ui.All(form).OfType<Button>().Single(b => b.Text == "Enable");
+                enable.PerformClick();
+                enable.PerformClick();
+                enable.PerformClick();
+                Assert.Equal(100, InteractiveInterface.ReadSingleParam(1, new ServoParaVal("P8-23", 0)).Value);
                 form.Close();
             }
             Assert.Equal(40, InteractiveInterface.ReadSingleParam(1, new ServoParaVal("P8-23", 0)).Value);
