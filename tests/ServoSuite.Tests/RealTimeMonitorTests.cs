@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ServoMontior;
 using ServoWaveformCurve.RealtimeMonitor;
+using Utility;
 using Utility.ServoDataStructure;
 using Xunit;
 
@@ -80,10 +81,34 @@ namespace ServoSuite.Tests
                 Assert.StartsWith(recorded[0].Count + ",0,300", lines[1]);
                 var row = lines[1].Split(',');
                 Assert.Equal(step * 1000 * (recorded[0].Count - 1), double.Parse(row[row.Length - 2]), 3);
+
+                // A recording started after playback gets its own ten minutes.
+                Ui.Answer(new[] { "Cancel" });
+                toolStrip.Items["toolRecord"].PerformClick();
+                Ui.Wait(1300);
+                Assert.Equal(Lang.Tr("停止"), toolStrip.Items["toolRecord"].Text);
+                toolStrip.Items["toolRecord"].PerformClick();
                 main.Close();
             }
             File.Delete(record);
             File.Delete(csv);
+        }
+
+        [Fact]
+        public void ChannelStationPickedIsWrittenToTheDrive()
+        {
+            var drive = Drive.Connect(2);
+            using (var main = new MainForm())
+            {
+                main.Show();
+                Ui.ClickMenu(main, "Real-time monitor");
+                var window = main.MdiChildren.OfType<RealTimeMonitor>().Single();
+                var station = Ui.Find<ComboBox>(window, "comboBox6");
+                station.SelectedIndex = 1;
+                Assert.Equal(1, drive.ReadHoldingRegisters(1, 0x081F, 1)[0]);
+                station.SelectedIndex = 0;
+                main.Close();
+            }
         }
     }
 }

@@ -113,6 +113,10 @@ namespace ServoSuite.Tests
                 window = Open(main);
                 Assert.Equal(1, Ui.Find<ComboBox>(window, "modeFrame").GetCombBoxItemValue(Ui.Find<ComboBox>(window, "modeFrame").Text));
                 Assert.Equal("2000", Ui.Find<ComboBox>(window, "freqFrame").Text);
+                // A frequency of 0 is refused and the drive's frequency shown again.
+                Ui.Answer(new[] { "OK" });
+                Ui.TypeChannel(window, "freqFrame", "0", "modeFrame");
+                Assert.Equal("2000", Ui.Find<ComboBox>(window, "freqFrame").Text);
                 main.Close();
             }
         }

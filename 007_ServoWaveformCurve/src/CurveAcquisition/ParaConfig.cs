@@ -811,8 +811,10 @@ namespace ServoWaveformCurve.CurveAcquisition
             }
 
             // Turns the typed frequency back into a P8-17 divisor and checks it against that
-            // parameter's range. For example, 10000 natural and 500 typed gives 20.
-            var value = WaveformCurveComm.GetDeviceInfo().NaturalFrequency / int.Parse(freqFrame.Text);
+            // parameter's range. For example, 10000 natural and 500 typed gives 20. A frequency of
+            // 0 or one too long for an int gives divisor 0, which is out of range.
+            int freq;
+            var value = int.TryParse(freqFrame.Text, out freq) && freq > 0 ? WaveformCurveComm.GetDeviceInfo().NaturalFrequency / freq : 0;
             if (value > item.Max || value < item.Min)
             {
                 Util.ShowErrMsg(Lang.Tr("设置值超出范围！！！"));
