@@ -158,15 +158,15 @@ namespace ServoWaveformCurve
                 return;
             }
 
-            // Runs before the dialog, so the virtual data and channel states are changed even if
-            // the user cancels.
-            HandleSaveData(virtualDataList);
-
             SaveFileDialog sfd = new SaveFileDialog { Filter = "SVM|*.svm", FileName = WaveformCurveComm.GetSaveFileName() };
             if (sfd.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
+
+            // Runs after the dialog, so a cancelled save leaves the virtual data and channel
+            // states as they were.
+            HandleSaveData(virtualDataList);
 
             string fileName = sfd.FileName;
             if (File.Exists(fileName))

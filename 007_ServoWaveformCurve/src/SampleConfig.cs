@@ -245,9 +245,8 @@ namespace ServoWaveformCurve
                 XMLFile.Read(ref conf, str);
                 saveParaConfig = conf as SaveParaConfig;
                 // When the list is full at 20 entries, the last (oldest) entry is dropped before a
-                // new one goes to the front. If the name already exists, the oldest is still
-                // dropped, even though that entry is then replaced in place.
-                if (saveParaConfig != null && saveParaConfig.SaveConfig.Count == 20)//只保存最近20次设置
+                // new one goes to the front. An existing name is replaced in place and drops none.
+                if (saveParaConfig != null && saveParaConfig.SaveConfig.Count == 20 && !saveParaConfig.SaveConfig.Exists(c => c.Name == SaveConfig.Name))//只保存最近20次设置
                 {
                     saveParaConfig.SaveConfig.RemoveAt(saveParaConfig.SaveConfig.Count - 1);
                 }

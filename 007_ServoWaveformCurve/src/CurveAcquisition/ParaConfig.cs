@@ -567,7 +567,7 @@ namespace ServoWaveformCurve.CurveAcquisition
 
             var channelList = new List<List<int>>();
             for (var i = 0; i < 4; i++)
-                channelList.Add(result.SaveConfig[index].ChannelConfig.GetRange(i & 4, 4).ConvertAll(item => (int)item));
+                channelList.Add(result.SaveConfig[index].ChannelConfig.GetRange(i * 4, 4).ConvertAll(item => (int)item));
 
             var channelVal = CurveUtility.ChannelConfig_Name(channelList, null);
             var channelName = new List<string>();
@@ -670,7 +670,6 @@ namespace ServoWaveformCurve.CurveAcquisition
                     // re-initialises again.
                     if (_sampleConfig.InitSampConfig && _i == 0)
                     {
-                        _sampleConfig.InitSampConfig = false;
                         ServoWaveformCurve.InitControl.InitAllComboBox(_slaveAdd, _channelSet);
                         ServoWaveformCurve.InitControl.InitSampleFre(_slaveAdd, freqFrame);
                         ServoWaveformCurve.InitControl.InitAllComboBox(_slaveAdd, new List<ComboBox>() { cbxTriggerChannel });
@@ -679,6 +678,9 @@ namespace ServoWaveformCurve.CurveAcquisition
                         ServoWaveformCurve.InitControl.InitColor(_colorBtn, _btnColors);
                         ServoWaveformCurve.InitControl.InitTriggerConditions(cbxTriggerCondition);
                         InitSampleConfig(SampleConfigInfo());
+                        // Cleared only once the controls are filled, so a failed read is tried
+                        // again on the next tick.
+                        _sampleConfig.InitSampConfig = false;
                         _i++;
                     }
 
@@ -1287,15 +1289,18 @@ namespace ServoWaveformCurve.CurveAcquisition
 
         private void SetSize()
         {
-            if (Utility.NativeMethods.IsHorizontalScrollBarVisible(panel1))
+            using (var graphics = CreateGraphics())
             {
-                // Design heights of 95 or 77 pixels are scaled to the screen DPI. At 144 DPI these
-                // become 142 and 115.
-                Height = (int)(95 * CreateGraphics().DpiY / 96);
-            }
-            if (!Utility.NativeMethods.IsHorizontalScrollBarVisible(panel1))
-            {
-                Height = (int)(77 * CreateGraphics().DpiY / 96);
+                if (Utility.NativeMethods.IsHorizontalScrollBarVisible(panel1))
+                {
+                    // Design heights of 95 or 77 pixels are scaled to the screen DPI. At 144 DPI these
+                    // become 142 and 115.
+                    Height = (int)(95 * graphics.DpiY / 96);
+                }
+                if (!Utility.NativeMethods.IsHorizontalScrollBarVisible(panel1))
+                {
+                    Height = (int)(77 * graphics.DpiY / 96);
+                }
             }
         }
 

@@ -56,11 +56,16 @@ namespace ServoWaveformCurve.CurveAcquisition
             set
             {
                 _flag = value;
+                // False leaves the button's shape and look as they are.
+                if (!_flag) return;
                 GraphicsPath p = new GraphicsPath();
                 // The triangle spans x 2..22 and y 1..14, so the button needs at least about 23 x
                 // 15 pixels to show all of it.
                 p.AddLines(new Point[] { new Point(2, 1), new Point(22, 1), new Point(12, 14) });
+                Region old = Region;
                 Region = new Region(p);
+                p.Dispose();
+                if (old != null) old.Dispose();
                 FlatAppearance.BorderSize = 0;
                 FlatStyle = FlatStyle.Flat;
                 BackColor = SystemColors.ControlDark;
@@ -74,18 +79,22 @@ namespace ServoWaveformCurve.CurveAcquisition
         /// </summary>
         private void DrawStateIcon()
         {
+            Region old = Region;
             if (!_buttonClicked)
             {
                 GraphicsPath pp = new GraphicsPath();
                 pp.AddLines(new Point[] { new Point(12, 1), new Point(22, 14), new Point(2, 14) });
                 Region = new Region(pp);
+                pp.Dispose();
             }
             else
             {
                 GraphicsPath p = new GraphicsPath();
                 p.AddLines(new Point[] { new Point(2, 1), new Point(22, 1), new Point(12, 14) });
                 Region = new Region(p);
+                p.Dispose();
             }
+            if (old != null) old.Dispose();
         }
 
         public ShapeButton(IContainer container)

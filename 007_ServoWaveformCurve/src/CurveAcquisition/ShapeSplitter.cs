@@ -118,6 +118,7 @@ namespace ServoWaveformCurve.CurveAcquisition
             RotateFlip(ico);
             // The 9 x 80 bitmap is scaled into an 8 x 80 rectangle.
             e.Graphics.DrawImage(ico, this.ControlRect);
+            ico.Dispose();
         }
         //响应用户事件
         #region 重写方法部分
@@ -132,8 +133,14 @@ namespace ServoWaveformCurve.CurveAcquisition
         protected override void OnMouseHover(EventArgs e)
         {
             base.OnMouseHover(e);
-            // The next mouse move recomputes the state from the pointer position.
-            _mouseState = Mousestate.Hover;
+            // Only a pointer inside the icon area turns the icon green.
+            _mouseState = ControlRect.Contains(PointToClient(Control.MousePosition)) ? Mousestate.Hover : Mousestate.Normal;
+            this.Invalidate(ControlRect);
+        }
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            _mouseState = Mousestate.Normal;
             this.Invalidate(ControlRect);
         }
         protected override void OnMouseMove(MouseEventArgs e)
