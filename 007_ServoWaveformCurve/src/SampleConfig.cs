@@ -244,12 +244,6 @@ namespace ServoWaveformCurve
             {
                 XMLFile.Read(ref conf, str);
                 saveParaConfig = conf as SaveParaConfig;
-                // When the list is full at 20 entries, the last (oldest) entry is dropped before a
-                // new one goes to the front. An existing name is replaced in place and drops none.
-                if (saveParaConfig != null && saveParaConfig.SaveConfig.Count == 20 && !saveParaConfig.SaveConfig.Exists(c => c.Name == SaveConfig.Name))//只保存最近20次设置
-                {
-                    saveParaConfig.SaveConfig.RemoveAt(saveParaConfig.SaveConfig.Count - 1);
-                }
                 for (int i = 0; i < saveParaConfig.SaveConfig.Count; i++)
                 {
                     // An entry with the same name is replaced at its current position instead of
@@ -261,6 +255,12 @@ namespace ServoWaveformCurve
                         XMLFile.Write(saveParaConfig, str);
                         return;
                     }
+                }
+                // When the list is full at 20 entries, the last (oldest) entry is dropped before a
+                // new one goes to the front; an existing name was replaced above and drops none.
+                if (saveParaConfig.SaveConfig.Count == 20)//只保存最近20次设置
+                {
+                    saveParaConfig.SaveConfig.RemoveAt(saveParaConfig.SaveConfig.Count - 1);
                 }
                 saveParaConfig.SaveConfig.Insert(0, SaveConfig);
                 XMLFile.Write(saveParaConfig, str);
