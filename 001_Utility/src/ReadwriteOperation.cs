@@ -82,7 +82,7 @@ namespace Utility
         {
             // This is true only when the field equals exactly 1, so a wider field holding 2 or 3
             // reads as false.
-            return BitRead(stavalue,bitStart,bitLength) == 1 ? true : false;
+            return BitRead(stavalue,bitStart,bitLength) == 1;
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace Utility
         /// <returns></returns>
         private static bool JudgeParaMergWay(string serialNum)
         {
-            return serialNum != "P0-34～P0-35" && serialNum != "U4-17～U4-18" && serialNum != "U4-19～U4-20" ? true : false;
+            return serialNum != "P0-34～P0-35" && serialNum != "U4-17～U4-18" && serialNum != "U4-19～U4-20";
         }
 
         /// <summary>
@@ -243,8 +243,7 @@ namespace Utility
                 return stavalue;
             } 
             #endregion
-            short data = ReadwriteOperation.BitRead((short)stavalue, item.StartBit, item.BitLength);
-            return data;
+            return ReadwriteOperation.BitRead((short)stavalue, item.StartBit, item.BitLength);
         }
 
         /// <summary>
@@ -271,8 +270,7 @@ namespace Utility
                 return new short[] { (short)arr };
             }
             List<int> writeval = WritePulseParas(item.SerialNumber, arr);
-            short[] datashort1 = new short[] { (short)writeval[0], (short)writeval[1] };
-            return datashort1;
+            return new short[] { (short)writeval[0], (short)writeval[1] };
         }
 
 

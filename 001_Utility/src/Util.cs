@@ -692,8 +692,7 @@ namespace Utility
         {
 
             var driveInfo = new DriveInfo(driveName);
-            var freeSpace = (ulong)driveInfo.AvailableFreeSpace;
-            return freeSpace;
+            return (ulong)driveInfo.AvailableFreeSpace;
         }
 
         /// <summary>

@@ -50,8 +50,7 @@ namespace Utility.ServoDataStructure
         private static ParmGroupChildNode ReadFromXml(string fileName)
         {
            //拿到Xml默认的配置参数
-            var temp = Comm.GetParmGroupChildNode(fileName);
-            return (ParmGroupChildNode)temp;
+            return Comm.GetParmGroupChildNode(fileName);
         }
 
         /// <summary>
@@ -157,9 +156,7 @@ namespace Utility.ServoDataStructure
             var allGroupxml = new List<ParmGroupChildNode>();
             _allFileNames.ForEach((fileName) =>
                                       {
-                                          
-                                          var temp = ReadFromXml(fileName);
-                                          allGroupxml.Add(temp);
+                                          allGroupxml.Add(ReadFromXml(fileName));
                                       });
             action(allGroupxml);
         }
@@ -170,8 +167,7 @@ namespace Utility.ServoDataStructure
         /// </summary>
         public override List<RealParaItem> FindParams(Func<string, RealParaItem> funcFindParams, Func<string, bool> funcIsExist)
         {
-            var serialNumbers = GetNodeAllSerialNumbers(funcIsExist, this).ConvertAll<RealParaItem>(s => funcFindParams(s));
-            return serialNumbers;
+            return GetNodeAllSerialNumbers(funcIsExist, this).ConvertAll(s => funcFindParams(s));
         }
 
         private static List<string> GetNodeAllSerialNumbers(Func<string, bool> func, ParmGroupChildNode node)
@@ -225,8 +221,7 @@ namespace Utility.ServoDataStructure
         /// </summary>
         public override List<RealParaItem> FindParams(Func<string, RealParaItem> funcFindParams, Func<string, bool> funcIsExist)
         {
-            var param=  Items.ConvertAll<RealParaItem>(s => funcFindParams(s));
-            return param;
+            return Items.ConvertAll(s => funcFindParams(s));
         }
 
 
