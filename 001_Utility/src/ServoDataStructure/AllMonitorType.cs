@@ -17,16 +17,14 @@ namespace Utility.ServoDataStructure
         
         public void ReadMonitorXml()
         {
-            // The cast assumes the loader returns an AllMonitorType instance. The loaded list
+            // The loaded list
             // replaces AllTypes rather than being added to it.
-            object allMonitorTypeXml = Comm.GetAllMonitorType("ServoMonitor.xml");
-            this.AllTypes = ((AllMonitorType)allMonitorTypeXml).AllTypes;
+            this.AllTypes = Comm.GetAllMonitorType("ServoMonitor.xml").AllTypes;
         }
 
         public void ReadPortParamsXml()
         {
-            object allMonitorTypeXml = Comm.GetAllMonitorType("ServoPortParams.xml");
-            this.AllTypes = ((AllMonitorType)allMonitorTypeXml).AllTypes;
+            this.AllTypes = Comm.GetAllMonitorType("ServoPortParams.xml").AllTypes;
         }
     }
 }

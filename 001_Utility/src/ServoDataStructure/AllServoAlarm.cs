@@ -19,8 +19,7 @@ namespace Utility.ServoDataStructure
 		{
             // Comm.GetAllServoAlarm must be assigned before this call, or a NullReferenceException
             // is thrown.
-            object obj = Comm.GetAllServoAlarm("AlarmInfo.xml");
-            AlarmLists = ((AllServoAlarm)obj).AlarmLists;
+            AlarmLists = Comm.GetAllServoAlarm("AlarmInfo.xml").AlarmLists;
 		}
 	}
 }

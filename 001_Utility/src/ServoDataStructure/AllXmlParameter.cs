@@ -14,10 +14,10 @@ namespace Utility.ServoDataStructure
 		public void ReadAllParaXml(string fileName)
 		{
             // Relies on the Comm.GetAllXmlParameter delegate being assigned by the host.
-            object obj = Comm.GetAllXmlParameter(fileName);
-            Name = ((AllXmlParameter)obj).Name;
-            FileVersion = ((AllXmlParameter)obj).FileVersion;
-            Paras = ((AllXmlParameter)obj).Paras;
+            var xmlParameter = Comm.GetAllXmlParameter(fileName);
+            Name = xmlParameter.Name;
+            FileVersion = xmlParameter.FileVersion;
+            Paras = xmlParameter.Paras;
 		}
 	}
 }

@@ -14,9 +14,9 @@ namespace Utility.ServoDataStructure
 		public void ReadStatusRegisterTypeXml()
 		{
             // The loader receives two file names; which one it reads is up to the delegate.
-            object obj = Comm.GetAutoTuneParas("NewStatusRegister.xml", "StatusRegister.xml");
-            AllRegisterTypes = ((AutoTuneParas)obj).AllRegisterTypes;
-            RelatedParas = ((AutoTuneParas)obj).RelatedParas;
+            var paras = Comm.GetAutoTuneParas("NewStatusRegister.xml", "StatusRegister.xml");
+            AllRegisterTypes = paras.AllRegisterTypes;
+            RelatedParas = paras.RelatedParas;
 		}
 	}
 }

@@ -110,8 +110,7 @@ namespace Utility.ServoDataStructure
 
         public void Read()
         {
-            var temp = Comm.GetRtMonitorFreq("RTSampFreq.xml");
-            BaudRates = ((RTMonitorFreq)temp).BaudRates;
+            BaudRates = Comm.GetRtMonitorFreq("RTSampFreq.xml").BaudRates;
         }
     }
 

@@ -13,8 +13,7 @@ namespace Utility.ServoDataStructure
 
         public void ReadRegVal()
         {
-            var temp= Comm.GetSampRegConfig("SampRegVal.xml");
-            Serials = ((SampRegConfig)temp).Serials;
+            Serials = Comm.GetSampRegConfig("SampRegVal.xml").Serials;
         }
 
         /// <summary>

@@ -130,29 +130,28 @@ namespace Utility.ServoDataStructure
 
         public void SetGroupVals(Dictionary<int, List<ServoParaVal>> pDatas, Dictionary<int, List<ServoParaVal>> uDatas)
         {
-            var temp = new System.Func<Dictionary<int, List<ServoParaVal>>, List<ServoParaVal>>(resourceDictionary =>
+            var copyWithAxes = new System.Func<Dictionary<int, List<ServoParaVal>>, List<ServoParaVal>>(resourceDictionary =>
                                                 {
                                                     var list = new List<ServoParaVal>();
                                                     foreach (int axisNum in resourceDictionary.Keys)
                                                     {
                                                         // The axis is copied into a local so each converted
                                                         // item gets its own key's axis number.
-                                                        int temp1 = axisNum;
+                                                        int axis = axisNum;
                                                         // New objects are created so that later edits to the
                                                         // saved set do not change the live dictionaries.
-                                                        var tempVal = resourceDictionary[axisNum].ConvertAll(
+                                                        list.AddRange(resourceDictionary[axisNum].ConvertAll(
                                                             o => new ServoParaVal()
                                                                      {
                                                                          SerialNumber = o.SerialNumber,
                                                                          Value = o.Value,
-                                                                         AxisNum = temp1
-                                                                     });
-                                                        list.AddRange(tempVal);
+                                                                         AxisNum = axis
+                                                                     }));
                                                     }
                                                     return list;
                                                 });
-            Group = temp(pDatas);
-            UParaVals = temp(uDatas);
+            Group = copyWithAxes(pDatas);
+            UParaVals = copyWithAxes(uDatas);
         }
     }
 }
