@@ -20,7 +20,7 @@ namespace MotorSelection.ComponentSelection {
         private IContainer components;
         private DataGridView dgvPartInfo;
 
-        private readonly ComboBox _cb1 = new ComboBox();
+        private readonly ComboBox _cellComboBox = new ComboBox();
         private int _flagRow;
         private int _flagCol;
         private DataGridViewTextBoxColumn Column1;
@@ -36,14 +36,14 @@ namespace MotorSelection.ComponentSelection {
             InitComBoBox();
             // The combo box is a child of the grid because GetCellDisplayRectangle returns grid
             // coordinates, so it can be laid over a cell directly.
-            dgvPartInfo.Controls.Add(_cb1);
+            dgvPartInfo.Controls.Add(_cellComboBox);
         }
 
         private void InitComBoBox() {
             // DropDownList lets the user pick only the listed units or presets; free text is not
             // possible.
-            _cb1.DropDownStyle = ComboBoxStyle.DropDownList;
-            _cb1.Visible = false;
+            _cellComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            _cellComboBox.Visible = false;
 
             // Reads the chosen item back from the combo box. The unit column and the value column
             // are handled differently, depending on the cell that opened it.
@@ -87,8 +87,8 @@ namespace MotorSelection.ComponentSelection {
                 MotorProject.IsChange = _isChange;
             };
 
-            _cb1.DropDownClosed += new EventHandler(dropDownClosed);
-            _cb1.LostFocus += (sender, e) => {
+            _cellComboBox.DropDownClosed += new EventHandler(dropDownClosed);
+            _cellComboBox.LostFocus += (sender, e) => {
                 dropDownClosed(sender, e);
             };
 
@@ -100,12 +100,12 @@ namespace MotorSelection.ComponentSelection {
             }
             // The shared combo box is emptied on every edit, so old items never carry over to
             // another cell.
-            _cb1.Items.Clear();
+            _cellComboBox.Items.Clear();
             if (e.ColumnIndex == 2 && IsAllowChangeUnit(e.RowIndex)) {
-                UnitProcess.InitNuit(_cb1, GetPartMember(e.RowIndex).UnitType);
+                UnitProcess.InitUnit(_cellComboBox, GetPartMember(e.RowIndex).UnitType);
                 // With no units to offer, the edit is not cancelled and the grid's own text editor
                 // opens.
-                if (_cb1.Items.Count == 0) {
+                if (_cellComboBox.Items.Count == 0) {
                     return;
                 }
                 PartMember mem = GetPartMember(e.RowIndex);
@@ -113,10 +113,10 @@ namespace MotorSelection.ComponentSelection {
                 _flagRow = e.RowIndex;
                 _flagCol = e.ColumnIndex;
                 // The tag tells the close handler which cell to write back to.
-                _cb1.Tag = dgvPartInfo.CurrentCell;
+                _cellComboBox.Tag = dgvPartInfo.CurrentCell;
 
                 Rectangle rect = dgvPartInfo.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
-                UtilityControl.ShowControlInDg(rect, mem.Unit, _cb1);
+                UtilityControl.ShowControlInDg(rect, mem.Unit, _cellComboBox);
                 e.Cancel = true;
             } else if (e.ColumnIndex == 1 && IsAllowChangeVal(e.RowIndex) && !dgvPartInfo[e.ColumnIndex, e.RowIndex].ReadOnly) {
                 PartMember mem = GetPartMember(e.RowIndex);
@@ -132,10 +132,10 @@ namespace MotorSelection.ComponentSelection {
                     return;
                 }
 
-                _cb1.InitCombox(mem.UnitType == UnitProcess.UnitType.Density ? _densityStructs : _forceRangeStructs);
-                _cb1.Tag = dgvPartInfo.CurrentCell;
+                _cellComboBox.InitCombox(mem.UnitType == UnitProcess.UnitType.Density ? _densityStructs : _forceRangeStructs);
+                _cellComboBox.Tag = dgvPartInfo.CurrentCell;
                 Rectangle rect = dgvPartInfo.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
-                UtilityControl.ShowControlInDg(rect, mem.GetVal().ToString(), _cb1);
+                UtilityControl.ShowControlInDg(rect, mem.GetVal().ToString(), _cellComboBox);
                 e.Cancel = true;
             }
 
@@ -172,7 +172,7 @@ namespace MotorSelection.ComponentSelection {
             // The key filter applies only to the value column, and only when no combo box is
             // covering the cell.
             e.Control.KeyPress -= PartInfo_KeyPress;
-            if (_cb1.Visible || dgvPartInfo.CurrentCellAddress.X != 1) {
+            if (_cellComboBox.Visible || dgvPartInfo.CurrentCellAddress.X != 1) {
                 return;
             }
             e.Control.KeyPress += PartInfo_KeyPress;

@@ -34,7 +34,7 @@ namespace MotorSelection.MotionModel
             get { return _motionInfos; }
         }
         private string _typeName = ""; // 基准选择类型名称
-        private readonly ComboBox _cb1 = new ComboBox(); // 单位选择框
+        private readonly ComboBox _unitComboBox = new ComboBox(); // 单位选择框
         /// <summary>
         /// Grid row whose curve is highlighted; -1 when none is.
         /// </summary>
@@ -49,7 +49,7 @@ namespace MotorSelection.MotionModel
             InitComboBox(); // 初始化单位选择框
             // The selector is a child of the grid so it can be placed over the unit cell being
             // edited.
-            dgvModelConfig.Controls.Add(_cb1); // 将单位选择框嵌入运动区间配置表格
+            dgvModelConfig.Controls.Add(_unitComboBox); // 将单位选择框嵌入运动区间配置表格
         }
 
         // 初始化运动区间管理页面
@@ -65,30 +65,30 @@ namespace MotorSelection.MotionModel
         // 初始化单位选择框
         private void InitComboBox()
         {
-            _cb1.DropDownStyle = ComboBoxStyle.DropDownList;
-            _cb1.Visible = false;
+            _unitComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            _unitComboBox.Visible = false;
 
             MotorUtility.Action<object, EventArgs> dropDownClosed = (sender, e) =>
             {
-                var cd = sender as ComboBox;
-                if (cd != null)
+                var comboBox = sender as ComboBox;
+                if (comboBox != null)
                 {
-                    cd.Visible = false;
+                    comboBox.Visible = false;
                     // Tag holds the unit cell the selector was opened for.
-                    var cell = cd.Tag as DataGridViewCell;
+                    var cell = comboBox.Tag as DataGridViewCell;
                     if (cell != null)
                     {
-                        cell.Value = cd.SelectedItem;
+                        cell.Value = comboBox.SelectedItem;
                         // Changing the column's unit makes GetShowVal show that column in the new
                         // unit. The refresh below redraws every row with it.
-                        _colUnits[cell.ColumnIndex].Name = cd.SelectedItem.ToString();
+                        _colUnits[cell.ColumnIndex].Name = comboBox.SelectedItem.ToString();
                     }
                 }
                 RefreshModelConfig(_motionInfos);
             };
-            _cb1.DropDownClosed += dropDownClosed.Invoke;
+            _unitComboBox.DropDownClosed += dropDownClosed.Invoke;
             // Losing focus closes the selector the same way as closing the drop-down.
-            _cb1.LostFocus += (sender, e) =>
+            _unitComboBox.LostFocus += (sender, e) =>
             {
                 dropDownClosed.Invoke(sender, e);
             };
@@ -521,14 +521,14 @@ namespace MotorSelection.MotionModel
             // 如果是单位行则编辑单位，否则编辑数据
             if (e.RowIndex == 0)
             {
-                Definition.Enum.UnitProcess.InitNuit(_cb1, _colUnits[e.ColumnIndex].Type);
-                if (_cb1.Items.Count == 0)
+                Definition.Enum.UnitProcess.InitUnit(_unitComboBox, _colUnits[e.ColumnIndex].Type);
+                if (_unitComboBox.Items.Count == 0)
                 {
                     return;
                 }
-                _cb1.Tag = dgvModelConfig.CurrentCell;
+                _unitComboBox.Tag = dgvModelConfig.CurrentCell;
                 var rect = dgvModelConfig.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
-                UtilityControl.ShowControlInDg(rect, dgvModelConfig.CurrentCell.Value.ToString(), _cb1);
+                UtilityControl.ShowControlInDg(rect, dgvModelConfig.CurrentCell.Value.ToString(), _unitComboBox);
                 // Cancelling the cell edit leaves the unit change to the selector.
                 e.Cancel = true;
             }

@@ -94,7 +94,7 @@ namespace MotorSelection.Definition.Class
             return true;
         }
 
-        public double GetMaxSpped()
+        public double GetMaxSpeed()
         {
             // Starting at zero means the result is never negative, even if every motor speed is
             // below zero.

@@ -21,7 +21,7 @@ namespace MotorSelection.Definition.Enum
 		/// an empty list. The first entry is not always the standard unit, for example N·mm for
 		/// torque.
 		/// </summary>
-		public static void InitNuit(ComboBox cbx, UnitProcess.UnitType type)
+		public static void InitUnit(ComboBox cbx, UnitProcess.UnitType type)
 		{
 			// This starts as an empty list, so a type with no branch still passes a non-null list
 			// to InitCombox.

@@ -58,7 +58,7 @@ namespace MotorSelection.MotorSelect.Servo
                     MotorName = motor.MotorName,
                     Power = motor.Power,
                     InertiaRatio = shaft.JL / motor.RotorInertia,
-                    Speed = project.GetMaxSpped(),
+                    Speed = project.GetMaxSpeed(),
                     AverageLoad = Calculation.GetAverageLoad(torques) / motor.RatedTorque,
                     FrictionTorque = Math.Abs(shaft.TF) / motor.RatedTorque,
                     MaximumTorque = torques.Count == 0 ? 0 : torques.Max(t => Math.Abs(t.Torque)) / motor.MaximumTorque
