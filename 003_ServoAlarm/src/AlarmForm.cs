@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO.Ports;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using Utility;
@@ -65,7 +63,7 @@ namespace ServoAlarm
             }
             else
             {
-                _tabControl.SelectedIndexChanged += tabControl1_SelectedIndexChanged;
+                _tabControl.SelectedIndexChanged += tabControl_SelectedIndexChanged;
                 Controls.Add(_tabControl);
                 for (var i = 0; i < _slaveAdds.Count; i++)
                 {
@@ -85,7 +83,7 @@ namespace ServoAlarm
             }
         }
 
-        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
             for (int i = 0; i < _alarmControls.Count; i++)
             {

@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO.Ports;
-using System.Windows.Forms;
 using Utility;
 using ServoDataStructure = Utility.ServoDataStructure;
 
