@@ -95,13 +95,13 @@ namespace Utility.ServoDataStructure
             }
             str += item.SerialNumber[1];
             ushort num = Convert.ToByte(str, 16);
-            num = (ushort) (num << ((byte) 8));
+            num = (ushort) (num << 8);
             // The index is decimal text that is re-expressed in hex. It has three digits when the
             // sixth character is not '.' or '～', and two otherwise. For example, "P1-05" gives
             // 0x01 << 8 plus 5, which is 0x0105. "U0-123" gives 0x0100 plus 0x7B, which is 0x017B.
             // An index above 255 makes Convert.ToByte throw.
-            var str2 = item.SerialNumber.Length > 5 && item.SerialNumber.Substring(5, 1) != "." && item.SerialNumber.Substring(5, 1) != "～" ? Convert.ToString(Convert.ToUInt32(item.SerialNumber.Substring(3, 3)), 0x10) : Convert.ToString(Convert.ToUInt32(item.SerialNumber.Substring(3, 2)), 0x10);
-            num = (ushort)(num + Convert.ToByte(str2, 0x10));
+            var indexHex = item.SerialNumber.Length > 5 && item.SerialNumber.Substring(5, 1) != "." && item.SerialNumber.Substring(5, 1) != "～" ? Convert.ToString(Convert.ToUInt32(item.SerialNumber.Substring(3, 3)), 16) : Convert.ToString(Convert.ToUInt32(item.SerialNumber.Substring(3, 2)), 16);
+            num = (ushort)(num + Convert.ToByte(indexHex, 16));
             item.ModbusAddress = num;
         }
 
@@ -117,12 +117,12 @@ namespace Utility.ServoDataStructure
             {
                 comboxs[i] = comboxs[i].Replace(" ", "");
                 if (comboxs[i] == "") return;
-                var str2 = comboxs[i];
+                var option = comboxs[i];
                 // The option value is the text before the first '-', '：' or ':', or the whole
                 // entry if there is none. It is parsed as hex when IsHex is set, so "1:x" gives 1.
-                var num2 = str2.IndexOfAny(new[] { '-', '：',':' });
-                var num3 = num2 > 0 ? str2.Substring(0, 1) != "\n" ? IsHex ? Convert.ToInt32(str2.Substring(0, num2), 0x10) : Convert.ToInt32(str2.Substring(0, num2)) : IsHex ? Convert.ToInt32(str2.Substring(1, num2 - 1), 0x10) : Convert.ToInt32(str2.Substring(1, num2 - 1)) : str2.Substring(0, 1) != "\n" ? IsHex ? Convert.ToInt32(str2, 0x10) : Convert.ToInt32(str2) : IsHex ? Convert.ToInt32(str2.Substring(1, str2.Length - 1), 0x10) : Convert.ToInt32(str2.Substring(1, str2.Length - 1));
-                item.Items.Add(new ItemStruct(str2, num3));
+                var separator = option.IndexOfAny(new[] { '-', '：',':' });
+                var value = separator > 0 ? option.Substring(0, 1) != "\n" ? IsHex ? Convert.ToInt32(option.Substring(0, separator), 16) : Convert.ToInt32(option.Substring(0, separator)) : IsHex ? Convert.ToInt32(option.Substring(1, separator - 1), 16) : Convert.ToInt32(option.Substring(1, separator - 1)) : option.Substring(0, 1) != "\n" ? IsHex ? Convert.ToInt32(option, 16) : Convert.ToInt32(option) : IsHex ? Convert.ToInt32(option.Substring(1, option.Length - 1), 16) : Convert.ToInt32(option.Substring(1, option.Length - 1));
+                item.Items.Add(new ItemStruct(option, value));
             }
         }
 
