@@ -20,7 +20,7 @@ namespace ServoGainAdjustment
         public static void ReadParaTune(List<byte> slaveAdds, System.Action<int> processNotify, int previous, int target)
         {
             // Builds 61 entries: 22 named parameters and P2-47 to P2-85.
-            Utility.Func<byte, List<ServoParaVal>> func = param0 =>
+            Utility.Func<byte, List<ServoParaVal>> func = slave =>
             {
                 var paraVals = new List<ServoParaVal>();
                 string[] tunes =
@@ -67,12 +67,10 @@ namespace ServoGainAdjustment
                 //从档案中读取伺服参数值
                 foreach (var paraVal in paraVals)
                 {
-                    short[] writeData = new short[1];
                     //获取参数信息
                     RealParaItem realParaItem = InteractiveInterface.GetParamInfo(paraVal.SerialNumber);
-                    writeData[0] = (short)realParaItem.ModbusAddress;
                     // This write selects the parameter and must come before the read below.
-                    InteractiveInterface.WriteSingleRegister(slaveAdd, 0x2E04, (ushort)writeData[0]);
+                    InteractiveInterface.WriteSingleRegister(slaveAdd, 0x2E04, realParaItem.ModbusAddress);
                     short[] readdata = InteractiveInterface.ReadHoldingRegisters(slaveAdd, 0x1F09, 1);
 
                     // A nonzero BitLength marks a bit field inside the register, as with P2-00.0.
@@ -82,8 +80,7 @@ namespace ServoGainAdjustment
                     }
                     // Unsigned parameters are widened through ushort, so a raw 0xFFFF becomes
                     // 65535, not -1.
-                    var val = realParaItem.IsUnsigned ? (int) ((ushort) readdata[0]) : readdata[0];
-                    paraVal.Value = val;
+                    paraVal.Value = realParaItem.IsUnsigned ? (ushort) readdata[0] : readdata[0];
                     if (processNotify != null)
                     {
                         // count runs across all slaves. With previous 0, target 100 and two

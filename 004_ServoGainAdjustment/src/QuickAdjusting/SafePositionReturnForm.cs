@@ -31,14 +31,14 @@ namespace ServoGainAdjustment.QuickAdjusting
         /// </summary>
         private bool _isManualConfig;
         /// <summary>
-        /// 正向位置
-        /// </summary>
-        private int _pn;
-
-        /// <summary>
         /// 反向位置
         /// </summary>
-        private int _pp;
+        private int _reversePosition;
+
+        /// <summary>
+        /// 正向位置
+        /// </summary>
+        private int _forwardPosition;
 
         /// <summary>
         /// 当前的运动状态
@@ -143,9 +143,9 @@ namespace ServoGainAdjustment.QuickAdjusting
             {
                 Util.ShowInfoMsg(ServoDataStructure.Lang.Tr("成功回归安全位置！"));
                 // Passed on in reverse, forward order, the same order GetItinerary receives them.
-                _pn = _reverseLimit;
-                _pp = _forwardLimit;
-                if (SetItinerary != null) SetItinerary(_pn, _pp);
+                _reversePosition = _reverseLimit;
+                _forwardPosition = _forwardLimit;
+                if (SetItinerary != null) SetItinerary(_reversePosition, _forwardPosition);
                 if (ChangeInertiaEnableState != null) ChangeInertiaEnableState(true);
             }
             else
@@ -182,9 +182,9 @@ namespace ServoGainAdjustment.QuickAdjusting
                 // Dividing by 0.05 recovers the unscaled stroke (6710886.4 gives 134217728). The
                 // start end is 0 and the far end sits on the side of motion. The int cast holds
                 // only while turns × 2^26 / gearRatio stays below 2^31.
-                _pn = _isPositive ? 0 : (int)(itinerary / 0.05);
-                _pp = _isPositive ? (int)(itinerary / 0.05) : 0;
-                if (SetItinerary != null) SetItinerary(_pn, _pp);
+                _reversePosition = _isPositive ? 0 : (int)(itinerary / 0.05);
+                _forwardPosition = _isPositive ? (int)(itinerary / 0.05) : 0;
+                if (SetItinerary != null) SetItinerary(_reversePosition, _forwardPosition);
                 if (ChangeInertiaEnableState != null) ChangeInertiaEnableState(true);
             }
             else

@@ -13,10 +13,6 @@ namespace ServoGainAdjustment.QuickAdjusting {
     /// direction. Both paths end by writing the turns to the drive.
     /// </summary>
     public class StrokeConfigurationForm : UserControl {
-        private Action<bool> _isNeedWriteStatus;
-        private Utility.Action<int, int> _configureItinery;
-        private Action<bool> _changeEnableState;
-        private Utility.Action<int, bool> _configStrokeparam;
         private byte _slaveAdd;
 
         #region Control
@@ -66,101 +62,13 @@ namespace ServoGainAdjustment.QuickAdjusting {
         private IContainer components;
         private Timer timer2;
 
-        /// <summary>
-        /// All four event accessors add or remove handlers without a lock by retrying
-        /// CompareExchange until no concurrent change slipped in between the read and the swap.
-        /// </summary>
-        public event Action<bool> ChangeEnabledState {
-            add {
-                Action<bool> action2;
-                Action<bool> comparand = _changeEnableState;
-                do {
-                    action2 = comparand;
-                    Action<bool> action3 = (Action<bool>)(action2 + value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref _changeEnableState, action3, action2);
-                }
-                while (comparand != action2);
-            }
-            remove {
-                Action<bool> action2;
-                Action<bool> comparand = _changeEnableState;
-                do {
-                    action2 = comparand;
-                    Action<bool> action3 = (Action<bool>)(action2 - value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref _changeEnableState, action3, action2);
-                }
-                while (comparand != action2);
-            }
-        }
+        public event Action<bool> ChangeEnabledState;
 
-        public event Utility.Action<int, int> SetItinerary {
-            add {
-                Utility.Action<int, int> action2;
-                Utility.Action<int, int> comparand = _configureItinery;
-                do {
-                    action2 = comparand;
-                    Utility.Action<int, int> action3 = (Utility.Action<int, int>)(action2 + value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref _configureItinery, action3, action2);
-                }
-                while (comparand != action2);
-            }
-            remove {
-                Utility.Action<int, int> action2;
-                Utility.Action<int, int> comparand = _configureItinery;
-                do {
-                    action2 = comparand;
-                    Utility.Action<int, int> action3 = (Utility.Action<int, int>)(action2 - value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref _configureItinery, action3, action2);
-                }
-                while (comparand != action2);
-            }
-        }
+        public event Utility.Action<int, int> SetItinerary;
 
-        public event Action<bool> InitManualConfig {
-            add {
-                Action<bool> action2;
-                Action<bool> comparand = _isNeedWriteStatus;
-                do {
-                    action2 = comparand;
-                    Action<bool> action3 = (Action<bool>)(action2 + value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref _isNeedWriteStatus, action3, action2);
-                }
-                while (comparand != action2);
-            }
-            remove {
-                Action<bool> action2;
-                Action<bool> comparand = _isNeedWriteStatus;
-                do {
-                    action2 = comparand;
-                    Action<bool> action3 = (Action<bool>)(action2 - value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref _isNeedWriteStatus, action3, action2);
-                }
-                while (comparand != action2);
-            }
-        }
+        public event Action<bool> InitManualConfig;
 
-        public event Utility.Action<int, bool> SetTurnsDirection {
-            add {
-                Utility.Action<int, bool> action2;
-                Utility.Action<int, bool> comparand = _configStrokeparam;
-                do {
-                    action2 = comparand;
-                    Utility.Action<int, bool> action3 = (Utility.Action<int, bool>)(action2 + value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref _configStrokeparam, action3, action2);
-                }
-                while (comparand != action2);
-            }
-            remove {
-                Utility.Action<int, bool> action2;
-                Utility.Action<int, bool> comparand = _configStrokeparam;
-                do {
-                    action2 = comparand;
-                    Utility.Action<int, bool> action3 = (Utility.Action<int, bool>)(action2 - value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref _configStrokeparam, action3, action2);
-                }
-                while (comparand != action2);
-            }
-        }
+        public event Utility.Action<int, bool> SetTurnsDirection;
 
         public StrokeConfigurationForm() {
             this.InitializeComponent();
@@ -236,10 +144,10 @@ namespace ServoGainAdjustment.QuickAdjusting {
             TuningConfiguration.OldInchModel(_slaveAdd, 0);
             btnEnable.BackColor = SystemColors.Control;
             groupBox1.Enabled = false;
-            _changeEnableState?.Invoke(true);
+            ChangeEnabledState?.Invoke(true);
             // int.Parse throws if a recorded offset lies outside the int range.
-            _configureItinery?.Invoke(int.Parse(reverseLimitTbx.Text), int.Parse(forwardLimitTbx.Text));
-            _isNeedWriteStatus?.Invoke(false);
+            SetItinerary?.Invoke(int.Parse(reverseLimitTbx.Text), int.Parse(forwardLimitTbx.Text));
+            InitManualConfig?.Invoke(false);
             var paramItem = InteractiveInterface.GetParamInfo("P2-15");
             var checkCircle = TuningConfiguration.ConfigCircle(_slaveAdd, forwardLimitTbx, reverseLimitTbx);
             var msg = $"{Lang.Tr("行程配置完成！")}\r\n{Lang.Tr("配置圈数：")}{checkCircle}{Lang.Tr("圈")}。\r\n";
@@ -310,14 +218,14 @@ namespace ServoGainAdjustment.QuickAdjusting {
                 TuningConfiguration.SetInterialTrip(_slaveAdd, Circlenumeric.Value);
             // Freradio checked sends (1, 0), otherwise (0, 1). The same event carries the limit
             // offsets on the jog path.
-            _configureItinery?.Invoke(Freradio.Checked ? 1 : 0, Freradio.Checked ? 0 : 1);
+            SetItinerary?.Invoke(Freradio.Checked ? 1 : 0, Freradio.Checked ? 0 : 1);
             // The inertia trip is written only when IsLaterVersion("364F") holds, and then the
             // enable state is reported as false.
-            _changeEnableState?.Invoke(!flag);
+            ChangeEnabledState?.Invoke(!flag);
             // The cast truncates, so 2.75 turns arrives as 2 here while WriteCircle below receives
             // 2.75.
-            _configStrokeparam?.Invoke((int)Circlenumeric.Value, Freradio.Checked);
-            _isNeedWriteStatus?.Invoke(true);
+            SetTurnsDirection?.Invoke((int)Circlenumeric.Value, Freradio.Checked);
+            InitManualConfig?.Invoke(true);
             groupBox1.Enabled = false;
             var c = Circlenumeric.Value;
             Util.ShowInfoMsg($"{Lang.Tr("行程配置完成！")}\r\n{Lang.Tr("配置圈数：")}{c}{Lang.Tr("圈。")}");
