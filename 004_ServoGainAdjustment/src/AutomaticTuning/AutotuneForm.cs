@@ -70,7 +70,7 @@ namespace ServoGainAdjustment.AutomaticTuning
                 _tabControl.TabPages.Clear();
                 Controls.Add(_tabControl);
                 _tabControl.Selecting += tabControl_Selecting;
-                _tabControl.SelectedIndexChanged += _tabControl_SelectedIndexChanged;
+                _tabControl.SelectedIndexChanged += tabControl_SelectedIndexChanged;
                 _slaveAdds.ForEach(slave =>
                 {
                     var autotuneControl = new AutotuneControl(slave) { Dock = DockStyle.Fill };
@@ -100,7 +100,7 @@ namespace ServoGainAdjustment.AutomaticTuning
             }
         }
 
-        private void _tabControl_SelectedIndexChanged(object sender, EventArgs e)
+        private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The polling thread reads this index to pick which slave's status to read.
             _currentIndex = _tabControl.SelectedIndex;

@@ -123,7 +123,7 @@ namespace ServoGainAdjustment.QuickAdjusting
                 _tabControl.Height = 425;
                 tableLayoutPanel1.Controls.Add(_tabControl, 0, 0);
                 _tabControl.Selecting += tabControl_Selecting;
-                _tabControl.SelectedIndexChanged += _tabControl_SelectedIndexChanged;
+                _tabControl.SelectedIndexChanged += tabControl_SelectedIndexChanged;
                 _slaveAdds.ForEach(slave =>
                 {
                     var quickAdjustingControl = new QuickAdjustingControl(slave) { Dock = DockStyle.Fill };
@@ -149,7 +149,7 @@ namespace ServoGainAdjustment.QuickAdjusting
         /// <summary>
         /// 切换坐标系
         /// </summary>
-        private void _tabControl_SelectedIndexChanged(object sender, EventArgs e)
+        private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
             _currentIndex = _tabControl.SelectedIndex;
             monitorForm1.InitSlaveAdd((byte)_currentIndex);
