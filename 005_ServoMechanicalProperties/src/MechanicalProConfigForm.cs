@@ -11,13 +11,13 @@ namespace ServoMechanicalProperties
     public partial class MechanicalProConfigForm : Form
     {
         readonly MechanicalProConfig _mConfig;
-        private ServoParaVal _p = new ServoParaVal("P8-23", 100);
+        private ServoParaVal _preTriggerRatio = new ServoParaVal("P8-23", 100);
         private int _beforeSampPercent;
         /// <summary>
         /// Static, so it is shared by every instance, and each new form overwrites it.
         /// </summary>
         private static byte _slaveAdd;
-        private List<ServoParaVal> _histortConfig = new List<ServoParaVal>();
+        private List<ServoParaVal> _historyConfig = new List<ServoParaVal>();
         public MechanicalProConfigForm(MechanicalProConfig config,byte slaveAdd)
         {
             InitializeComponent();
@@ -35,7 +35,7 @@ namespace ServoMechanicalProperties
             InitSampleIntervalCombx();
             InitSingnalUnitCombx();
             InitNumericupdown();
-            InithistortConfig();
+            InitHistoryConfig();
             timer1.Start();
         }
 
@@ -85,13 +85,13 @@ namespace ServoMechanicalProperties
         /// <summary>
         /// 初始化配置寄存器
         /// </summary>
-        private void InithistortConfig()
+        private void InitHistoryConfig()
         {
             // Snapshot of P8-00 to P8-19 ("P8-05" style names). It is read on Load and written
             // back on close.
             for (int i = 0; i < 20; i++)
             {
-                _histortConfig.Add(new ServoParaVal(string.Format("P8-{0:D2}", i), 0));
+                _historyConfig.Add(new ServoParaVal(string.Format("P8-{0:D2}", i), 0));
             }
 
             // P3-09 and P3-10 join the snapshot only on the same version check that later zeroes
@@ -100,8 +100,8 @@ namespace ServoMechanicalProperties
             {
                 return;
             }
-            _histortConfig.Add(new ServoParaVal("P3-09", 0));
-            _histortConfig.Add(new ServoParaVal("P3-10", 0));
+            _historyConfig.Add(new ServoParaVal("P3-09", 0));
+            _historyConfig.Add(new ServoParaVal("P3-10", 0));
         }
 
 
@@ -188,9 +188,9 @@ namespace ServoMechanicalProperties
             }
             // If the port is closed, the list keeps its zero values. FormClosing also skips the
             // write-back in that case.
-            _histortConfig = InteractiveInterface.ReadMultParam(_slaveAdd, _histortConfig);
+            _historyConfig = InteractiveInterface.ReadMultParam(_slaveAdd, _historyConfig);
             // Closing writes P8-23 back, also when the servo was never enabled here.
-            _beforeSampPercent = InteractiveInterface.ReadSingleParam(_slaveAdd, _p).Value;
+            _beforeSampPercent = InteractiveInterface.ReadSingleParam(_slaveAdd, _preTriggerRatio).Value;
 
         }
 
@@ -227,7 +227,7 @@ namespace ServoMechanicalProperties
         {
             // Halves 36000 / interval and caps the result at 2000. For example, interval 36 gives
             // 1000 / 2 = 500, and interval 1 gives 18000, which is capped to 2000.
-            int maxFreq = 36000 / interval;
+            int maxFreq = (int)SampleConfig.NatFrequencu.DS5BAFT_NatFre / interval;
             maxFreq = maxFreq / 2 > 2000 ? 2000 : maxFreq / 2;
             stopFreqNumer.Maximum = maxFreq;
         }
@@ -237,8 +237,7 @@ namespace ServoMechanicalProperties
             // Rounds 2*2048 divided by (36 / interval) to the nearest whole number. For example,
             // interval 9 gives 4096 / 4 = 1024, and interval 1 gives 4096 / 36 = 113.8, shown as
             // 114.
-            int tempTime = (int)Math.Floor((2 * 2048) / (36 / (double) interval) + 0.5);
-            totalTimeTbx.Text = tempTime.ToString();
+            totalTimeTbx.Text = ((int)Math.Floor((2 * 2048) / (36 / (double) interval) + 0.5)).ToString();
         }
 
         /// <summary>
@@ -306,9 +305,9 @@ namespace ServoMechanicalProperties
             {
                 return;
             }
-            InteractiveInterface.WriteMultParam(_slaveAdd,_histortConfig);
-            _p.Value = _beforeSampPercent;
-            InteractiveInterface.WriteSingleParam(_slaveAdd, _p);
+            InteractiveInterface.WriteMultParam(_slaveAdd,_historyConfig);
+            _preTriggerRatio.Value = _beforeSampPercent;
+            InteractiveInterface.WriteSingleParam(_slaveAdd, _preTriggerRatio);
         }
 
         /// <summary>
@@ -330,10 +329,10 @@ namespace ServoMechanicalProperties
 
                 // Saves P8-23 before forcing it to 100, unless an earlier enable here already forced
                 // it. FormClosing writes the saved value back.
-                _p = InteractiveInterface.ReadSingleParam(_slaveAdd, _p);
-                if (_p.Value != 100) _beforeSampPercent = _p.Value;
-                _p.Value = 100;
-                InteractiveInterface.WriteSingleParam(_slaveAdd, _p);
+                _preTriggerRatio = InteractiveInterface.ReadSingleParam(_slaveAdd, _preTriggerRatio);
+                if (_preTriggerRatio.Value != 100) _beforeSampPercent = _preTriggerRatio.Value;
+                _preTriggerRatio.Value = 100;
+                InteractiveInterface.WriteSingleParam(_slaveAdd, _preTriggerRatio);
                 if (InteractiveInterface.IsLaterVersion("3730"))
                 {
                     var hisConfig =

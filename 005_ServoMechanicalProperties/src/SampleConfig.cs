@@ -73,10 +73,8 @@ namespace ServoMechanicalProperties
 
         public static SampleStat GetStat(byte slaveAdd)
         {
-            short[] tmp = InteractiveInterface.ReadHoldingRegisters(slaveAdd, (ushort)0x1F15, 1);
-            int res = tmp[0];
             // The raw value is cast without checking, so the result may match no named SampleStat.
-            return (SampleStat)res;
+            return (SampleStat)InteractiveInterface.ReadHoldingRegisters(slaveAdd, 0x1F15, 1)[0];
         }
 
 
@@ -136,8 +134,7 @@ namespace ServoMechanicalProperties
 
         public static int GetLengthByDataType(SampleDataType type)
         {
-            SampleDataType res = type;
-            switch (res)
+            switch (type)
             {
                 case SampleDataType.FLOAT:
                     return sizeof(float);
@@ -169,8 +166,7 @@ namespace ServoMechanicalProperties
         /// </summary>
         public static void ByteConvert(out object res, byte[] bs, SampleDataType type)
         {
-            SampleDataType t = type;
-            switch (t)
+            switch (type)
             {
                 case SampleDataType.FLOAT:
                     res = BitConverter.ToSingle(bs, 0);
@@ -252,11 +248,9 @@ namespace ServoMechanicalProperties
 
         public static int GetByteNum(byte slaveAdd)
         {
-            short[] tmp = InteractiveInterface.ReadHoldingRegisters(slaveAdd, 0x1F16, 1);
             // The value is read as unsigned so that counts above 32767 stay positive; a raw -1
             // becomes 65535.
-            ushort res = (ushort)tmp[0];
-            return res;
+            return (ushort)InteractiveInterface.ReadHoldingRegisters(slaveAdd, 0x1F16, 1)[0];
         }
     }
 }
