@@ -15,7 +15,7 @@ namespace ServoMontior
 
         private readonly AllMonitorType _monitorParas = new AllMonitorType();
 
-        private readonly AllMonitorType _porsParasAbbreviation = new AllMonitorType();
+        private readonly AllMonitorType _portParasAbbreviation = new AllMonitorType();
 
         private readonly object _locker = new object();
 
@@ -75,14 +75,14 @@ namespace ServoMontior
                 // Reads 61 registers from 0x1000 and 42 from 0x514, 103 in all, matching the
                 // buffer below and the 61 "U0-xx" plus 42 "P5-20".."P5-61" names built in
                 // SortMonitorParams.
-                var seculiarAdds = InteractiveInterface.ReadHoldingRegisters(slaveAdd, (ushort)0x1000, 61);
-                var thousandAdds = InteractiveInterface.ReadHoldingRegisters(slaveAdd, (ushort)0x514, 42);
+                var u0Words = InteractiveInterface.ReadHoldingRegisters(slaveAdd, 0x1000, 61);
+                var p5Words = InteractiveInterface.ReadHoldingRegisters(slaveAdd, 0x514, 42);
                 // Register block order is U0 first, then P5, so index k of this buffer lines up
                 // with _paramNames[k].
-                var tmp = new short[103];
-                Array.Copy(seculiarAdds, 0, tmp, 0, seculiarAdds.Length);
-                Array.Copy(thousandAdds, 0, tmp, seculiarAdds.Length, thousandAdds.Length);
-                _tmpParaVals = ReadwriteOperation.DataProcessing(_realParaItems, tmp, _paramNames);
+                var words = new short[103];
+                Array.Copy(u0Words, 0, words, 0, u0Words.Length);
+                Array.Copy(p5Words, 0, words, u0Words.Length, p5Words.Length);
+                _tmpParaVals = ReadwriteOperation.DataProcessing(_realParaItems, words, _paramNames);
             }
             // The snapshot swap runs even when no reader is set, so _monitorInfo then keeps the
             // last list produced, or the empty one it started with.
@@ -110,7 +110,7 @@ namespace ServoMontior
         public void ReadMonitorXml(byte slaveAdd)
         {
             _monitorParas.ReadMonitorXml();
-            _porsParasAbbreviation.ReadPortParamsXml();
+            _portParasAbbreviation.ReadPortParamsXml();
             SortMonitorParams(slaveAdd);
         }
 
@@ -226,26 +226,26 @@ namespace ServoMontior
             var pulseInfo = new List<NameValueUnit>();
             InitNameValueUnit(pulseInfoTmp, pulseInfo);
             var isAfterDs5 = ServoMonitorComm.IsAfterDS5 != null && ServoMonitorComm.IsAfterDS5();
-            long tmp;
+            long count;
             // After DS5 the last four words form one 64-bit count: top word signed, lower three as
             // unsigned 16-bit, e.g. words 1,0,0,0 give 65536 from the lowest-first order.
             if (isAfterDs5)
             {
                 // The sum goes through double, so counts above 2^53 lose precision.
-                tmp = (long)(pulseInfoTmp[pulseInfoTmp.Count - 1].Value * Math.Pow(2, 48) +
+                count = (long)(pulseInfoTmp[pulseInfoTmp.Count - 1].Value * Math.Pow(2, 48) +
                              (ushort)pulseInfoTmp[pulseInfoTmp.Count - 2].Value * Math.Pow(2, 32) +
                              (ushort)pulseInfoTmp[pulseInfoTmp.Count - 3].Value * Math.Pow(2, 16) +
                              (ushort)pulseInfoTmp[pulseInfoTmp.Count - 4].Value);
-                pulseInfo[pulseInfo.Count - 4].Value = tmp.ToString();
+                pulseInfo[pulseInfo.Count - 4].Value = count.ToString();
                 pulseInfo.RemoveRange(pulseInfo.Count - 3, 3);
             }
             else
             {
                 // Before DS5 the last two values form the count: low part plus high part shifted
                 // left 32.
-                tmp = ((pulseInfoTmp[pulseInfoTmp.Count - 2].Value) +
+                count = ((pulseInfoTmp[pulseInfoTmp.Count - 2].Value) +
                        (Convert.ToInt64(pulseInfoTmp[pulseInfoTmp.Count - 1].Value) << 32));
-                pulseInfo[pulseInfo.Count - 2].Value = tmp.ToString();
+                pulseInfo[pulseInfo.Count - 2].Value = count.ToString();
                 pulseInfo.Remove(pulseInfo[pulseInfo.Count - 1]);
             }
             lock (_locker)
@@ -283,7 +283,7 @@ namespace ServoMontior
                 incomingSignal,
                 "SI",
                 _monitorParas.AllTypes[3].AllSNs,
-                _porsParasAbbreviation.AllTypes[0].AllSNs);
+                _portParasAbbreviation.AllTypes[0].AllSNs);
             lock (_locker)
                 IncomingSignal = incomingSignal;
         }
@@ -300,7 +300,7 @@ namespace ServoMontior
                 outputSignal,
                 "SO",
                 _monitorParas.AllTypes[4].AllSNs,
-                _porsParasAbbreviation.AllTypes[1].AllSNs);
+                _portParasAbbreviation.AllTypes[1].AllSNs);
             lock (_locker)
                 OutputSignal = outputSignal;
         }
@@ -320,27 +320,27 @@ namespace ServoMontior
         /// <summary>
         /// 仅有名称、数值、单位的初始化
         /// </summary>
-        private void InitNameValueUnit(List<ServoParaVal> riginal, List<NameValueUnit> target)
+        private void InitNameValueUnit(List<ServoParaVal> original, List<NameValueUnit> target)
         {
-            for (var i = 0; i < riginal.Count; i++)
+            for (var i = 0; i < original.Count; i++)
             {
-                if (riginal[i].SerialNumber == "")
+                if (original[i].SerialNumber == "")
                 {
                     target.Add(new NameValueUnit(
                         target[target.Count - 1].Content,
-                        riginal[i].Value.ToString(),
+                        original[i].Value.ToString(),
                         target[target.Count - 1].Unit));
                 }
                 else
                 {
                     if (InteractiveInterface.GetParamInfo == null)
                         continue;
-                    var realParaItem = InteractiveInterface.GetParamInfo(riginal[i].SerialNumber);
+                    var realParaItem = InteractiveInterface.GetParamInfo(original[i].SerialNumber);
                     var name = realParaItem.Name;
                     var unit = realParaItem.Unit;
                     target.Add(new NameValueUnit(
                         name,
-                        riginal[i].Value.ToString(),
+                        original[i].Value.ToString(),
                         unit));
                 }
             }
@@ -349,32 +349,31 @@ namespace ServoMontior
         /// <summary>
         /// 名称、状态和信息的初始化
         /// </summary>
-        private void InitNameStateMessage(List<ServoParaVal> riginal, List<NameStateMessage> target)
+        private void InitNameStateMessage(List<ServoParaVal> original, List<NameStateMessage> target)
         {
             if (InteractiveInterface.GetParamInfo != null)
             {
                 // Alarm items are positional: entries 0 and 1 hold the state words, entries 2 and
                 // 3 supply the names, so fewer than four entries throws.
-                var name = InteractiveInterface.GetParamInfo(riginal[2].SerialNumber).Name;
+                var name = InteractiveInterface.GetParamInfo(original[2].SerialNumber).Name;
                 // Bit 8 of the first word flags an error; bit 0 of the second does so below.
-                short tmp = ReadwriteOperation.BitRead((short)riginal[0].Value, 8, 1);
-                var state = tmp.ToString();
+                var state = ReadwriteOperation.BitRead((short)original[0].Value, 8, 1).ToString();
                 var message = state == "1" ? Lang.Tr("出现错误") : Lang.Tr("正常运行");
                 target.Add(new NameStateMessage(name, state, message));
             }
             if (InteractiveInterface.GetParamInfo != null)
             {
-                var name = InteractiveInterface.GetParamInfo(riginal[3].SerialNumber).Name;
-                var state = ReadwriteOperation.BitRead((short)riginal[1].Value, 0, 1).ToString();
+                var name = InteractiveInterface.GetParamInfo(original[3].SerialNumber).Name;
+                var state = ReadwriteOperation.BitRead((short)original[1].Value, 0, 1).ToString();
                 var message = state == "1" ? Lang.Tr("出现错误") : Lang.Tr("正常运行");
                 target.Add(new NameStateMessage(name, state, message));
             }
         }
 
-        private void InitInOutputSignal(List<ServoParaVal> riginal, List<PortSignalSign> target, string prefix,
-            List<string> paras, List<string> porsAbbreviation)
+        private void InitInOutputSignal(List<ServoParaVal> original, List<PortSignalSign> target, string prefix,
+            List<string> paras, List<string> portsAbbreviation)
         {
-            riginal.ForEach(item =>
+            original.ForEach(item =>
             {
                 // Only configured indices 2..22 are signals; indices 0 and 1 are the packed state
                 // words.
@@ -383,7 +382,7 @@ namespace ServoMontior
                     return;
                 // Signals at index 2..11 read their on-bit from word 0 at bit index-2; later ones
                 // read word 1 at bit index-12.
-                var inputState = index - 2 < 10 ? riginal[0].Value : riginal[1].Value;
+                var inputState = index - 2 < 10 ? original[0].Value : original[1].Value;
                 var bitN = index - 2 < 10 ? 0 : 1;
                 // Each signal word holds the port number in bits 0..3 and its polarity flag in
                 // bits 4..7.
@@ -392,7 +391,7 @@ namespace ServoMontior
                 if (InteractiveInterface.GetParamInfo == null)
                     return;
                 var name = InteractiveInterface.GetParamInfo(item.SerialNumber).Name;
-                var signal = porsAbbreviation[index - 2];
+                var signal = portsAbbreviation[index - 2];
                 var port = ReadwriteOperation.BitRead((short)item.Value, 0, 4) != 0
                     ? string.Format("{0}{1}", prefix, ReadwriteOperation.BitRead((short)item.Value, 0, 4))
                     : Lang.Tr("无");
