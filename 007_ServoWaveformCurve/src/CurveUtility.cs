@@ -236,11 +236,11 @@ namespace ServoWaveformCurve
             List<List<bool>> channelstatelist = WaveformCurveComm.GetSampData().ChannelState;
             foreach (var item in channelstatelist)
             {
-                for (int ij = 0; ij < item.Count; ij++)
+                for (int i = 0; i < item.Count; i++)
                 {
                     // Every channel is marked visible in the saved capture, whatever its state on
                     // screen.
-                    item[ij] = true;
+                    item[i] = true;
                 }
             }
         }
@@ -280,11 +280,11 @@ namespace ServoWaveformCurve
                        speedfeedback = new ItemStruct(Lang.Tr("速度反馈（虚拟通道RPM）"), Convert.ToString(-770)),
                        acceleration = new ItemStruct(Lang.Tr("加速度（虚拟通道RPM/ms）"), Convert.ToString(-2));
 
-            List<short> posinst = new List<short>() { 0x4401, 0x4402, 0x1634, 0x644 };
-            List<short> posfeedb = new List<short>() { 0x4404, 0x4452 };
-            List<short> speedfeed = new List<short>() { 0x7302, 0x0302 };
+            List<short> positionCommands = new List<short>() { 0x4401, 0x4402, 0x1634, 0x644 };
+            List<short> positionFeedbacks = new List<short>() { 0x4404, 0x4452 };
+            List<short> speedFeedbacks = new List<short>() { 0x7302, 0x0302 };
 
-            if (channelVal.Exists(item => posinst.Contains(item)))
+            if (channelVal.Exists(item => positionCommands.Contains(item)))
             {
                 AddChannelItem(channel, speedcommand);
             }
@@ -293,7 +293,7 @@ namespace ServoWaveformCurve
                 RemoveChannelItem(channel, speedcommand);
             }
 
-            if (channelVal.Exists(item => posfeedb.Contains(item)))
+            if (channelVal.Exists(item => positionFeedbacks.Contains(item)))
             {
                 AddChannelItem(channel, speedfeedback);
             }
@@ -302,7 +302,7 @@ namespace ServoWaveformCurve
                 RemoveChannelItem(channel, speedfeedback);
             }
 
-            if (channelVal.Exists(item => speedfeed.Contains(item)))
+            if (channelVal.Exists(item => speedFeedbacks.Contains(item)))
             {
                 AddChannelItem(channel, acceleration);
             }
@@ -335,44 +335,44 @@ namespace ServoWaveformCurve
         {
             virtualChannel = new List<List<VirtualCurveInfo>>();
 
-            for (int ik = 0; ik < channelCofig.Count; ik++)
+            for (int i = 0; i < channelCofig.Count; i++)
             {
-                List<VirtualCurveInfo> vci = new List<VirtualCurveInfo>();
+                List<VirtualCurveInfo> virtualCurves = new List<VirtualCurveInfo>();
 
-                for (int ij = 0; ij < channelCofig[ik].Count; ij++)
+                for (int j = 0; j < channelCofig[i].Count; j++)
                 {
-                    if (channelCofig[ik][ij] == -770)
+                    if (channelCofig[i][j] == -770)
                     {
-                        vci.Add(new VirtualCurveInfo
+                        virtualCurves.Add(new VirtualCurveInfo
                         {
-                            CurveIndex = ij,
+                            CurveIndex = j,
                             CurveName = Lang.Tr("速度反馈（虚拟通道RPM）"),
                             CruveVal = -770
                         });
                     }
 
-                    if (channelCofig[ik][ij] == -769)
+                    if (channelCofig[i][j] == -769)
                     {
-                        vci.Add(new VirtualCurveInfo
+                        virtualCurves.Add(new VirtualCurveInfo
                         {
-                            CurveIndex = ij,
+                            CurveIndex = j,
                             CurveName = Lang.Tr("速度指令（虚拟通道RPM）"),
                             CruveVal = -769
                         });
                     }
 
-                    if (channelCofig[ik][ij] == -2)
+                    if (channelCofig[i][j] == -2)
                     {
-                        vci.Add(new VirtualCurveInfo
+                        virtualCurves.Add(new VirtualCurveInfo
                         {
-                            CurveIndex = ij,
+                            CurveIndex = j,
                             CurveName = Lang.Tr("加速度（虚拟通道RPM/ms）"),
                             CruveVal = -2
                         });
                     }
                 }
 
-                virtualChannel.Add(vci);
+                virtualChannel.Add(virtualCurves);
             }
         }
 
@@ -443,9 +443,9 @@ namespace ServoWaveformCurve
             }
 
             // The threshold is split into two 16-bit words, written in order to P8-20 and P8-21.
-            short[] temp = SampleConfig.GetTriggerThreshold(triggerChannel, val);
-            ParaWriteUpData(slaveAdd, new ServoParaVal("P8-20", temp[0]));
-            ParaWriteUpData(slaveAdd, new ServoParaVal("P8-21", temp[1]));
+            short[] words = SampleConfig.GetTriggerThreshold(triggerChannel, val);
+            ParaWriteUpData(slaveAdd, new ServoParaVal("P8-20", words[0]));
+            ParaWriteUpData(slaveAdd, new ServoParaVal("P8-21", words[1]));
         }
 
         internal static string MaxTimesByChannel(byte slaveAdd, string num)
@@ -461,20 +461,19 @@ namespace ServoWaveformCurve
 
                 // Picks the 8192 buffer for the device types matched here; every other device uses
                 // the axis-dependent buffer.
-                var isdsstype = (servodeviceinfo.Servotype != "" && servodeviceinfo.SerialNo == 49 && servodeviceinfo.Servoseries <= 31) || (servodeviceinfo.Servoseries == 50 && servodeviceinfo.ZJNum == 19);
+                var isDs3Type = (servodeviceinfo.Servotype != "" && servodeviceinfo.SerialNo == 49 && servodeviceinfo.Servoseries <= 31) || (servodeviceinfo.Servoseries == 50 && servodeviceinfo.ZJNum == 19);
                 if (chanum != 0)
                 {
                     // Sample count per channel is the buffer size shared across all sampled
                     // channels; e.g. 8192 / (2 * 4) = 1024 when GetSampleChannel reports 2.
-                    int timsum = (isdsstype ? CurveUtility.Ds3Ds3EMaxBuf : Ds5AftMaxBuf) / chanum;
-                    value = timsum.ToString();
+                    value = ((isDs3Type ? CurveUtility.Ds3Ds3EMaxBuf : Ds5AftMaxBuf) / chanum).ToString();
                 }
                 else
                 {
                     // With no sampled channels the requested count is kept but clamped to a
                     // quarter of the buffer; e.g. a request of 5000 with the 8192 buffer returns
                     // "2048".
-                    value = (Convert.ToInt32(num) > (isdsstype ? CurveUtility.Ds3Ds3EMaxBuf / 4 : Ds5AftMaxBuf / 4) ? (isdsstype ? (CurveUtility.Ds3Ds3EMaxBuf / 4) : (Ds5AftMaxBuf / 4)).ToString() : num);
+                    value = (Convert.ToInt32(num) > (isDs3Type ? CurveUtility.Ds3Ds3EMaxBuf / 4 : Ds5AftMaxBuf / 4) ? (isDs3Type ? (CurveUtility.Ds3Ds3EMaxBuf / 4) : (Ds5AftMaxBuf / 4)).ToString() : num);
                 }
             }
             catch
@@ -509,8 +508,8 @@ namespace ServoWaveformCurve
             // The drive takes an integer divisor of the natural frequency, so the requested rate
             // is rounded to one the divisor can produce; e.g. 10000 / 3000 gives divisor 3 and an
             // effective rate of 3333.
-            int fredivi = servodeviceinfo.NaturalFrequency / (Int32.Parse(str));
-            int newfre = servodeviceinfo.NaturalFrequency / fredivi;
+            int divisor = servodeviceinfo.NaturalFrequency / (Int32.Parse(str));
+            int newfre = servodeviceinfo.NaturalFrequency / divisor;
             return Int32.Parse(str) != newfre ? newfre.ToString() : str;
         }
 
@@ -560,8 +559,7 @@ namespace ServoWaveformCurve
             {
                 // On a duplicate name the user confirms the overwrite; declining leaves the list
                 // unchanged and returns false.
-                DialogResult temp = Util.ShowAskMsg(item.Name + Lang.Tr("已存在，重命名。是否覆盖保存？"));
-                if (temp != DialogResult.OK)
+                if (Util.ShowAskMsg(item.Name + Lang.Tr("已存在，重命名。是否覆盖保存？")) != DialogResult.OK)
                 {
                     return false;
                 }
@@ -581,8 +579,7 @@ namespace ServoWaveformCurve
         {
             if (a.Items.Contains(item))
             {
-                DialogResult temp = Util.ShowAskMsg(item.Name + Lang.Tr("已存在，重命名。是否覆盖保存？"));
-                if (temp != DialogResult.OK)
+                if (Util.ShowAskMsg(item.Name + Lang.Tr("已存在，重命名。是否覆盖保存？")) != DialogResult.OK)
                 {
                     return;
                 }

@@ -34,7 +34,7 @@ namespace ServoWaveformCurve
             // The series index picks the sampled-signal table: 2 for the three listed DS3 models
             // or a DS3 float machine, 0 for other DS3 types, 1 for every non-DS3 drive. IsDs3Float
             // must be set before this call to take effect.
-            List<ItemStruct> tSrc;
+            List<ItemStruct> sampRegs;
             // DS3机器型号特殊处理
             if ((mDeviceInfo.Servotype != null) && mDeviceInfo.Servotype.Contains("DS3"))
             {
@@ -42,24 +42,24 @@ namespace ServoWaveformCurve
                 if (mDeviceInfo.Servotype == "DS3-20P2-PNA" || mDeviceInfo.Servotype == "DS3-20P4-PNA" ||
                     mDeviceInfo.Servotype == "DS3-20P7-PTA" || IsDs3Float)
                 {
-                    tSrc = allSampRegCfg.Serials[2].CombReg;
+                    sampRegs = allSampRegCfg.Serials[2].CombReg;
                 }
                 else
                 {
-                    tSrc = allSampRegCfg.Serials[0].CombReg;
+                    sampRegs = allSampRegCfg.Serials[0].CombReg;
                 }
             }
             else
             {
-                tSrc = allSampRegCfg.Serials[1].CombReg;
+                sampRegs = allSampRegCfg.Serials[1].CombReg;
             }
 
             // 保存采样量控件数据内容
-            InitControl.SampRegVal = tSrc;
+            InitControl.SampRegVal = sampRegs;
 
             foreach (var comboBox in data)
             {
-                comboBox.InitCombox(tSrc);
+                comboBox.InitCombox(sampRegs);
             }
         }
 
@@ -86,8 +86,7 @@ namespace ServoWaveformCurve
         {
             var mDeviceInfo = WaveformCurveComm.GetDeviceInfo();
 
-            var tmpStructs = new List<ItemStruct>();
-            Items.ForEach(item => tmpStructs.Add(item));
+            var modes = new List<ItemStruct>(Items);
 
             // With the serial port closed, the default list is shown unchanged, including the
             // value 8 entry.
@@ -100,7 +99,7 @@ namespace ServoWaveformCurve
                     // 伺服上电后的关使能触发, 老的驱动器不存在P8-16参数
                     if (mDeviceInfo.Check2())
                     {
-                        tmpStructs.Add(new ItemStruct(string.Format("8-{0}", Lang.Tr("关使能触发")), 8));
+                        modes.Add(new ItemStruct(string.Format("8-{0}", Lang.Tr("关使能触发")), 8));
                     }
                 }
                 else
@@ -110,7 +109,7 @@ namespace ServoWaveformCurve
                     {
                         if (WaveformCurveComm.GetServoSerialNum() == 31)
                         {
-                            tmpStructs.Add(new ItemStruct(string.Format("8-{0}", Lang.Tr("关使能触发")), 8));
+                            modes.Add(new ItemStruct(string.Format("8-{0}", Lang.Tr("关使能触发")), 8));
                         }
                     }
                     else
@@ -118,11 +117,11 @@ namespace ServoWaveformCurve
                         // When P8-16 lists its own options, they replace the defaults entirely; a
                         // value that matches a default keeps the default's translated text,
                         // otherwise the drive's own item is used.
-                        tmpStructs.Clear();
+                        modes.Clear();
                         paramIfc.Items.ForEach(o =>
                         {
                             int i = Items.FindIndex(obj => (int)obj.Value == (int)o.Value);
-                            tmpStructs.Add(i != -1 ? Items[i] : o);
+                            modes.Add(i != -1 ? Items[i] : o);
                         });
                     }
                 }
@@ -130,17 +129,17 @@ namespace ServoWaveformCurve
                 // Whatever path was taken above, any entry with value 8 is dropped here, so while
                 // the port is open the list never keeps the off-enable trigger; FindLastIndex
                 // removes only one occurrence.
-                int tIdx = tmpStructs.FindLastIndex(item => (int)item.Value == 8);
-                if (tIdx != -1)
+                int offEnableIndex = modes.FindLastIndex(item => (int)item.Value == 8);
+                if (offEnableIndex != -1)
                 {
-                    tmpStructs.RemoveAt(tIdx);
+                    modes.RemoveAt(offEnableIndex);
                 }
             }
 
             // 重置combobox控件，而不重新创建控件是为了减少时间开销
-            if (!IsSameItemStructs(a, tmpStructs))
+            if (!IsSameItemStructs(a, modes))
             {
-                a.InitCombox(tmpStructs);
+                a.InitCombox(modes);
             }
         }
 
@@ -159,10 +158,10 @@ namespace ServoWaveformCurve
             // entries or this throws.
             for (int i = 0; i < comb.Items.Count; i++)
             {
-                var tstruct = (ItemStruct)comb.Items[i];
+                var item = (ItemStruct)comb.Items[i];
 
                 // 比较对应项的值
-                if (!itemStructs[i].Value.Equals(tstruct.Value))
+                if (!itemStructs[i].Value.Equals(item.Value))
                 {
                     return false;
                 }
@@ -265,23 +264,23 @@ namespace ServoWaveformCurve
         {
             var di = WaveformCurveComm.GetDeviceInfo();
 
-            string tName = di.Servotype;
+            string servoName = di.Servotype;
             // Series 31 and 30 with SerialNo 49 use a fixed file name prefix instead of the
             // reported drive type, so the file name does not depend on the type string.
             if (di.Servoseries == 31 && di.SerialNo == 49)
             {
-                tName = "DS3E_L";
+                servoName = "DS3E_L";
             }
 
             if (di.Servoseries == 30 && di.SerialNo == 49)
             {
-                tName = "DS3";
+                servoName = "DS3";
             }
 
             // 配置文件路径: 启动目录/Ds3_1.0.0_Config.xml
-            var path = string.Format("{0}/{1}_{2}_Config.xml", Application.StartupPath, tName, di.Firmversion); 
+            var path = string.Format("{0}/{1}_{2}_Config.xml", Application.StartupPath, servoName, di.Firmversion); 
 
-            object tConfig = new SaveParaConfig();
+            object config = new SaveParaConfig();
 
             // 文件不存在，无需序列化
             if (!File.Exists(path))
@@ -292,12 +291,12 @@ namespace ServoWaveformCurve
             }
 
             // 若文件存在，但序列化失败，则之后相关操作无法进行
-            if (!XMLFile.Read(ref tConfig, path))
+            if (!XMLFile.Read(ref config, path))
             {
                 return;
             }
 
-            var args = tConfig as SaveParaConfig;
+            var args = config as SaveParaConfig;
 
             var structs = new List<ItemStruct>();
             if (args != null)
@@ -305,12 +304,10 @@ namespace ServoWaveformCurve
                 foreach (var item in args.SaveConfig)
                 {
                     // Only the name is kept; the item value stays at its default.
-                    var tStruct = new ItemStruct()
+                    structs.Add(new ItemStruct()
                     {
                         Name = item.Name
-                    };
-
-                    structs.Add(tStruct);
+                    });
                 }
             }
 
@@ -328,22 +325,22 @@ namespace ServoWaveformCurve
         {
             var di = WaveformCurveComm.GetDeviceInfo();
 
-            string tName = di.Servotype;
+            string servoName = di.Servotype;
             // Same file name rules as the ComboBox overload; keep the two in step.
             if (di.Servoseries == 31 && di.SerialNo == 49)
             {
-                tName = "DS3E_L";
+                servoName = "DS3E_L";
             }
 
             if (di.Servoseries == 30 && di.SerialNo == 49)
             {
-                tName = "DS3";
+                servoName = "DS3";
             }
 
             // 配置文件路径: 启动目录/Ds3_1.0.0_Config.xml
-            var path = string.Format("{0}/{1}_{2}_Config.xml", Application.StartupPath, tName, di.Firmversion);
+            var path = string.Format("{0}/{1}_{2}_Config.xml", Application.StartupPath, servoName, di.Firmversion);
 
-            object tConfig = new SaveParaConfig();
+            object config = new SaveParaConfig();
 
             // 文件不存在，无需序列化
             if (!File.Exists(path))
@@ -352,20 +349,19 @@ namespace ServoWaveformCurve
             }
 
             // 若文件存在，但序列化失败，则之后相关操作无法进行
-            if (!XMLFile.Read(ref tConfig, path))
+            if (!XMLFile.Read(ref config, path))
             {
                 return;
             }
 
-            var args = tConfig as SaveParaConfig;
+            var args = config as SaveParaConfig;
 
             var structs = new List<ItemStruct>();
             if (args != null)
             {
                 foreach (var item in args.SaveConfig)
                 {
-                    var tStruct = new ItemStruct() { Name = item.Name };
-                    structs.Add(tStruct);
+                    structs.Add(new ItemStruct() { Name = item.Name });
                 }
             }
             a.InitCombox(structs);
@@ -380,11 +376,11 @@ namespace ServoWaveformCurve
         public static void InitDisplayAxis(List<ComboBox> datas)
         {
             // Value is the zero-based axis index shown as Axis1 to Axis4.
-            var mList = new[] { new ItemStruct("Axis1", 0), new ItemStruct("Axis2", 1), new ItemStruct("Axis3", 2), new ItemStruct("Axis4", 3) };
+            var axes = new[] { new ItemStruct("Axis1", 0), new ItemStruct("Axis2", 1), new ItemStruct("Axis3", 2), new ItemStruct("Axis4", 3) };
 
             foreach (var comboBox in datas)
             {
-                comboBox.InitCombox(mList);
+                comboBox.InitCombox(axes);
             }
 
             // Selection is set after all lists are filled, so every box starts on the first axis.
@@ -400,19 +396,19 @@ namespace ServoWaveformCurve
         /// <param name="datas">绘图Combbox控件.</param>
         public static void InitStationNo(List<ComboBox> datas)
         {
-            var tAxisCnt = InteractiveInterface.GetAxisCount();
+            var slaves = InteractiveInterface.GetAxisCount();
 
             // AxisName has three entries, so an axis count above three throws here; a count of
             // zero leaves the lists empty, and setting SelectedIndex to 0 on an empty list throws.
-            var tAxisArray = new ItemStruct[tAxisCnt.Count];
-            for (var j = 0; j < tAxisArray.Length; j++)
+            var axisItems = new ItemStruct[slaves.Count];
+            for (var j = 0; j < axisItems.Length; j++)
             {
-                tAxisArray[j] = new ItemStruct(AxisName[j], j);
+                axisItems[j] = new ItemStruct(AxisName[j], j);
             }
 
             foreach (var comboBox in datas)
             {
-                comboBox.InitCombox(tAxisArray);
+                comboBox.InitCombox(axisItems);
             }
 
             for (int i = 0; i < datas.Count; i++)

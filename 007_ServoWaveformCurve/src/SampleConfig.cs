@@ -37,9 +37,9 @@ namespace ServoWaveformCurve
                 InteractiveInterface.LogReset("配置通道" + "\n");
                 if (!string.IsNullOrEmpty(a.Text))
                 {
-                    short Val;
-                    SamplingChannel(slaveAdd, GetChannelVal(a), CurveUtility.ChannelParaData(a, index), out Val);
-                    SaveConfig.ChannelConfig[index] = Val;
+                    short channel;
+                    SamplingChannel(slaveAdd, GetChannelVal(a), CurveUtility.ChannelParaData(a, index), out channel);
+                    SaveConfig.ChannelConfig[index] = channel;
                 }
                 else
                 {
@@ -78,14 +78,14 @@ namespace ServoWaveformCurve
             {
                 if (!string.IsNullOrEmpty(a.Text))
                 {
-                    short Val = GetChannelVal(a);
+                    short channel = GetChannelVal(a);
                     // When the trigger channel is unchanged, the method returns here, so no write
                     // happens and the threshold set for that channel is kept.
-                    if (Val == SaveConfig.TriggerChannel) return;//采样通道与触发条件未改变，不改变阈值
+                    if (channel == SaveConfig.TriggerChannel) return;//采样通道与触发条件未改变，不改变阈值
                     CurveAcquisition.CurveCollection.Instance.HasChart = new bool[4];
                     InteractiveInterface.LogReset("配置通道" + "\n");
                     short val;
-                    SamplingChannel(slaveAdd, Val, InteractiveInterface.GetParamInfo("P8-19"), out val);
+                    SamplingChannel(slaveAdd, channel, InteractiveInterface.GetParamInfo("P8-19"), out val);
                     SaveConfig.TriggerChannel = val;
                 }
                 else
@@ -113,10 +113,10 @@ namespace ServoWaveformCurve
             // Channel codes -770, -2 and -769 have no drive register, so 0 is written to the
             // register, but val still returns the original code so the selection is kept in
             // SaveConfig.
-            short[] writeByte = new short[] { (writeVal == -770 || writeVal == -2 || writeVal == -769) ? (short)0 : writeVal };
+            short register = (writeVal == -770 || writeVal == -2 || writeVal == -769) ? (short)0 : writeVal;
             //选择对应的采样通道,**速度命令,摩擦力,环对位置参考偏差，没有对应寄存器，写寄存器时为0
-            InteractiveInterface.WriteSingleRegister(slaveAdd, data.ModbusAddress, (ushort)writeByte[0]);
-            InteractiveInterface.UpdataSingleParams(slaveAdd, new ServoParaVal(data.SerialNumber, writeByte[0]));
+            InteractiveInterface.WriteSingleRegister(slaveAdd, data.ModbusAddress, (ushort)register);
+            InteractiveInterface.UpdataSingleParams(slaveAdd, new ServoParaVal(data.SerialNumber, register));
             val = writeVal;
         }
 

@@ -60,7 +60,7 @@ namespace ServoWaveformCurve.CurveAcquisition
         /// <summary>
         /// Counts re-initialisations for the open-port session, see timer1_Tick.
         /// </summary>
-        private int _i;
+        private int _initCount;
 
         private byte _slaveAdd;
         private CurveData.TriggerValType _triggerValType;
@@ -403,10 +403,10 @@ namespace ServoWaveformCurve.CurveAcquisition
         // 保存当前设置为已有的配置文件
         private void button1_Click(object sender, EventArgs e)
         {
-            var slenceCfg = new SaveConfiguration();
-            if (slenceCfg.ShowDialog() != DialogResult.OK)
+            var saveDialog = new SaveConfiguration();
+            if (saveDialog.ShowDialog() != DialogResult.OK)
                 return;
-            var val = slenceCfg.TextBoxVal;
+            var val = saveDialog.TextBoxVal;
 
             _sampleConfig.SaveConfig.Name = val;
             var devInfo = WaveformCurveComm.GetDeviceInfo();
@@ -424,9 +424,8 @@ namespace ServoWaveformCurve.CurveAcquisition
             }
             var path = String.Format("{0}/{1}_{2}_Config.xml", Application.StartupPath, servoName,
                                      devInfo.Firmversion);
-            var tmp = new ItemStruct() { Name = val };
             // An existing preset of that name is overwritten only when the user agrees.
-            if (!CurveUtility.IsSameName(saveFrame, tmp))
+            if (!CurveUtility.IsSameName(saveFrame, new ItemStruct() { Name = val }))
                 return;
             _sampleConfig.SaveToFile(path);
 
@@ -665,10 +664,10 @@ namespace ServoWaveformCurve.CurveAcquisition
                 ServoWaveformCurve.InitControl.InitSampMode(_slaveAdd, modeFrame);
                 if (InteractiveInterface.IsSerialPortOpen())
                 {
-                    // Re-initialises the controls only once per open-port session. _i returns to 0
+                    // Re-initialises the controls only once per open-port session. _initCount returns to 0
                     // when the port closes, so a later reconnect with InitSampConfig set
                     // re-initialises again.
-                    if (_sampleConfig.InitSampConfig && _i == 0)
+                    if (_sampleConfig.InitSampConfig && _initCount == 0)
                     {
                         ServoWaveformCurve.InitControl.InitAllComboBox(_slaveAdd, _channelSet);
                         ServoWaveformCurve.InitControl.InitSampleFre(_slaveAdd, freqFrame);
@@ -681,7 +680,7 @@ namespace ServoWaveformCurve.CurveAcquisition
                         // Cleared only once the controls are filled, so a failed read is tried
                         // again on the next tick.
                         _sampleConfig.InitSampConfig = false;
-                        _i++;
+                        _initCount++;
                     }
 
                     btnEnable.BackColor = InteractiveInterface.IsEnable(_slaveAdd) ? Color.Green : SystemColors.Control;
@@ -695,7 +694,7 @@ namespace ServoWaveformCurve.CurveAcquisition
                 }
                 else
                 {
-                    _i = 0;
+                    _initCount = 0;
                 }
             }
             catch 

@@ -13,7 +13,7 @@ namespace ServoWaveformCurve.CurveAcquisition
     /// </summary>
     public class ShapeButton : Button
     {
-        private bool _flag;       //是否绘制三角形标记 
+        private bool _circle;       //是否绘制三角形标记 
         /// <summary>
         /// Starts true so the first click draws the upward triangle, since the Circle setter draws
         /// the downward one.
@@ -51,20 +51,20 @@ namespace ServoWaveformCurve.CurveAcquisition
         {
             get
             {
-                return _flag;
+                return _circle;
             }
             set
             {
-                _flag = value;
+                _circle = value;
                 // False leaves the button's shape and look as they are.
-                if (!_flag) return;
-                GraphicsPath p = new GraphicsPath();
+                if (!_circle) return;
+                GraphicsPath path = new GraphicsPath();
                 // The triangle spans x 2..22 and y 1..14, so the button needs at least about 23 x
                 // 15 pixels to show all of it.
-                p.AddLines(new Point[] { new Point(2, 1), new Point(22, 1), new Point(12, 14) });
+                path.AddLines(new Point[] { new Point(2, 1), new Point(22, 1), new Point(12, 14) });
                 Region old = Region;
-                Region = new Region(p);
-                p.Dispose();
+                Region = new Region(path);
+                path.Dispose();
                 if (old != null) old.Dispose();
                 FlatAppearance.BorderSize = 0;
                 FlatStyle = FlatStyle.Flat;
@@ -82,17 +82,17 @@ namespace ServoWaveformCurve.CurveAcquisition
             Region old = Region;
             if (!_buttonClicked)
             {
-                GraphicsPath pp = new GraphicsPath();
-                pp.AddLines(new Point[] { new Point(12, 1), new Point(22, 14), new Point(2, 14) });
-                Region = new Region(pp);
-                pp.Dispose();
+                GraphicsPath path = new GraphicsPath();
+                path.AddLines(new Point[] { new Point(12, 1), new Point(22, 14), new Point(2, 14) });
+                Region = new Region(path);
+                path.Dispose();
             }
             else
             {
-                GraphicsPath p = new GraphicsPath();
-                p.AddLines(new Point[] { new Point(2, 1), new Point(22, 1), new Point(12, 14) });
-                Region = new Region(p);
-                p.Dispose();
+                GraphicsPath path = new GraphicsPath();
+                path.AddLines(new Point[] { new Point(2, 1), new Point(22, 1), new Point(12, 14) });
+                Region = new Region(path);
+                path.Dispose();
             }
             if (old != null) old.Dispose();
         }

@@ -66,18 +66,18 @@ namespace ServoWaveformCurve.CurveAcquisition
                 }
             }
             //绘制中心部分
-            int lft = 0;
+            int inset = 0;
             // Row 7 fills x 35..45 and each row above narrows by one pixel per side. Row 2 is a
             // single pixel at x 40, and row 1 draws nothing.
             for (int y = 7; y >= 1; y--)
             {
-                int h = 35 + lft;
-                int g = 45 - lft;
-                for (int x = h; x <= g; x++)
+                int left = 35 + inset;
+                int right = 45 - inset;
+                for (int x = left; x <= right; x++)
                 {
                     ico.SetPixel(x, y, color);
                 }
-                lft++;
+                inset++;
             }
             return ico;
         }

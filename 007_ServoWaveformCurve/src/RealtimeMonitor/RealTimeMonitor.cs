@@ -234,9 +234,8 @@ namespace ServoWaveformCurve.RealtimeMonitor
                 // contributes its value; otherwise the hex text is parsed with HexNumber, so
                 // "FFFF" becomes -1 and is stored as "-1". A stored "0" marks an unused channel
                 // everywhere else.
-                short temp = CurveUtility.IsExistNameInComboBox(item) ? short.Parse(item.GetUIControl()) : short.Parse(item.Text, NumberStyles.HexNumber);
-                string h = temp.ToString();
-                _saveRealTimeData.ChannelSet.Add(h);
+                short channel = CurveUtility.IsExistNameInComboBox(item) ? short.Parse(item.GetUIControl()) : short.Parse(item.Text, NumberStyles.HexNumber);
+                _saveRealTimeData.ChannelSet.Add(channel.ToString());
             });
             _channelStationNo.ForEach(item =>
             {
@@ -502,10 +501,10 @@ namespace ServoWaveformCurve.RealtimeMonitor
             }
         }
 
-        public void RefreshForm(RealTimeDatas sm, string fileName)
+        public void RefreshForm(RealTimeDatas datas, string fileName)
         {
             InitFormShow();
-            _saveRealTimeData = sm;
+            _saveRealTimeData = datas;
             LoadPlayData();
             DrawAllCurve();
             toolStop.Enabled = true;
@@ -1078,20 +1077,19 @@ namespace ServoWaveformCurve.RealtimeMonitor
             List<List<string>> list = new List<List<string>>();
             data.ForEach(c =>
             {
-                List<string> tmp = new List<string> { c.Points.Count.ToString() };
+                List<string> row = new List<string> { c.Points.Count.ToString() };
                 for (int k = 0; k < c.Points.Count; k++)
                 {
                     PointPair points = c.Points[k];
                     // One row per curve: its point count, then X (s × 1000, so 0.25 becomes 250)
                     // and Y for each point.
-                    tmp.Add(points.X * 1000 + "," + points.Y);
+                    row.Add(points.X * 1000 + "," + points.Y);
                 }
-                list.Add(tmp);
+                list.Add(row);
             });
-            list.ForEach(tmp =>
+            list.ForEach(row =>
             {
-                string contents = String.Join(",", tmp.ToArray());
-                sw.WriteLine(contents);
+                sw.WriteLine(String.Join(",", row.ToArray()));
             });
             sw.Close();
         }

@@ -237,7 +237,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
         /// <summary>
         /// Adds the queued samples to the curves (x in seconds) and slides the window.
         /// </summary>
-        public static void Refresh(List<ZedGraphControl> zs, Utility.Action<int, double, double> addValue, Utility.Action refreshMath)
+        public static void Refresh(List<ZedGraphControl> graphs, Utility.Action<int, double, double> addValue, Utility.Action refreshMath)
         {
             List<List<double>> block;
             var last = double.NaN;
@@ -253,12 +253,12 @@ namespace ServoWaveformCurve.RealtimeMonitor
             }
             if (double.IsNaN(last))
                 return;
-            zs.ForEach(z =>
+            graphs.ForEach(graph =>
             {
-                if (last <= z.GraphPane.XAxis.Scale.Max)
+                if (last <= graph.GraphPane.XAxis.Scale.Max)
                     return;
-                z.GraphPane.XAxis.Scale.Max = last;
-                z.GraphPane.XAxis.Scale.Min = last - ScaleMax;
+                graph.GraphPane.XAxis.Scale.Max = last;
+                graph.GraphPane.XAxis.Scale.Min = last - ScaleMax;
             });
             refreshMath();
         }
