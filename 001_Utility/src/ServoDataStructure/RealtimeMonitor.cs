@@ -39,8 +39,7 @@ namespace Utility.ServoDataStructure
         public void ReadSampleData(string filepath)
         {
             object s = this;
-            var flag = XMLFile.Read(ref s, filepath);
-            if (!flag)
+            if (!XMLFile.Read(ref s, filepath))
             {
                 return;
             }

@@ -34,9 +34,9 @@ namespace Utility.ServoDataStructure
 
                     // Val must hold decimal digits; a null or non-numeric Val throws here, and
                     // letters like A to F are not accepted.
-                    int num1 = System.Convert.ToInt32(val);
-                    string num2 = System.Convert.ToInt32(num1.ToString(), 16).ToString();
-                    serial.CombReg.Add(new ItemStruct(name, num2));
+                    int digits = System.Convert.ToInt32(val);
+                    string value = System.Convert.ToInt32(digits.ToString(), 16).ToString();
+                    serial.CombReg.Add(new ItemStruct(name, value));
                 }
                 #endregion
                 serial.Serial = Serials[i].Serial;
