@@ -61,7 +61,7 @@ namespace MotorSelection
             {
                 // The 80 and 85 here must match the 0.8 and 0.85 used by GetImage(double,
                 // MotorSelectionToolType).
-                string str = (int)MotorProject.Type == (int)MotorSelectionToolType.Servo ? "80" : "85";
+                string str = MotorProject.Type == MotorSelectionToolType.Servo ? "80" : "85";
                 return (Lang.IsChinese
                     ? string.Format("将平均负载和额定转矩的比列以％表示。\r\n判定基准是{0}%以下为○，超过{0}%未超过100%的为△，超过100%的为×。", str)
                     : string.Format(
@@ -73,7 +73,7 @@ namespace MotorSelection
         {
             get
             {
-                string str = (int)MotorProject.Type == (int)MotorSelectionToolType.Servo ? "80" : "85";
+                string str = MotorProject.Type == MotorSelectionToolType.Servo ? "80" : "85";
                 return (Lang.IsChinese
                     ? string.Format("将摩擦转矩和额定转矩的比例以％表示。\r\n判定基准是{0}%以下为○，超过{0}%未超过100%为△，超过100%为×。",
                         str)
@@ -86,7 +86,7 @@ namespace MotorSelection
         {
             get
             {
-                string str = (int)MotorProject.Type == (int)MotorSelectionToolType.Servo ? "80" : "85";
+                string str = MotorProject.Type == MotorSelectionToolType.Servo ? "80" : "85";
                 return (Lang.IsChinese
                     ? string.Format("将最大转矩和允许最大转矩的比例以％表示。\r\n判定基准是{0}%以下为○，超过{0}%未超过100%为△，超过100%为×。",
                         str)
@@ -99,7 +99,7 @@ namespace MotorSelection
         {
             get
             {
-                string str = (int)MotorProject.Type == (int)MotorSelectionToolType.Servo ? "80" : "85";
+                string str = MotorProject.Type == MotorSelectionToolType.Servo ? "80" : "85";
                 return (Lang.IsChinese
                     ? string.Format("将停止保持转矩和额定转矩的比例以％表示。\r\n判定基准是{0}%以下为○，超过{0}%未超过100%为△，超过100%为×。",
                         str)
