@@ -196,7 +196,7 @@ namespace ServoWaveformCurve.CurveAcquisition
             {
                 cbxTriggerCondition.SelectedIndex = -1;
             }
-            cbxTriggerCondition.Text = conditionName; ;
+            cbxTriggerCondition.Text = conditionName;
 
             CurveUtility.ResetChannel(_channelSet, config.ChannelConfig);
 
@@ -272,14 +272,14 @@ namespace ServoWaveformCurve.CurveAcquisition
         private void SetTriggerShow()
         {
             // The trigger controls are shown only in sampling mode 3.
-            var sampleType = _sampleConfig.SaveConfig.SamplingMode == 3;
-            lblTriggerChannel.Visible = sampleType;
-            lblTriggerCondition.Visible = sampleType;
-            lblTriggerThreshold.Visible = sampleType;
+            var isConditionTrigger = _sampleConfig.SaveConfig.SamplingMode == 3;
+            lblTriggerChannel.Visible = isConditionTrigger;
+            lblTriggerCondition.Visible = isConditionTrigger;
+            lblTriggerThreshold.Visible = isConditionTrigger;
 
-            cbxTriggerChannel.Visible = sampleType;
-            cbxTriggerCondition.Visible = sampleType;
-            tbxTriggerThreshold.Visible = sampleType;
+            cbxTriggerChannel.Visible = isConditionTrigger;
+            cbxTriggerCondition.Visible = isConditionTrigger;
+            tbxTriggerThreshold.Visible = isConditionTrigger;
             if (!cbxTriggerChannel.IsDisposed)
             {
                 cbxTriggerChannel.Select(0, 0);
@@ -487,8 +487,7 @@ namespace ServoWaveformCurve.CurveAcquisition
                         return;
                     }
 
-                    if (ReadSampleData != null)
-                        ReadSampleData(sender, e);
+                    ReadSampleData(sender, e);
 
                     // The capture is reset once its data has been read.
                     CurveUtility.SampleReset(_slaveAdd);
@@ -523,10 +522,6 @@ namespace ServoWaveformCurve.CurveAcquisition
                 data.SampData = _sampleConfig.DataSampled;
                 GetSampleConfigAndData(this, data);
             }
-            catch
-            {
-                throw;
-            }
             finally
             {
                 timer1.Start();
@@ -552,11 +547,11 @@ namespace ServoWaveformCurve.CurveAcquisition
             {
                 servoName = "DS3";
             }
-            var Config = String.Format("{0}/{1}_{2}_Config.xml", Application.StartupPath, servoName,
+            var path = String.Format("{0}/{1}_{2}_Config.xml", Application.StartupPath, servoName,
                                      devInfo.Firmversion);
-            object cfg = new SaveParaConfig();
-            XMLFile.Read(ref cfg, Config);
-            var result = cfg as SaveParaConfig;
+            object config = new SaveParaConfig();
+            XMLFile.Read(ref config, path);
+            var result = config as SaveParaConfig;
             if (result == null) return;
 
             // 选择的采样配置参数的序列号
@@ -600,13 +595,14 @@ namespace ServoWaveformCurve.CurveAcquisition
         {
             // Buttons map to channel index 0-15. The pane is index / 4 + 1, e.g. index 9 is pane
             // 3.
-            var selectIndex = _colorBtn.IndexOf((Button)sender);
-            SetColor((Button)sender, selectIndex, selectIndex / 4 + 1);
+            var button = (Button)sender;
+            var selectIndex = _colorBtn.IndexOf(button);
+            SetColor(button, selectIndex, selectIndex / 4 + 1);
 
             // This runs even when the colour dialog is cancelled. It then stores the unchanged
             // colour.
-            _sampleConfig.SaveConfig.ChannelColor[selectIndex] = ColorTranslator.ToHtml(((Button)sender).BackColor);
-            _btnColors[selectIndex] = ((Button)sender).BackColor;
+            _sampleConfig.SaveConfig.ChannelColor[selectIndex] = ColorTranslator.ToHtml(button.BackColor);
+            _btnColors[selectIndex] = button.BackColor;
         }
         #endregion
 
@@ -882,6 +878,7 @@ namespace ServoWaveformCurve.CurveAcquisition
 
         private void tbxTriggerThreshold_KeyPress(object sender, KeyPressEventArgs e)
         {
+            var box = (TextBox)sender;
             // Every rule below only ever sets Handled to true, so a single rejection stands
             // whatever the later checks find. Backspace (8) passes all of them.
             if (e.KeyChar < '0' || e.KeyChar > '9')
@@ -898,24 +895,24 @@ namespace ServoWaveformCurve.CurveAcquisition
             if (_triggerValType == CurveData.TriggerValType.Uint && e.KeyChar == '-') e.Handled = true;
             // A minus sign is accepted only into an empty box, so it can only be the first
             // character.
-            if (e.KeyChar == '-' && ((TextBox)sender).Text != "") e.Handled = true;
-            if (((TextBox)sender).Text == "-" && e.KeyChar == '.') e.Handled = true;
+            if (e.KeyChar == '-' && box.Text != "") e.Handled = true;
+            if (box.Text == "-" && e.KeyChar == '.') e.Handled = true;
             if (e.KeyChar == '-')
             {
-                if (((TextBox)sender).SelectionStart != 0 || ((TextBox)sender).Text.IndexOf("-", StringComparison.Ordinal) >= 0)
+                if (box.SelectionStart != 0 || box.Text.IndexOf("-", StringComparison.Ordinal) >= 0)
                     e.Handled = true;
             }
             // A point cannot come first, cannot follow a lone "-", and can appear only once.
-            if (e.KeyChar == '.' && ((TextBox)sender).Text == "") e.Handled = true;
-            if (e.KeyChar == '.' && ((TextBox)sender).Text.IndexOf('.') != -1) e.Handled = true;
+            if (e.KeyChar == '.' && box.Text == "") e.Handled = true;
+            if (e.KeyChar == '.' && box.Text.IndexOf('.') != -1) e.Handled = true;
             // Allows at most three digits after the point. With "1.234" no further digit can be
             // typed after it unless a selection is being replaced.
-            if (e.KeyChar != 8 && ((TextBox)sender).SelectionStart > ((TextBox)sender).Text.LastIndexOf('.') + 3 && ((TextBox)sender).Text.IndexOf(".", StringComparison.Ordinal) >= 0) e.Handled = true;
-            if (e.KeyChar != 8 && ((TextBox)sender).SelectionStart >= ((TextBox)sender).Text.LastIndexOf('.') && ((TextBox)sender).Text.IndexOf(".", StringComparison.Ordinal) >= 0)
+            if (e.KeyChar != 8 && box.SelectionStart > box.Text.LastIndexOf('.') + 3 && box.Text.IndexOf(".", StringComparison.Ordinal) >= 0) e.Handled = true;
+            if (e.KeyChar != 8 && box.SelectionStart >= box.Text.LastIndexOf('.') && box.Text.IndexOf(".", StringComparison.Ordinal) >= 0)
             {
-                if (((TextBox)sender).SelectionStart == ((TextBox)sender).Text.LastIndexOf('.') + 1 || ((TextBox)sender).SelectionStart == ((TextBox)sender).Text.LastIndexOf('.') + 2 || ((TextBox)sender).SelectionStart == ((TextBox)sender).Text.LastIndexOf('.') + 3)
+                if (box.SelectionStart == box.Text.LastIndexOf('.') + 1 || box.SelectionStart == box.Text.LastIndexOf('.') + 2 || box.SelectionStart == box.Text.LastIndexOf('.') + 3)
                 {
-                    if (((TextBox)sender).Text.Length == ((TextBox)sender).Text.IndexOf(".", StringComparison.Ordinal) + 4 && ((TextBox)sender).SelectionLength == 0)
+                    if (box.Text.Length == box.Text.IndexOf(".", StringComparison.Ordinal) + 4 && box.SelectionLength == 0)
                     {
                         e.Handled = true;
                     }
@@ -924,7 +921,7 @@ namespace ServoWaveformCurve.CurveAcquisition
             // For Float, a lone "0" can only be followed by a point, so "05" cannot be typed. A
             // fully selected "0" can still be overwritten.
             if (_triggerValType == CurveData.TriggerValType.Float && e.KeyChar != '.' &&
-                e.KeyChar != 8 && ((TextBox)sender).Text == "0" && ((TextBox)sender).SelectionLength != ((TextBox)sender).TextLength)
+                e.KeyChar != 8 && box.Text == "0" && box.SelectionLength != box.TextLength)
             {
                 e.Handled = true;
             }
@@ -1041,13 +1038,12 @@ namespace ServoWaveformCurve.CurveAcquisition
         {
             a.ForEach(item =>
             {
-                var clear = CurveUtility.IsExistNameInComboBox(item);
+                var isListed = CurveUtility.IsExistNameInComboBox(item);
                 // A channel counts as set when its text is a listed name with a nonzero value, or
                 // when it is typed text other than "0" or empty.
-                var newchannel = (clear && item.GetCombBoxItemValue(item.Text) != 0) ||
-                                 (!clear && item.Text != "0" && item.Text != "");
-                _isNeedChange.Add(newchannel);
-                return;
+                var isSet = (isListed && item.GetCombBoxItemValue(item.Text) != 0) ||
+                            (!isListed && item.Text != "0" && item.Text != "");
+                _isNeedChange.Add(isSet);
             });
             return _isNeedChange.FindAll(obj => obj).Count;
         }
@@ -1236,8 +1232,7 @@ namespace ServoWaveformCurve.CurveAcquisition
             // it.
             if (!InteractiveInterface.IsSerialPortOpen())
                 return config;
-            config = ReadSampleInfo();
-            return config;
+            return ReadSampleInfo();
         }
 
         /// <summary>
