@@ -180,7 +180,7 @@ namespace Utility.ServoDataStructure
 		{
 			// Decimal words pack as high*10000+low, so 123456789 splits into 6789 and 12345. Hex
 			// words pack as two 16-bit halves.
-			if (isHex == false)
+			if (!isHex)
 				if (index == 0) return value % 10000;
 				else return value / 10000;
 			else if (index == 0) return value & 0xFFFF;
