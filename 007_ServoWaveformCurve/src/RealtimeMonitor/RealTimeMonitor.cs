@@ -150,8 +150,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
         {
             List<ComboBox> controls = new List<ComboBox> { channelOne, channelTwo, channelThree, channelFour };
             InitControl.InitAllComboBox(_slaveAdd, controls);
-            int i;
-            for (i = 0; i < RTMonitorConfig.RtSampleChannel.Count; i++)
+            for (int i = 0; i < RTMonitorConfig.RtSampleChannel.Count; i++)
             {
                 // Config must hold at most four channels. Saved codes are shown as 4-digit hex.
                 controls[i].Text = RTMonitorConfig.RtSampleChannel[i].ToString("X4");
@@ -163,8 +162,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
         {
             List<ComboBox> controls = new List<ComboBox> { comboBox1, comboBox2, comboBox3, comboBox4 };
             InitControl.InitDisplayAxis(controls);
-            int i;
-            for (i = 0; i < RTMonitorConfig.ChannelDisplayAxis.Count; i++)
+            for (int i = 0; i < RTMonitorConfig.ChannelDisplayAxis.Count; i++)
             {
                 controls[i].SetUIControl(RTMonitorConfig.ChannelDisplayAxis[i]);
             }
@@ -175,12 +173,11 @@ namespace ServoWaveformCurve.RealtimeMonitor
         {
             List<Button> btncontrols = new List<Button> { channel1color, channel2color, channel3color, channel4color };
             List<CheckBox> cbcontrols = new List<CheckBox> { checkBox1, checkBox2, checkBox3, checkBox4 };
-            int i;
-            for (i = 0; i < RTMonitorConfig.ChannelColor.Count; i++)
+            for (int i = 0; i < RTMonitorConfig.ChannelColor.Count; i++)
             {
                 btncontrols[i].BackColor = RTMonitorConfig.ChannelColor[i];
             }
-            for (i = 0; i < RTMonitorConfig.ChannelVisible.Count; i++)
+            for (int i = 0; i < RTMonitorConfig.ChannelVisible.Count; i++)
             {
                 cbcontrols[i].Checked = RTMonitorConfig.ChannelVisible[i];
             }
@@ -208,8 +205,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
         {
             List<ComboBox> controls = new List<ComboBox> { comboBox5, comboBox6, comboBox7, comboBox8 };
             InitControl.InitStationNo(controls);
-            int i;
-            for (i = 0; i < RTMonitorConfig.ChannelStationNo.Count; i++)
+            for (int i = 0; i < RTMonitorConfig.ChannelStationNo.Count; i++)
             {
                 controls[i].SetUIControl(RTMonitorConfig.ChannelStationNo[i]);
             }
@@ -271,8 +267,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
         
         private void UpdateSampleFreqAndTimesConfig()
         {
-            decimal f = nudSampleFre.Value;
-            RTMonitorConfig.SampFreq = f.ToString(CultureInfo.InvariantCulture);
+            RTMonitorConfig.SampFreq = nudSampleFre.Value.ToString(CultureInfo.InvariantCulture);
             RTMonitorConfig.SampTimes = nudSampleTime.Value.ToString(CultureInfo.InvariantCulture);
         }
         
@@ -445,9 +440,9 @@ namespace ServoWaveformCurve.RealtimeMonitor
 
         private void channel_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Only a-f (97..102), A-F (65..70) and characters passing Char.IsNumber are accepted.
-            // Backspace is re-allowed below.
-            e.Handled = !(e.KeyChar >= 97 && e.KeyChar <= 102 || e.KeyChar >= 65 && e.KeyChar <= 70 ||
+            // Only a-f, A-F and characters passing Char.IsNumber are accepted. Backspace is
+            // re-allowed below.
+            e.Handled = !(e.KeyChar >= 'a' && e.KeyChar <= 'f' || e.KeyChar >= 'A' && e.KeyChar <= 'F' ||
                           Char.IsNumber(e.KeyChar));
             if (e.KeyChar == 8)
             {
@@ -478,7 +473,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
 
         private void toolOpen_Click(object sender, EventArgs e)
         {
-            if (timer1.Enabled == true)
+            if (timer1.Enabled)
             {
                 Util.ShowInfoMsg(Lang.Tr("请先关闭实时采集！"));
                 return;
@@ -603,8 +598,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
         {
             if (zedGraphControl1.GraphPane.CurveList.Count <= 0) return;
             List<IPointListEdit> lists = new List<IPointListEdit>();
-            int i;
-            for (i = 0; i < _historyLists.Count; i++)
+            for (int i = 0; i < _historyLists.Count; i++)
             {
                 // Curve i must be the line for _historyLists[i]. If any curve lacks an editable
                 // point list, this tick returns without drawing, but the timer keeps running.
@@ -620,7 +614,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
             // LoadPlayData sets nudSampleFre from the file's sampFreq, so this follows the
             // recording.
             double x = _playIndex / (double)(nudSampleFre.Value / _historyLists.Count);
-            for (i = 0; i < _historyLists.Count; i++)
+            for (int i = 0; i < _historyLists.Count; i++)
             {
                 if (_playIndex < _historyLists[i].Count)
                 {
@@ -756,7 +750,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
             ChangeControlEnable(true);
             RtMonitor.MonitorFlag = false;
             timer1.Stop();
-            if (_recordFlag == true)
+            if (_recordFlag)
             {
                 // The pending recording is offered for saving before the flag is cleared. After
                 // that, AddValue stops appending.
@@ -838,8 +832,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
             _tmpDisplayTime.Min = _saveRealTimeData.min;
             _tmpDisplayTime.Sec = _saveRealTimeData.sec;
             _tmpDisplayTime.Today = _saveRealTimeData.today;
-            int i;
-            for (i = 0; i < _channelSet.Count; i++)
+            for (int i = 0; i < _channelSet.Count; i++)
             {
                 int value = int.Parse(_saveRealTimeData.ChannelSet[i]);
                 string showName = _channelSet[i].GetCombBoxItemName(value);
@@ -852,7 +845,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
                 _channelSet[i].Text = showName;
             }
 
-            for (i = 0; i < _channelStationNo.Count; i++)
+            for (int i = 0; i < _channelStationNo.Count; i++)
             {
                 if (_saveRealTimeData.AxisSet.Count <= i)
                 {
@@ -869,7 +862,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
             });
             // Lists with no samples are skipped. A non-empty SampData[i] fills _historyLists[i],
             // so its index must be below the number of channels whose code is not "0".
-            for (i = 0; i < _saveRealTimeData.SampData.Count; i++)
+            for (int i = 0; i < _saveRealTimeData.SampData.Count; i++)
             {
                 if (_saveRealTimeData.SampData[i].Count == 0)
                 {
@@ -913,8 +906,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
             for (int i = 0; i < curAttr.Names.Count; i++)
             {
                 PointPairList list = new PointPairList();
-                int j;
-                for (j = 0; j < _historyLists[i].Count; j++)
+                for (int j = 0; j < _historyLists[i].Count; j++)
                 {
                     double x = j / (double)(nudSampleFre.Value / _historyLists.Count);
                     list.Add(x, _historyLists[i][j]);
@@ -993,7 +985,7 @@ namespace ServoWaveformCurve.RealtimeMonitor
                 // A Y axis stays visible while at least one visible curve is assigned to it.
                 // DiaplayAxis values index YAxisList directly.
                 myPane.YAxisList[curAttr.DiaplayAxis[i]].IsVisible = myPane.CurveList.Exists(c =>
-                    c.YAxisIndex == curAttr.DiaplayAxis[i] && c.IsVisible == true);
+                    c.YAxisIndex == curAttr.DiaplayAxis[i] && c.IsVisible);
             }
             RtMonitor.ZedGraphResetScale(zedGraphControl1, false);
         }
