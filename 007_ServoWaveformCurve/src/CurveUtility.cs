@@ -48,13 +48,13 @@ namespace ServoWaveformCurve
         ///  判断指定项是否在ComboBox的表项中
         /// </summary>
         /// <param name="comb"></param>
-        /// <param name="str"></param>
+        /// <param name="value"></param>
         /// <returns></returns>
-        internal static bool IsExistNameInComboBox(ComboBox comb, short str)
+        internal static bool IsExistNameInComboBox(ComboBox comb, short value)
         {
             foreach (ItemStruct item in comb.Items)
             {
-                if ((str).ToString() == item.Value.ToString())
+                if (value.ToString() == item.Value.ToString())
                 {
                     return true;
                 }
@@ -195,35 +195,35 @@ namespace ServoWaveformCurve
                 return false;
             }
 
-            if (!(samp is SampConfigAndData))
+            var data = samp as SampConfigAndData;
+            if (data == null)
             {
                 return false;
             }
 
-
             // Files without station numbers get a zero for every channel of four groups; this
             // needs ChannelConfig to hold at least four groups or the indexer throws.
-            if (((SampConfigAndData)samp).StationNo == null || ((SampConfigAndData)samp).StationNo.Count == 0)
+            if (data.StationNo == null || data.StationNo.Count == 0)
             {
-                ((SampConfigAndData)samp).StationNo = new List<List<short>>();
+                data.StationNo = new List<List<short>>();
                 for (int i = 0; i < 4; i++)
                 {
-                    ((SampConfigAndData)samp).StationNo.Add(new List<short>());
-                    for (short ij = 0; ij < ((SampConfigAndData)samp).ChannelConfig[i].Count; ij++)
+                    data.StationNo.Add(new List<short>());
+                    for (short j = 0; j < data.ChannelConfig[i].Count; j++)
                     {
-                        ((SampConfigAndData)samp).StationNo[i].Add((short)0);
+                        data.StationNo[i].Add(0);
                     }
                 }
             }
 
             // CheckData returning true means the data is rejected.
-            if (((SampConfigAndData)samp).CheckData())
+            if (data.CheckData())
             {
                 Util.ShowErrMsg(Lang.Tr("该图表数据格式不正确，请重新选择文件！"));
                 return false;
             }
 
-            WaveformCurveComm.SetSampData((SampConfigAndData)samp);
+            WaveformCurveComm.SetSampData(data);
             WaveformCurveComm.ShowFilePath(fileName);
 
             return true;
@@ -606,9 +606,9 @@ namespace ServoWaveformCurve
             byte[] arrVal = new byte[8];
             Array.Copy(BitConverter.GetBytes(lowVal), 0, arrVal, 0, 2);
             Array.Copy(BitConverter.GetBytes(highVal), 0, arrVal, 2, 2);
-            object rVal;
-            CurveData.ByteConvert(out rVal, arrVal, CurveData.GetDataTypeByChannelType(triggerChannel));
             SampleDataType sampleType = CurveData.GetDataTypeByChannelType(triggerChannel);
+            object rVal;
+            CurveData.ByteConvert(out rVal, arrVal, sampleType);
             switch (sampleType)
             {
                 case SampleDataType.FLOAT:
@@ -647,7 +647,7 @@ namespace ServoWaveformCurve
             int maxSpeed = Convert.ToInt32(devInfo.MotorBaiscInfos[0].Maxspeed);
             // Scale factor for speed-type channels: 1.1 times the first motor's maximum speed on a
             // normal DS5 device, otherwise a fixed constant.
-            double speedValue = WaveformCurveComm.GetDeviceInfo().IsNormalDS5() ? maxSpeed * 1.1 : 95.4929658551372;
+            double speedValue = devInfo.IsNormalDS5() ? maxSpeed * 1.1 : 95.4929658551372;
             if (channelVal == 0x0301 ||  //速度指令寄存器 0x0301=>769
                 channelVal == 0x0302 ||  //速度反馈反馈 0x302=>770
                 channelVal == 0x320 ||  //0x320=>800 Z信号位置反馈
