@@ -193,39 +193,40 @@ namespace MotorSelection.ComponentSelection {
                 }
             }
 
-            if (((TextBox)sender).Text == "-" && e.KeyChar == '.') {
+            var box = (TextBox)sender;
+            if (box.Text == "-" && e.KeyChar == '.') {
                 e.Handled = true;
             }
 
             // A minus sign is accepted only at the start and only once, unless it replaces the
             // whole text.
-            if (e.KeyChar == '-' && ((TextBox)sender).SelectionLength != ((TextBox)sender).Text.Length) {
-                if (((TextBox)sender).SelectionStart != 0 || ((TextBox)sender).Text.IndexOf("-", StringComparison.Ordinal) >= 0) {
+            if (e.KeyChar == '-' && box.SelectionLength != box.Text.Length) {
+                if (box.SelectionStart != 0 || box.Text.IndexOf("-", StringComparison.Ordinal) >= 0) {
                     e.Handled = true;
                 }
             }
 
             // A value cannot start with '.'; a leading digit such as "0.5" is needed.
-            if (e.KeyChar == '.' && ((TextBox)sender).Text == "") {
+            if (e.KeyChar == '.' && box.Text == "") {
                 e.Handled = true;
             }
 
-            if (e.KeyChar == '.' && ((TextBox)sender).Text.IndexOf('.') != -1) {
+            if (e.KeyChar == '.' && box.Text.IndexOf('.') != -1) {
                 e.Handled = true;
             }
 
             // Up to four decimals are allowed. In "3.1416" the dot is at index 1 and the length is
             // 6 = 1 + 5, so any further digit is blocked.
-            if (e.KeyChar != 8 && ((TextBox)sender).SelectionStart > ((TextBox)sender).Text.LastIndexOf('.') + 4 && ((TextBox)sender).Text.IndexOf(".", StringComparison.Ordinal) >= 0) {
+            if (e.KeyChar != 8 && box.SelectionStart > box.Text.LastIndexOf('.') + 4 && box.Text.IndexOf(".", StringComparison.Ordinal) >= 0) {
                 e.Handled = true;
             }
 
-            if (e.KeyChar != 8 && ((TextBox)sender).SelectionStart >= ((TextBox)sender).Text.LastIndexOf('.') && ((TextBox)sender).Text.IndexOf(".", StringComparison.Ordinal) >= 0) {
-                if (((TextBox)sender).SelectionStart == ((TextBox)sender).Text.LastIndexOf('.') + 1 ||
-                    ((TextBox)sender).SelectionStart == ((TextBox)sender).Text.LastIndexOf('.') + 2 ||
-                    ((TextBox)sender).SelectionStart == ((TextBox)sender).Text.LastIndexOf('.') + 3 ||
-                    ((TextBox)sender).SelectionStart == ((TextBox)sender).Text.LastIndexOf('.') + 4) {
-                    if (((TextBox)sender).Text.Length == ((TextBox)sender).Text.IndexOf(".", StringComparison.Ordinal) + 5 && ((TextBox)sender).SelectionLength == 0) {
+            if (e.KeyChar != 8 && box.SelectionStart >= box.Text.LastIndexOf('.') && box.Text.IndexOf(".", StringComparison.Ordinal) >= 0) {
+                if (box.SelectionStart == box.Text.LastIndexOf('.') + 1 ||
+                    box.SelectionStart == box.Text.LastIndexOf('.') + 2 ||
+                    box.SelectionStart == box.Text.LastIndexOf('.') + 3 ||
+                    box.SelectionStart == box.Text.LastIndexOf('.') + 4) {
+                    if (box.Text.Length == box.Text.IndexOf(".", StringComparison.Ordinal) + 5 && box.SelectionLength == 0) {
                         e.Handled = true;
                     }
                 }

@@ -17,7 +17,7 @@ namespace MotorSelection.MotionModel
         /// edits go straight into that list.
         /// </summary>
         private List<MotionInfo> _motionInfos; // 模型数据源
-        private MotionInfo _tmpMotionInfo; // 临时数据源
+        private MotionInfo _clipboardMotionInfo; // 临时数据源
         private Dictionary<int, Unit> _colUnits; // 列名及列属性
         private object _currentdata; // 当次编辑的数据
         private bool _isCanConvert; // 是否转换数据，解决更改类型时提示框的问题
@@ -319,7 +319,7 @@ namespace MotorSelection.MotionModel
                 return;
             }
             // The clone keeps the clipboard independent of later edits to the list.
-            _tmpMotionInfo = _motionInfos[rowIndex - 1].DeepClone();
+            _clipboardMotionInfo = _motionInfos[rowIndex - 1].DeepClone();
             _motionInfos.RemoveAt(rowIndex - 1);
             dgvModelConfig.Rows.RemoveAt(rowIndex);
             Refresh(_motionInfos);
@@ -339,7 +339,7 @@ namespace MotorSelection.MotionModel
             {
                 return;
             }
-            _tmpMotionInfo = _motionInfos[rowIndex - 1].DeepClone();
+            _clipboardMotionInfo = _motionInfos[rowIndex - 1].DeepClone();
         }
 
         //粘贴
@@ -361,16 +361,16 @@ namespace MotorSelection.MotionModel
             {
                 return;
             }
-            if (_tmpMotionInfo == null)
+            if (_clipboardMotionInfo == null)
             {
                 MotorUtility.ShowInfoMsg(Lang.Tr("当前无可粘贴的运动区间"));
                 return;
             }
             // A fresh clone per paste keeps pasted segments distinct instances, which the IndexOf
             // lookups in the refresh loops depend on. The clipboard copy stays for further pastes.
-            _motionInfos.Insert(rowIndex - 1, _tmpMotionInfo.DeepClone());
+            _motionInfos.Insert(rowIndex - 1, _clipboardMotionInfo.DeepClone());
             dgvModelConfig.Rows.InsertCopy(rowIndex, rowIndex);
-            RefreshByBaseInfo(_tmpMotionInfo, rowIndex);
+            RefreshByBaseInfo(_clipboardMotionInfo, rowIndex);
             Refresh(_motionInfos);
             // 项目发生变化
             MotorProject.IsChange = true;
@@ -549,6 +549,7 @@ namespace MotorSelection.MotionModel
         // 限制textbox输入
         private void dgvModelConfig_KeyPress(object sender, KeyPressEventArgs e)
         {
+            var box = (TextBox)sender;
             // Column 2 is the time interval, which takes no minus sign. Each rule below only ever
             // sets Handled to true, so a key rejected by any rule stays rejected.
             if ((dgvModelConfig.CurrentCell.ColumnIndex == 2) && (e.KeyChar == '-'))
@@ -565,48 +566,48 @@ namespace MotorSelection.MotionModel
                 }
             }
             //是否包含-
-            if (((TextBox)sender).Text == "-" && e.KeyChar == '.')
+            if (box.Text == "-" && e.KeyChar == '.')
             {
                 e.Handled = true;
             }
             // A minus is accepted only at the start of text that has none yet, or when it replaces
             // the whole text.
-            if ((e.KeyChar == '-') && (((TextBox)sender).SelectionLength != ((TextBox)sender).Text.Length))
+            if ((e.KeyChar == '-') && (box.SelectionLength != box.Text.Length))
             {
-                if (((TextBox)sender).SelectionStart != 0 || ((TextBox)sender).Text.IndexOf("-", StringComparison.Ordinal) >= 0)
+                if (box.SelectionStart != 0 || box.Text.IndexOf("-", StringComparison.Ordinal) >= 0)
                 {
                     e.Handled = true;
                 }
             }
             //是否第一个为小数点
-            if (e.KeyChar == '.' && ((TextBox)sender).Text == "")
+            if (e.KeyChar == '.' && box.Text == "")
             {
                 e.Handled = true;
             }
             //是否只有一个小，数点
-            if ((e.KeyChar == '.') && ((TextBox)sender).Text.IndexOf('.') != -1)
+            if ((e.KeyChar == '.') && box.Text.IndexOf('.') != -1)
             {
                 e.Handled = true;
             }
             //限制小数点后,前4位内可编辑
-            if (e.KeyChar != 8 && ((TextBox)sender).SelectionStart > ((TextBox)sender).Text.LastIndexOf('.') + 4 && ((TextBox)sender).Text.IndexOf(".", StringComparison.Ordinal) >= 0)
+            if (e.KeyChar != 8 && box.SelectionStart > box.Text.LastIndexOf('.') + 4 && box.Text.IndexOf(".", StringComparison.Ordinal) >= 0)
             {
                 // Rejects typing beyond four places after the point.
                 e.Handled = true;
             }
             //光标是否在小数点前
-            if (e.KeyChar != 8 && ((TextBox)sender).SelectionStart >= ((TextBox)sender).Text.LastIndexOf('.') && ((TextBox)sender).Text.IndexOf(".", StringComparison.Ordinal) >= 0)
+            if (e.KeyChar != 8 && box.SelectionStart >= box.Text.LastIndexOf('.') && box.Text.IndexOf(".", StringComparison.Ordinal) >= 0)
             {
                 // With four decimals already present and nothing selected, typing after the point
                 // is rejected. For example, "1.2345" is full, while "12.34" still accepts two more
                 // digits.
-                if (((TextBox)sender).SelectionStart == ((TextBox)sender).Text.LastIndexOf('.') + 1 ||
-                    ((TextBox)sender).SelectionStart == ((TextBox)sender).Text.LastIndexOf('.') + 2 ||
-                    ((TextBox)sender).SelectionStart == ((TextBox)sender).Text.LastIndexOf('.') + 3 ||
-                    ((TextBox)sender).SelectionStart == ((TextBox)sender).Text.LastIndexOf('.') + 4)
+                if (box.SelectionStart == box.Text.LastIndexOf('.') + 1 ||
+                    box.SelectionStart == box.Text.LastIndexOf('.') + 2 ||
+                    box.SelectionStart == box.Text.LastIndexOf('.') + 3 ||
+                    box.SelectionStart == box.Text.LastIndexOf('.') + 4)
                 {
-                    if (((TextBox)sender).Text.Length == ((TextBox)sender).Text.IndexOf(".", StringComparison.Ordinal) + 5 &&
-                    ((TextBox)sender).SelectionLength == 0)
+                    if (box.Text.Length == box.Text.IndexOf(".", StringComparison.Ordinal) + 5 &&
+                    box.SelectionLength == 0)
                     {
                         e.Handled = true;
                     }
