@@ -797,7 +797,7 @@ namespace MotorSelection.MotionModel
         private void RefreshAbsolutePosition(List<MotionInfo> motionInfos)
         {
             double position = 0;
-            double tmpSpeed = 0;
+            double lastSpeed = 0;
             for (var i = 0; i < motionInfos.Count; i++)
             {
                 if (!IsSpeedModel)
@@ -814,16 +814,16 @@ namespace MotorSelection.MotionModel
                 }
                 if (MotorProject.CurProject.IsLinearMotion)
                 {
-                    SetLineData(motionInfos, i, ref tmpSpeed, ref position);
+                    SetLineData(motionInfos, i, ref lastSpeed, ref position);
                 }
                 else
                 {
-                    SetAngularData(motionInfos, i, ref tmpSpeed, ref position);
+                    SetAngularData(motionInfos, i, ref lastSpeed, ref position);
                 }
             }
         }
 
-        private void SetLineData(List<MotionInfo> motionInfos, int i, ref double tmpSpeed, ref double position)
+        private void SetLineData(List<MotionInfo> motionInfos, int i, ref double lastSpeed, ref double position)
         {
             var speed = motionInfos[i].LoadSpeed;
             // In the position model the ramp that ends at the segment speed lasts
@@ -832,50 +832,50 @@ namespace MotorSelection.MotionModel
             // In the speed model each row ramps linearly from the previous row's speed over its
             // whole interval. In the position model the segment ramps from rest, e.g. 100 mm/s in
             // 0.2 s gives 500 mm/s².
-            var a = IsSpeedModel ? (Math.Abs(time) > 0 ? (speed - tmpSpeed) / time : 0) :
+            var a = IsSpeedModel ? (Math.Abs(time) > 0 ? (speed - lastSpeed) / time : 0) :
                 (Math.Abs(time) > 0 ? speed / time : 0);
             if (IsSpeedModel)
             {
                 // Distance of a linear ramp, i.e. average speed times time. From 0 to 100 mm/s
                 // over 2 s, a is 50 mm/s² and the distance is 100 mm. The running sum is read as
                 // mm when it is stored.
-                position = position + (tmpSpeed * time + 0.5 * a * Math.Pow(time, 2));
-                var pp = Definition.Enum.UnitProcess.GetStandardVal(position, "mm", UnitType.LengthDistance);
-                motionInfos[i].AbsolutePosition = pp;
-                dgvModelConfig[6, i + 1].Value = GetShowVal(pp, 6);
+                position = position + (lastSpeed * time + 0.5 * a * Math.Pow(time, 2));
+                var absolutePosition = Definition.Enum.UnitProcess.GetStandardVal(position, "mm", UnitType.LengthDistance);
+                motionInfos[i].AbsolutePosition = absolutePosition;
+                dgvModelConfig[6, i + 1].Value = GetShowVal(absolutePosition, 6);
                 dgvModelConfig[6, i + 1].ReadOnly = true;
-                tmpSpeed = speed;
+                lastSpeed = speed;
             }
-            var aa = Definition.Enum.UnitProcess.GetStandardVal(a, "mm/s^2", UnitType.Acceleration);
-            dgvModelConfig[10, i + 1].Value = GetShowVal(aa, 10);
+            var acceleration = Definition.Enum.UnitProcess.GetStandardVal(a, "mm/s^2", UnitType.Acceleration);
+            dgvModelConfig[10, i + 1].Value = GetShowVal(acceleration, 10);
             dgvModelConfig[10, i + 1].ReadOnly = true;
         }
 
-        private void SetAngularData(List<MotionInfo> motionInfos, int i, ref double tmpSpeed, ref double position)
+        private void SetAngularData(List<MotionInfo> motionInfos, int i, ref double lastSpeed, ref double position)
         {
             var speed = motionInfos[i].LoadSpeed;
             var time = IsSpeedModel ? motionInfos[i].TimeInterval : motionInfos[i].AccelerationTime;
-            var a1 = speed - tmpSpeed;
+            var speedChange = speed - lastSpeed;
             // In the speed model this acceleration is first in 度/s² so the position below
             // integrates in 度. It is recomputed in rad/s² before display.
             var a = Math.Abs(time) > 0 ? (IsSpeedModel ?
-                Definition.Enum.UnitProcess.DataConversion(a1, "度/s", UnitType.SpeedSotation) / time :
+                Definition.Enum.UnitProcess.DataConversion(speedChange, "度/s", UnitType.SpeedSotation) / time :
                 Definition.Enum.UnitProcess.DataConversion(speed, "rad/s", UnitType.SpeedSotation) / time) : 0;
             if (IsSpeedModel)
             {
-                position = position + (Definition.Enum.UnitProcess.DataConversion(tmpSpeed, "度/s", UnitType.SpeedSotation) * time
+                position = position + (Definition.Enum.UnitProcess.DataConversion(lastSpeed, "度/s", UnitType.SpeedSotation) * time
                      + 0.5 * a * Math.Pow(time, 2));
-                var pp = Definition.Enum.UnitProcess.GetStandardVal(position, "度", UnitType.AmountRotation);
-                motionInfos[i].AbsolutePosition = pp;
-                dgvModelConfig[7, i + 1].Value = GetShowVal(pp, 7);
+                var absolutePosition = Definition.Enum.UnitProcess.GetStandardVal(position, "度", UnitType.AmountRotation);
+                motionInfos[i].AbsolutePosition = absolutePosition;
+                dgvModelConfig[7, i + 1].Value = GetShowVal(absolutePosition, 7);
                 dgvModelConfig[7, i + 1].ReadOnly = true;
-                tmpSpeed = speed;
+                lastSpeed = speed;
                 // Replaces the 度-based value used for the position with the rad/s-based one that
                 // column 11 shows.
-                a = Math.Abs(time) > 0 ? Definition.Enum.UnitProcess.DataConversion(a1, "rad/s", UnitType.SpeedSotation) / time : 0;
+                a = Math.Abs(time) > 0 ? Definition.Enum.UnitProcess.DataConversion(speedChange, "rad/s", UnitType.SpeedSotation) / time : 0;
             }
-            var aa = Definition.Enum.UnitProcess.GetStandardVal(a, "rad/s^2", UnitType.AngularAcceleration);
-            dgvModelConfig[11, i + 1].Value = GetShowVal(aa, 11);
+            var acceleration = Definition.Enum.UnitProcess.GetStandardVal(a, "rad/s^2", UnitType.AngularAcceleration);
+            dgvModelConfig[11, i + 1].Value = GetShowVal(acceleration, 11);
             dgvModelConfig[11, i + 1].ReadOnly = true;
         }
 
@@ -885,17 +885,17 @@ namespace MotorSelection.MotionModel
             var pane = zgcMotionTrack.GraphPane;
             pane.CurveList.Clear();
             double t = 0; // 总时间
-            double tmpSpeed = 0;
+            double lastSpeed = 0;
             for (var i = 0; i < motionInfos.Count; i++) // 每一个行程段绘制
             {
                 var pl = new PointPairList();
                 if (IsSpeedModel)
                 {
-                    pl.Add(new PointPair(t, tmpSpeed));
+                    pl.Add(new PointPair(t, lastSpeed));
                     // One straight line per row from the previous row's end speed, so consecutive
                     // rows join into a continuous profile.
                     pl.Add(new PointPair(t + Math.Round(motionInfos[i].TimeInterval, 3), Math.Round(motionInfos[i].LoadSpeed, 3)));
-                    tmpSpeed = Math.Round(motionInfos[i].LoadSpeed, 3);
+                    lastSpeed = Math.Round(motionInfos[i].LoadSpeed, 3);
                 }
                 else
                 {
@@ -934,49 +934,49 @@ namespace MotorSelection.MotionModel
         /// </summary>
         private void CalcSpeed(MotionInfo m, double distance)
         {
-            double tmpSpeed;
+            double speed;
             double timeA = m.AccelerationTime;
             double timeC = m.TimeInterval - m.AccelerationTime - m.DecelerationTime;
             double timeB = m.DecelerationTime;
-            double pt = m.AbsolutePosition - distance;
+            double travel = m.AbsolutePosition - distance;
             if (MotorProject.CurProject.IsLinearMotion)
             {
-                pt = Definition.Enum.UnitProcess.DataConversion(pt, "mm", UnitType.LengthDistance);
+                travel = Definition.Enum.UnitProcess.DataConversion(travel, "mm", UnitType.LengthDistance);
             }
             // A segment with no time at all gets zero speed instead of a division by zero.
             if (timeA == 0 && timeB == 0 && timeC == 0)
             {
-                tmpSpeed = 0;
+                speed = 0;
             }
             else
             {
                 if (timeA == 0 && timeB == 0)
                 {
-                    tmpSpeed = pt / timeC;
+                    speed = travel / timeC;
                 }
                 else if (timeA == 0)
                 {
-                    tmpSpeed = pt / (timeC * timeB + 0.5 * Math.Pow(timeB, 2)) * timeB;
+                    speed = travel / (timeC * timeB + 0.5 * Math.Pow(timeB, 2)) * timeB;
                 }
                 else if (timeB == 0)
                 {
-                    tmpSpeed = pt / (0.5 * Math.Pow(timeA, 2) + timeA * timeC) * timeA;
+                    speed = travel / (0.5 * Math.Pow(timeA, 2) + timeA * timeC) * timeA;
                 }
                 else
                 {
                     // Example: 150 mm with tA 0.5 s, tC 1 s and tB 0.5 s gives 150 / (0.25 + 1 +
                     // 0.25) = 100 mm/s. The extra tA factors cancel, so the branches above are
                     // this formula with a zero ramp removed.
-                    tmpSpeed = pt / (0.5 * Math.Pow(timeA, 2) + timeA * timeC + 0.5 * timeA * timeB) * timeA;
+                    speed = travel / (0.5 * Math.Pow(timeA, 2) + timeA * timeC + 0.5 * timeA * timeB) * timeA;
                 }
             }
             // For rotary motion the distance is taken in 度, and the result is converted from 度/s
             // to the standard speed unit.
             if (!MotorProject.CurProject.IsLinearMotion)
             {
-                tmpSpeed = Definition.Enum.UnitProcess.GetStandardVal(tmpSpeed, "度/s", UnitType.SpeedSotation);
+                speed = Definition.Enum.UnitProcess.GetStandardVal(speed, "度/s", UnitType.SpeedSotation);
             }
-            m.ChangeLoadSpeed(tmpSpeed, MotorProject.CurProject.MotorShaftData.V);
+            m.ChangeLoadSpeed(speed, MotorProject.CurProject.MotorShaftData.V);
         }
 
         // 速度基准转换位置基准
@@ -992,7 +992,7 @@ namespace MotorSelection.MotionModel
             {
                 return DialogResult.Yes;
             }
-            var temp = new List<MotionInfo>();
+            var converted = new List<MotionInfo>();
             for (var i = 0; i < _speedMotionInfos.Count; i++)
             {
                 // Speeds are compared after rounding to FractionalPrecision, so values that differ
@@ -1003,7 +1003,7 @@ namespace MotorSelection.MotionModel
                 {
                     if (_speedMotionInfos[i].TimeInterval != 0)
                     {
-                        var mt = new MotionInfo
+                        var segment = new MotionInfo
                         {
                             TimeInterval = _speedMotionInfos[i].TimeInterval,
                             MotorSpeed = _speedMotionInfos[i].MotorSpeed,
@@ -1012,7 +1012,7 @@ namespace MotorSelection.MotionModel
                             DecelerationTime = 0,
                             AbsolutePosition = _speedMotionInfos[i].AbsolutePosition
                         };
-                        temp.Add(mt);
+                        converted.Add(segment);
                     }
                 }
                 else
@@ -1033,7 +1033,7 @@ namespace MotorSelection.MotionModel
                         {
                             return MotorUtility.ShowAskMsg(Lang.Tr("无法转换，是否继续"));
                         }
-                        var mt = new MotionInfo
+                        var segment = new MotionInfo
                         {
                             TimeInterval = _speedMotionInfos[i].TimeInterval + _speedMotionInfos[i + 1].TimeInterval,
                             MotorSpeed = _speedMotionInfos[i].MotorSpeed,
@@ -1042,7 +1042,7 @@ namespace MotorSelection.MotionModel
                             DecelerationTime = _speedMotionInfos[i + 1].TimeInterval,
                             AbsolutePosition = _speedMotionInfos[i + 1].AbsolutePosition
                         };
-                        temp.Add(mt);
+                        converted.Add(segment);
                         // Skips the stopped row folded into this segment.
                         i += 1;
                     }
@@ -1073,7 +1073,7 @@ namespace MotorSelection.MotionModel
                         // Example: rows of 0.2 s at 1000 r/min, 1 s at 1000 r/min and 0.3 s at 0
                         // become one 1.5 s segment. It has 0.2 s acceleration and 0.3 s
                         // deceleration and ends at the third row's position.
-                        var mt = new MotionInfo
+                        var segment = new MotionInfo
                         {
                             TimeInterval = _speedMotionInfos[i].TimeInterval + _speedMotionInfos[i + 1].TimeInterval +
                             _speedMotionInfos[i + 2].TimeInterval,
@@ -1083,14 +1083,14 @@ namespace MotorSelection.MotionModel
                             DecelerationTime = _speedMotionInfos[i + 2].TimeInterval,
                             AbsolutePosition = _speedMotionInfos[i + 2].AbsolutePosition
                         };
-                        temp.Add(mt);
+                        converted.Add(segment);
                         // Skips the two rows folded into this segment; the loop step skips the
                         // third.
                         i += 2;
                     }
                 }
             }
-            _positionMotionInfos = temp;
+            _positionMotionInfos = converted;
             return DialogResult.Yes;
         }
 
@@ -1107,56 +1107,56 @@ namespace MotorSelection.MotionModel
             {
                 return DialogResult.Yes;
             }
-            var temp = new List<MotionInfo>();
+            var converted = new List<MotionInfo>();
             for (var i = 0; i < _positionMotionInfos.Count; i++)
             {
                 var curMotionInfo = _positionMotionInfos[i];
                 if (curMotionInfo.AccelerationTime != 0 && curMotionInfo.DecelerationTime != 0 &&
                     curMotionInfo.TimeInterval != 0)
                 {
-                    var m1 = new MotionInfo
+                    var rampUp = new MotionInfo
                     {
                         TimeInterval = curMotionInfo.AccelerationTime,
                         MotorSpeed = curMotionInfo.MotorSpeed,
                         LoadSpeed = curMotionInfo.LoadSpeed
                     };
-                    var m2 = new MotionInfo
+                    var hold = new MotionInfo
                     {
                         TimeInterval = curMotionInfo.TimeInterval - curMotionInfo.AccelerationTime - curMotionInfo.DecelerationTime,
                         MotorSpeed = curMotionInfo.MotorSpeed,
                         LoadSpeed = curMotionInfo.LoadSpeed
                     };
-                    var m3 = new MotionInfo
+                    var rampDown = new MotionInfo
                     {
                         TimeInterval = curMotionInfo.DecelerationTime,
                         MotorSpeed = 0,
                         LoadSpeed = 0
                     };
-                    if (m1.TimeInterval != 0)
+                    if (rampUp.TimeInterval != 0)
                     {
-                        temp.Add(m1);
+                        converted.Add(rampUp);
                     }
-                    if (m2.TimeInterval != 0)
+                    if (hold.TimeInterval != 0)
                     {
-                        temp.Add(m2);
+                        converted.Add(hold);
                     }
-                    if (m3.TimeInterval != 0)
+                    if (rampDown.TimeInterval != 0)
                     {
-                        temp.Add(m3);
+                        converted.Add(rampDown);
                     }
                 }
                 else if (curMotionInfo.TimeInterval != 0 && curMotionInfo.MotorSpeed == 0 &&
                 curMotionInfo.LoadSpeed == 0)
                 {
-                    var m4 = new MotionInfo
+                    var dwell = new MotionInfo
                     {
                         TimeInterval = curMotionInfo.TimeInterval,
                         MotorSpeed = 0,
                         LoadSpeed = 0
                     };
-                    if (m4.TimeInterval != 0)
+                    if (dwell.TimeInterval != 0)
                     {
-                        temp.Add(m4);
+                        converted.Add(dwell);
                     }
                 }
                 else
@@ -1164,7 +1164,7 @@ namespace MotorSelection.MotionModel
                     return MotorUtility.ShowAskMsg(Lang.Tr("无法转换，是否继续"));
                 }
             }
-            _speedMotionInfos = temp;
+            _speedMotionInfos = converted;
             return DialogResult.Yes;
         }
 
