@@ -15,7 +15,7 @@ namespace MotorSelection
         /// 获取平均负载
         /// </summary>
         /// <returns></returns>
-        public static double GetAverageLoad(List<MotorSelection.Definition.Class.TimeTorque> timeTorques)
+        public static double GetAverageLoad(List<TimeTorque> timeTorques)
         {
             // Returns the time-weighted RMS torque. For example, torque 2 for 1 s and 0 for 3 s
             // gives sqrt(4 / 4) = 1. An empty list, or one whose total time is 0, gives 0/0 = NaN.
@@ -67,7 +67,7 @@ namespace MotorSelection
         /// </summary>
         /// <param name="timeTorques"></param>
         /// <returns></returns>
-        public static PointPairList GetTorqueList(List<MotorSelection.Definition.Class.TimeTorque> timeTorques)
+        public static PointPairList GetTorqueList(List<TimeTorque> timeTorques)
         {
             double time = 0;
             PointPairList list = new PointPairList();
@@ -89,11 +89,11 @@ namespace MotorSelection
         /// <param name="deliveryData"></param>
         /// <param name="motionInfos"></param>
         /// <returns></returns>
-        public static List<MotorSelection.Definition.Class.TimeTorque> GetIntervalTorque(double rotorInertia, RotatingData deliveryData, List<MotionInfo> motionInfos)
+        public static List<TimeTorque> GetIntervalTorque(double rotorInertia, RotatingData deliveryData, List<MotionInfo> motionInfos)
         {
             double t1, t2, t3;
-            List<MotorSelection.Definition.Class.TimeTorque> torque = new List<MotorSelection.Definition.Class.TimeTorque>();
-            List<MotorSelection.Definition.Class.TimeDirection> curTimeInfoList = ConvertMotionInfo(motionInfos);
+            List<TimeTorque> torque = new List<TimeTorque>();
+            List<TimeDirection> curTimeInfoList = ConvertMotionInfo(motionInfos);
             curTimeInfoList.ForEach(o =>
             {
                 if (Math.Abs(o.Time) <= 0)
@@ -104,14 +104,14 @@ namespace MotorSelection
                 // Acceleration torque: total inertia times 1e-4, times the speed change converted
                 // by 2π/60, divided by the piece time. With inertia 1, a change of 600 and a time
                 // of 0.1, this gives 1e-4 · 2π · 600 / 6 ≈ 0.0628.
-                double value = (rotorInertia + deliveryData.JL) * Math.Pow(10, -4.0) * 2 * 3.141592653589793 * o.Speed;
-                t1 = Math.Abs(value) <= 0 ? 0 : (double)(value / (60 * o.Time));
+                double value = (rotorInertia + deliveryData.JL) * Math.Pow(10, -4.0) * 2 * Math.PI * o.Speed;
+                t1 = Math.Abs(value) <= 0 ? 0 : value / (60 * o.Time);
                 // Friction takes the sign of the direction, so a standing piece (direction 0) adds
                 // none.
                 t2 = deliveryData.TF * o.Direction;
                 // Only direction 1 takes TU. Direction 0 and direction -1 both take TH.
                 t3 = o.Direction == 1 ? deliveryData.TU : deliveryData.TH;
-                torque.Add(new MotorSelection.Definition.Class.TimeTorque() { Time = o.Time, Torque = t1 + t2 + t3 });
+                torque.Add(new TimeTorque() { Time = o.Time, Torque = t1 + t2 + t3 });
             });
             return torque;
         }
@@ -120,9 +120,9 @@ namespace MotorSelection
         /// </summary>
         /// <param name="motoInfos"></param>
         /// <returns></returns>
-        private static List<MotorSelection.Definition.Class.TimeDirection> ConvertMotionInfo(List<MotionInfo> motoInfos)
+        private static List<TimeDirection> ConvertMotionInfo(List<MotionInfo> motoInfos)
         {
-            List<MotorSelection.Definition.Class.TimeDirection> curTimeInfoList = new List<MotorSelection.Definition.Class.TimeDirection>();
+            List<TimeDirection> curTimeInfoList = new List<TimeDirection>();
             double speed = 0;
             motoInfos.ForEach(o =>
             {
@@ -141,9 +141,9 @@ namespace MotorSelection
         /// <param name="motorInfo"></param>
         /// <param name="beforeSpeed"></param>
         /// <returns></returns>
-        private static List<MotorSelection.Definition.Class.TimeDirection> ConvertMotionInfo(MotionInfo motorInfo, double beforeSpeed)
+        private static List<TimeDirection> ConvertMotionInfo(MotionInfo motorInfo, double beforeSpeed)
         {
-            List<MotorSelection.Definition.Class.TimeDirection> returnList = new List<MotorSelection.Definition.Class.TimeDirection>();
+            List<TimeDirection> returnList = new List<TimeDirection>();
             // With no ramp times, the whole interval is one ramp from the previous speed.
             // Otherwise the trapezoid always starts and ends at 0 and ignores beforeSpeed.
             // AccelerationTime + DecelerationTime must not exceed TimeInterval, or the constant
@@ -168,17 +168,17 @@ namespace MotorSelection
         /// <param name="beforeSpeed"></param>
         /// <param name="curSpeed"></param>
         /// <returns></returns>
-        private static List<MotorSelection.Definition.Class.TimeDirection> GetTime(double time, double beforeSpeed, double curSpeed)
+        private static List<TimeDirection> GetTime(double time, double beforeSpeed, double curSpeed)
         {
             // Splits a linear speed ramp into pieces of (speed change, time, direction). A ramp
             // that crosses zero is cut at the crossing, so each piece has a single direction. The
             // two-argument form is used for forward pieces.
-            List<MotorSelection.Definition.Class.TimeDirection> list = new List<MotorSelection.Definition.Class.TimeDirection>();
+            List<TimeDirection> list = new List<TimeDirection>();
             if (beforeSpeed > 0)
             {
                 if (curSpeed >= 0)
                 {
-                    list.Add(new MotorSelection.Definition.Class.TimeDirection(curSpeed - beforeSpeed, time));
+                    list.Add(new TimeDirection(curSpeed - beforeSpeed, time));
                 }
                 else
                 {
@@ -186,24 +186,24 @@ namespace MotorSelection
                     // t = 0.005, so 0.5 s from 100 down to 0, then 1.5 s from 0 to -300 in
                     // reverse.
                     double t = time / (beforeSpeed - curSpeed);
-                    list.Add(new MotorSelection.Definition.Class.TimeDirection(0 - beforeSpeed, t * (beforeSpeed)));
-                    list.Add(new MotorSelection.Definition.Class.TimeDirection(curSpeed - 0, Math.Abs(t * curSpeed), -1));
+                    list.Add(new TimeDirection(0 - beforeSpeed, t * (beforeSpeed)));
+                    list.Add(new TimeDirection(curSpeed - 0, Math.Abs(t * curSpeed), -1));
                 }
             }
             if (beforeSpeed == 0)
             {
                 if (curSpeed > 0)
                 {
-                    list.Add(new MotorSelection.Definition.Class.TimeDirection(curSpeed - beforeSpeed, time));
+                    list.Add(new TimeDirection(curSpeed - beforeSpeed, time));
                 }
                 else if (curSpeed == 0)
                 {
                     // A standstill gets direction 0, which drops friction and takes TH.
-                    list.Add(new MotorSelection.Definition.Class.TimeDirection(curSpeed - beforeSpeed, time, 0));
+                    list.Add(new TimeDirection(curSpeed - beforeSpeed, time, 0));
                 }
                 else
                 {
-                    list.Add(new MotorSelection.Definition.Class.TimeDirection(curSpeed - beforeSpeed, time, -1));
+                    list.Add(new TimeDirection(curSpeed - beforeSpeed, time, -1));
                 }
             }
             if (beforeSpeed < 0)
@@ -211,13 +211,13 @@ namespace MotorSelection
                 if (curSpeed > 0)
                 {
                     double t = (time) / (curSpeed - beforeSpeed);
-                    list.Add(new MotorSelection.Definition.Class.TimeDirection(0 - beforeSpeed, Math.Abs(t * beforeSpeed), -1));
-                    list.Add(new MotorSelection.Definition.Class.TimeDirection(curSpeed - 0, Math.Abs(t * curSpeed)));
+                    list.Add(new TimeDirection(0 - beforeSpeed, Math.Abs(t * beforeSpeed), -1));
+                    list.Add(new TimeDirection(curSpeed - 0, Math.Abs(t * curSpeed)));
                 }
                 else
                 {
                     // Ending at 0 from reverse still counts as reverse.
-                    list.Add(new MotorSelection.Definition.Class.TimeDirection(curSpeed - beforeSpeed, time, -1));
+                    list.Add(new TimeDirection(curSpeed - beforeSpeed, time, -1));
                 }
             }
             return list;
@@ -246,7 +246,7 @@ namespace MotorSelection
         /// <param name="t"></param>
         /// <param name="m"></param>
         /// <returns></returns>
-        public static bool CheckIsSatisfy(List<MotorSelection.Definition.Class.TimeTorque> t, StepDriveMotorInfo m)
+        public static bool CheckIsSatisfy(List<TimeTorque> t, StepDriveMotorInfo m)
         {
             //求得速度列表
             PointPairList speedPoints = Calculation.GetSpeedList(MotorProject.CurProject.MotionInfos);
@@ -267,7 +267,7 @@ namespace MotorSelection
 
             // Any failed lookup (motor with drive, then the drive inside that group, then the
             // voltage) means the combination counts as not satisfied.
-            index = MotorInformation.MotorInfos.MomentFrequencies.FindIndex(delegate (MotorSelection.Definition.Class.MotorMomentFrequency item)
+            index = MotorInformation.MotorInfos.MomentFrequencies.FindIndex(delegate (MotorMomentFrequency item)
             {
                 return (item.MotorList.Contains(m.MotorName) && item.AdaptationModel.Exists(tmp => tmp.StepDriver.DriveSerial == m.StepDrive.DriveSerial && tmp.StepDriver.StepDriver == m.StepDrive.StepDriver));
             });
@@ -275,7 +275,7 @@ namespace MotorSelection
             {
                 return false;
             }
-            MotorSelection.Definition.Class.MotorMomentFrequency mf = MotorInformation.MotorInfos.MomentFrequencies[index];
+            MotorMomentFrequency mf = MotorInformation.MotorInfos.MomentFrequencies[index];
 
             index = mf.AdaptationModel.FindIndex(item => item.StepDriver.DriveSerial == m.StepDrive.DriveSerial && item.StepDriver.StepDriver == m.StepDrive.StepDriver);
             if (index == -1)

@@ -25,8 +25,8 @@ namespace MotorSelection.ComponentCalculation
             double efficiency = p.GetVal("传输效率");
             // Pulley mass is taken as a solid disc, π·D²·t·ρ/4 · 1e-3. D 2, t 1 and ρ 7.8 give
             // about 0.0245.
-            double drivingWeight = (((3.1415926535897931 * Math.Pow(drivingDiameter, 2.0)) * drivingThickness) * drivingDensity) * Math.Pow(10.0, -3.0) / 4.0;
-            double drivenWeight = (((3.1415926535897931 * Math.Pow(drivenDiameter, 2.0)) * drivenThickness) * drivenDensity) * Math.Pow(10.0, -3.0) / 4.0;
+            double drivingWeight = (((Math.PI * Math.Pow(drivingDiameter, 2.0)) * drivingThickness) * drivingDensity) * Math.Pow(10.0, -3.0) / 4.0;
+            double drivenWeight = (((Math.PI * Math.Pow(drivenDiameter, 2.0)) * drivenThickness) * drivenDensity) * Math.Pow(10.0, -3.0) / 4.0;
             // Disc inertia is m·D²/8.
             double drivingInertia = (drivingWeight * Math.Pow(drivingDiameter, 2.0)) / 8.0;
             double drivenInertia = (drivenWeight * Math.Pow(drivenDiameter, 2.0)) / 8.0;
@@ -39,7 +39,7 @@ namespace MotorSelection.ComponentCalculation
             rotating.TU = ((((linear.U + linear.WA) + tableMass) * DataInteraction.G) * drivingDiameter) * Math.Pow(10.0, -2.0) / (2.0 * efficiency);
             rotating.TH = (((linear.H + linear.WA) + tableMass) * DataInteraction.G) * drivingDiameter * Math.Pow(10.0, -2.0) * efficiency / 2.0;
             // One revolution moves one circumference, π·D. V 10 with D 2 gives 300/π ≈ 9.55.
-            rotating.V = linear.V * 60.0 / (3.1415926535897931 * drivingDiameter * 10.0);
+            rotating.V = linear.V * 60.0 / (Math.PI * drivingDiameter * 10.0);
             rotating.B = linear.A;
             delivery = rotating;
             p.SetVal("驱动滑轮重量", drivingWeight);

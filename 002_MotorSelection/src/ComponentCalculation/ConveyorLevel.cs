@@ -24,8 +24,8 @@ namespace MotorSelection.ComponentCalculation
             double friction = p.GetVal("摩擦系数");
             double efficiency = p.GetVal("传输效率");
             // Disc mass and inertia are calculated the same way as in ConveyorBeltVertical.
-            double drivingWeight = (((3.1415926535897931 * Math.Pow(drivingDiameter, 2.0)) * drivingThickness) * drivingDensity) * Math.Pow(10.0, -3.0) / 4.0;
-            double drivenWeight = (((3.1415926535897931 * Math.Pow(drivenDiameter, 2.0)) * drivenThickness) * drivenDensity) * Math.Pow(10.0, -3.0) / 4.0;
+            double drivingWeight = (((Math.PI * Math.Pow(drivingDiameter, 2.0)) * drivingThickness) * drivingDensity) * Math.Pow(10.0, -3.0) / 4.0;
+            double drivenWeight = (((Math.PI * Math.Pow(drivenDiameter, 2.0)) * drivenThickness) * drivenDensity) * Math.Pow(10.0, -3.0) / 4.0;
             double drivingInertia = (drivingWeight * Math.Pow(drivingDiameter, 2.0)) / 8.0;
             double drivenInertia = (drivenWeight * Math.Pow(drivenDiameter, 2.0)) / 8.0;
             rotating.JL = ((((linear.WA + beltMass) + tableMass + linear.WJ) * Math.Pow(drivingDiameter, 2.0)) / 4.0) + drivingInertia + (drivenInertia * Math.Pow(drivingDiameter / drivenDiameter, 2.0));
@@ -34,7 +34,7 @@ namespace MotorSelection.ComponentCalculation
             // Horizontally, TU and TH come from U and H alone, with no table or WA weight.
             rotating.TU = linear.U * DataInteraction.G * drivingDiameter * Math.Pow(10.0, -2.0) / (2.0 * efficiency);
             rotating.TH = linear.H * DataInteraction.G * drivingDiameter * Math.Pow(10.0, -2.0) * efficiency / 2.0;
-            rotating.V = linear.V * 60.0 / (3.1415926535897931 * drivingDiameter * 10.0);
+            rotating.V = linear.V * 60.0 / (Math.PI * drivingDiameter * 10.0);
             rotating.B = linear.A;
             delivery = rotating;
             p.SetVal("驱动滑轮重量", drivingWeight);

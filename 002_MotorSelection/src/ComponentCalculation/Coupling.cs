@@ -19,10 +19,10 @@ namespace MotorSelection.ComponentCalculation
             double outerDiameter = p.GetVal("外径");
             double innerDiameter = p.GetVal("内径");
             // Hollow cylinder mass: π(Do² − Di²)/4 · L · ρ · 1e-3.
-            double mass = (((3.1415926535897931 * ((Math.Pow(outerDiameter, 2.0) / 4.0) - (Math.Pow(innerDiameter, 2.0) / 4.0))) * length) * density) * Math.Pow(10.0, -3.0);
+            double mass = (((Math.PI * ((Math.Pow(outerDiameter, 2.0) / 4.0) - (Math.Pow(innerDiameter, 2.0) / 4.0))) * length) * density) * Math.Pow(10.0, -3.0);
             // Mass times (Do² + Di²)/8. With Di 0 this reduces to the solid m·D²/8 used for the
             // pulleys.
-            double inertia = ((((3.1415926535897931 * ((Math.Pow(outerDiameter, 2.0) / 4.0) - (Math.Pow(innerDiameter, 2.0) / 4.0))) * length) * density) * ((Math.Pow(outerDiameter, 2.0) + Math.Pow(innerDiameter, 2.0)) / 8.0)) * Math.Pow(10.0, -3.0);
+            double inertia = ((((Math.PI * ((Math.Pow(outerDiameter, 2.0) / 4.0) - (Math.Pow(innerDiameter, 2.0) / 4.0))) * length) * density) * ((Math.Pow(outerDiameter, 2.0) + Math.Pow(innerDiameter, 2.0)) / 8.0)) * Math.Pow(10.0, -3.0);
             rotating.JL = source.JL + inertia;
             rotating.TF = source.TF;
             rotating.TU = source.TU;
