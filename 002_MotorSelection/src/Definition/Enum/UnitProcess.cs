@@ -25,10 +25,10 @@ namespace MotorSelection.Definition.Enum
 		{
 			// This starts as an empty list, so a type with no branch still passes a non-null list
 			// to InitCombox.
-			List<ItemStruct> nums = new List<ItemStruct>();
+			List<ItemStruct> units = new List<ItemStruct>();
 			if (type == UnitProcess.UnitType.Density)
 			{
-				nums = new List<ItemStruct>()
+				units = new List<ItemStruct>()
 				{
 					new ItemStruct("g/cm^3", "g/cm^3"),
 					new ItemStruct("kg/m^3", "kg/m^3")
@@ -36,7 +36,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			else if (type == UnitProcess.UnitType.LengthDistance)
 			{
-				nums = new List<ItemStruct>()
+				units = new List<ItemStruct>()
 				{
 					new ItemStruct("mm", "mm"),
 					new ItemStruct("cm", "cm"),
@@ -45,7 +45,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			else if (type == UnitProcess.UnitType.Vector)
 			{
-				nums = new List<ItemStruct>()
+				units = new List<ItemStruct>()
 				{
 					new ItemStruct("g", "g"),
 					new ItemStruct("kg", "kg")
@@ -53,7 +53,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			else if (type == UnitProcess.UnitType.Inertia)
 			{
-				nums = new List<ItemStruct>()
+				units = new List<ItemStruct>()
 				{
 					new ItemStruct("kg·cm^2", "kg·cm^2"),
 					new ItemStruct("kg·m^2", "kg·m^2")
@@ -61,7 +61,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			else if (type == UnitProcess.UnitType.AmountRotation)
 			{
-				nums = new List<ItemStruct>()
+				units = new List<ItemStruct>()
 				{
 					new ItemStruct("转", "转"),
 					new ItemStruct("度", "度"),
@@ -70,7 +70,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			else if (type == UnitProcess.UnitType.Force)
 			{
-				nums = new List<ItemStruct>()
+				units = new List<ItemStruct>()
 				{
 					new ItemStruct("N", "N"),
 					new ItemStruct("mN", "mN"),
@@ -80,7 +80,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			else if (type == UnitProcess.UnitType.Speed)
 			{
-				nums = new List<ItemStruct>()
+				units = new List<ItemStruct>()
 				{
 					new ItemStruct("mm/s", "mm/s"),
 					new ItemStruct("cm/s", "cm/s"),
@@ -90,7 +90,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			else if (type == UnitProcess.UnitType.SpeedSotation)
 			{
-				nums = new List<ItemStruct>()
+				units = new List<ItemStruct>()
 				{
 					new ItemStruct("r/s", "r/s"),
 					new ItemStruct("rad/s", "rad/s"),
@@ -100,7 +100,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			else if (type == UnitProcess.UnitType.Time)
 			{
-				nums = new List<ItemStruct>()
+				units = new List<ItemStruct>()
 				{
 					new ItemStruct("ms", "ms"),
 					new ItemStruct("s", "s"),
@@ -109,7 +109,7 @@ namespace MotorSelection.Definition.Enum
 			}
 			else if (type == UnitProcess.UnitType.Torque)
 			{
-				nums = new List<ItemStruct>()
+				units = new List<ItemStruct>()
 				{
 					new ItemStruct("N·mm", "N·mm"),
 					new ItemStruct("N·m", "N·m"),
@@ -120,14 +120,14 @@ namespace MotorSelection.Definition.Enum
 			}
 			else if (type == UnitProcess.UnitType.Count)
 			{
-				nums = new List<ItemStruct>()
+				units = new List<ItemStruct>()
 				{
 					new ItemStruct("个", "个")
 				};
 			}
 			else if (type == UnitProcess.UnitType.Acceleration)
 			{
-				nums = new List<ItemStruct>()
+				units = new List<ItemStruct>()
 				{
 					new ItemStruct("m/s^2", "m/s^2"),
 					new ItemStruct("cm/s^2", "cm/s^2"),
@@ -136,12 +136,12 @@ namespace MotorSelection.Definition.Enum
 			}
 			else if (type == UnitProcess.UnitType.AngularAcceleration)
 			{
-				nums = new List<ItemStruct>()
+				units = new List<ItemStruct>()
 				{
 					new ItemStruct("rad/s^2", "rad/s^2")
 				};
 			}
-			MotorUtility.InitCombox<ItemStruct>(cbx, nums);
+			MotorUtility.InitCombox<ItemStruct>(cbx, units);
 		}
 
 		/// <summary>
