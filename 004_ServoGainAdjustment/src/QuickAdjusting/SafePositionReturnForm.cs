@@ -208,13 +208,13 @@ namespace ServoGainAdjustment.QuickAdjusting
             // Each wait that fails skips the remaining steps. JudgeCycle still runs afterwards and
             // reports the outcome.
             if (!ServoGainAdjustmentComm.IsBbStatus(_slaveAdd)) return;// 等待ECAT通信状态机状态恢复到OP状态
-            TuningConfiguration.InchMotion(_slaveAdd, 2560);// 发送回归控制字
+            TuningConfiguration.InchMotion(_slaveAdd, (int)Val.CleanupStatus);// 发送回归控制字
             // Clears the control word right after the return command, so the command is sent once.
             TuningConfiguration.InchMotion(_slaveAdd, 1);// 控制字清除
             if (!ServoGainAdjustmentComm.IsManualAdjust(_slaveAdd)) return;// 等待试验准备操作结束
             TuningConfiguration.EnableMode(_slaveAdd, 1);// 配置伺服使能（写主站控制字8或者10）
             if (!ServoGainAdjustmentComm.IsRun(_slaveAdd)) return;// 等待伺服使能动作执行
-            TuningConfiguration.InchMotion(_slaveAdd, 512);// 发送调谐高速开始控制字
+            TuningConfiguration.InchMotion(_slaveAdd, (int)Val.StartInch);// 发送调谐高速开始控制字
             // Blocks the UI thread for one second before JudgeCycle polls.
             Thread.Sleep(1000);
         }

@@ -163,24 +163,24 @@ namespace ServoGainAdjustment.QuickAdjusting {
 
         private void btnReverse_MouseDown(object sender, MouseEventArgs e) {
             _btnstatus = Limitbtn.Reverse;
-            TuningConfiguration.MotorRotation(_slaveAdd, 3);
+            TuningConfiguration.MotorRotation(_slaveAdd, (int)Val.AntiClockwise);
             timer1.Start();
         }
 
         /// <summary>
         /// This handler is also attached to btnReverse's MouseUp, so releasing either jog button
-        /// stops polling and sends code 4.
+        /// stops polling and sends the stop command.
         /// </summary>
         private void btnForward_MouseUp(object sender, MouseEventArgs e) {
             timer1.Stop();
-            TuningConfiguration.MotorRotation(_slaveAdd, 4);
+            TuningConfiguration.MotorRotation(_slaveAdd, (int)Val.MotorStop);
             var currentPosition = TuningConfiguration.PositionFeedback(_slaveAdd);
             currentPosTbx.Text = (currentPosition - _position).ToString();
         }
 
         private void btnForward_MouseDown(object sender, MouseEventArgs e) {
             _btnstatus = Limitbtn.Forward;
-            TuningConfiguration.MotorRotation(_slaveAdd, 2);
+            TuningConfiguration.MotorRotation(_slaveAdd, (int)Val.Clockwise);
             timer1.Start();
         }
 
@@ -213,23 +213,23 @@ namespace ServoGainAdjustment.QuickAdjusting {
             if (Util.IsNullOrEmpty(Circlenumeric)) {
                 return;
             }
-            var flag = InteractiveInterface.IsLaterVersion("364F");
-            if (flag)
+            var writesInertiaTrip = InteractiveInterface.IsLaterVersion("364F");
+            if (writesInertiaTrip)
                 TuningConfiguration.SetInterialTrip(_slaveAdd, Circlenumeric.Value);
             // Freradio checked sends (1, 0), otherwise (0, 1). The same event carries the limit
             // offsets on the jog path.
             SetItinerary?.Invoke(Freradio.Checked ? 1 : 0, Freradio.Checked ? 0 : 1);
             // The inertia trip is written only when IsLaterVersion("364F") holds, and then the
             // enable state is reported as false.
-            ChangeEnabledState?.Invoke(!flag);
+            ChangeEnabledState?.Invoke(!writesInertiaTrip);
             // The cast truncates, so 2.75 turns arrives as 2 here while WriteCircle below receives
             // 2.75.
             SetTurnsDirection?.Invoke((int)Circlenumeric.Value, Freradio.Checked);
             InitManualConfig?.Invoke(true);
             groupBox1.Enabled = false;
-            var c = Circlenumeric.Value;
-            Util.ShowInfoMsg($"{Lang.Tr("行程配置完成！")}\r\n{Lang.Tr("配置圈数：")}{c}{Lang.Tr("圈。")}");
-            TuningConfiguration.WriteCircle(_slaveAdd, (double)c);
+            var turns = Circlenumeric.Value;
+            Util.ShowInfoMsg($"{Lang.Tr("行程配置完成！")}\r\n{Lang.Tr("配置圈数：")}{turns}{Lang.Tr("圈。")}");
+            TuningConfiguration.WriteCircle(_slaveAdd, (double)turns);
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace ServoGainAdjustment.QuickAdjusting {
             {
                 TuningConfiguration.EnableMode(_slaveAdd, 0);
                 TuningConfiguration.OldInchModel(_slaveAdd, 0);
-                TuningConfiguration.InchMotion(_slaveAdd, 2560);
+                TuningConfiguration.InchMotion(_slaveAdd, (int)Val.CleanupStatus);
                 btnEnable.BackColor = SystemColors.Control;
                 reversegroupBox.Enabled = false;
                 forwardgroupBox.Enabled = false;
@@ -270,33 +270,24 @@ namespace ServoGainAdjustment.QuickAdjusting {
         /// the caller until it finishes.
         /// </summary>
         public void InitFormShow() {
-            MethodInvoker method = null;
+            if (!this.IsHandleCreated)
+                return;
 
-            try {
-                if (!this.IsHandleCreated)
-                    return;
-
-                if (method == null)
-                {
-                    method = () =>
-                    {
-                        tabControl2.SelectedIndex = 1;
-                        groupBox1.Enabled = true;
-                        btnEnable.BackColor = SystemColors.Control;
-                        reversegroupBox.Enabled = false;
-                        forwardgroupBox.Enabled = false;
-                        reverseLimitTbx.Text = "0";
-                        forwardLimitTbx.Text = "0";
-                        currentPosTbx.Text = "0";
-                        trackBar1.Maximum = 100;
-                        trackBar1.Minimum = 0;
-                        trackBar1.Value = 50;
-                    };
-                }
-                this.Invoke(method);
-            } catch {
-                throw;
-            }
+            MethodInvoker method = () =>
+            {
+                tabControl2.SelectedIndex = 1;
+                groupBox1.Enabled = true;
+                btnEnable.BackColor = SystemColors.Control;
+                reversegroupBox.Enabled = false;
+                forwardgroupBox.Enabled = false;
+                reverseLimitTbx.Text = "0";
+                forwardLimitTbx.Text = "0";
+                currentPosTbx.Text = "0";
+                trackBar1.Maximum = 100;
+                trackBar1.Minimum = 0;
+                trackBar1.Value = 50;
+            };
+            this.Invoke(method);
         }
 
         public void SetTabIndex() {
