@@ -610,8 +610,8 @@ namespace Utility
         {
             // The text is checked because Value always holds a number even after the user clears
             // the box.
-            UpDownBase base2 = a;
-            if (!string.IsNullOrEmpty(base2.Text))
+            UpDownBase upDown = a;
+            if (!string.IsNullOrEmpty(upDown.Text))
             {
                 return false;
             }
@@ -621,8 +621,8 @@ namespace Utility
 
         public static bool IsNullOrEmpty(NumericUpDown a, string msg)
         {
-            UpDownBase base2 = a;
-            if (!string.IsNullOrEmpty(base2.Text))
+            UpDownBase upDown = a;
+            if (!string.IsNullOrEmpty(upDown.Text))
             {
                 return false;
             }
@@ -632,8 +632,7 @@ namespace Utility
 
         public static bool IsNullOrEmpty(TextBox a, string msg)
         {
-            var base2 = a;
-            if (!string.IsNullOrEmpty(base2.Text))
+            if (!string.IsNullOrEmpty(a.Text))
             {
                 return false;
             }
@@ -796,8 +795,8 @@ namespace Utility
                 {
                     act();
                 };
-                var form1 = Application.OpenForms[0];
-                form1.Invoke(handler, new object[2]);
+                var form = Application.OpenForms[0];
+                form.Invoke(handler, new object[2]);
             }
             else
             {
@@ -832,7 +831,7 @@ namespace Utility
         /// </summary>
         private static bool CheckObjectEqual(object o1, object o2)
         {
-            if (o2.GetType().ToString() == "System.String")
+            if (o2 is string)
             {
                 return o1.ToString().Trim() == o2.ToString().Trim();
             }
