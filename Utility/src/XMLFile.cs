@@ -36,7 +36,7 @@ namespace Utility
             }
         }
         /// <summary>
-        /// Reads the named entry from a zip archive; the archive is disposed only on success.
+        /// Reads the named entry from a zip archive; the archive is disposed on every path.
         /// </summary>
         public static bool ReadZips(ref object o , string filePath,string fileName)
         {
