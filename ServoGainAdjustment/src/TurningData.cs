@@ -80,7 +80,7 @@ namespace ServoGainAdjustment
                     }
                     // Unsigned parameters are widened through ushort, so a raw 0xFFFF becomes
                     // 65535, not -1.
-                    paraVal.Value = realParaItem.IsUnsigned ? (ushort) readdata[0] : readdata[0];
+                    paraVal.Value = realParaItem.IsUnsigned ? (int) (ushort) readdata[0] : readdata[0];
                     if (processNotify != null)
                     {
                         // count runs across all slaves. With previous 0, target 100 and two

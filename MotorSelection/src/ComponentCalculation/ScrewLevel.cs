@@ -23,7 +23,7 @@ namespace MotorSelection.ComponentCalculation
             // Solid-cylinder inertia π·ρ·D⁴·L/32, scaled by 1e-3.
             double screwInertia = (((Math.PI * density) * Math.Pow(10.0, -3.0)) * Math.Pow(diameter, 4.0)) * length / 32.0;
             // The linear mass is reflected by (pitch/2π)².
-            rotating.JL = (((linear.WA + linear.WJ) + tableMass) * Math.Pow(pitch, 2.0)) / (((double) 4.0) * Math.Pow(Math.PI, 2.0)) + screwInertia;
+            rotating.JL = (((linear.WA + linear.WJ) + tableMass) * Math.Pow(pitch, 2.0)) / (4.0 * Math.Pow(Math.PI, 2.0)) + screwInertia;
             rotating.TF = ((((linear.F + (friction * (linear.WA + tableMass))) * DataInteraction.G) * pitch) * Math.Pow(10.0, -2.0)) / (6.2831853071795862 * efficiency);
             rotating.TU = (((linear.U * DataInteraction.G) * pitch) * Math.Pow(10.0, -2.0)) / (6.2831853071795862 * efficiency);
             // TH multiplies by efficiency, whereas TF and TU divide by it.

@@ -17,8 +17,7 @@ namespace Utility.ServoDataStructure
         
         public void ReadMonitorXml()
         {
-            // The loaded list
-            // replaces AllTypes rather than being added to it.
+            // The loaded list replaces AllTypes rather than being added to it.
             this.AllTypes = Comm.GetAllMonitorType("ServoMonitor.xml").AllTypes;
         }
 
